@@ -1,0 +1,133 @@
+using System;
+
+namespace Wilma.Lib.V2.Constants
+{
+    public class Enumerators
+    {
+        public Enumerators()
+        {
+        }
+
+        /// <summary>
+        /// Values are explicit; Unread is 0, so a default MessageTypes reads as Unread.
+        /// </summary>
+        public enum MessageTypes
+        {
+            Unread = 0,
+            Inbox = 1,
+            Outbox = 2,
+            Archive = 3,
+            Drafts = 4,
+            AppointmentInvites = 5,
+            Trash = 6,
+        }
+
+        /// <summary>
+        /// Without explicit values Past is 0, so inserting a member shifts all later values.
+        /// </summary>
+        public enum OnGoingStatus
+        {
+            Past,
+            Current,
+            Future
+        }
+
+        /// <summary>
+        /// Implicit values from 0; only append members if the numbers are stored or sent anywhere.
+        /// </summary>
+        public enum Features
+        {
+            Messages,
+            Announcements,
+            Observations,
+            UpcomingExams,
+            Courses,
+            Schedule,
+            Students,
+            DaycareReservations,
+            Summary,
+            AddLessonNote,
+            MessageV2
+        }
+
+        public enum ObsevationTypes
+        {
+            ExplanationRequired = 1,
+            HomeworkUndone = 2,
+            LateForClass = 3,
+            CalledInSick = 4,
+            SchoolProject = 5,
+            OtherOK = 6,
+        }
+
+        /// <summary>
+        /// Class and Course start at 100, apart from the user roles, and UnKnown is 1000 for
+        /// anything unmatched.
+        /// </summary>
+        public enum UserLevel
+        {
+            Teacher = 1,
+            Student = 2,
+            Personnel = 3,
+            Guardian = 4,
+            Instructor = 5,
+            BoardMember = 6,
+            Username = 7,
+            Coordinator = 8,
+            TrainingPlace = 9,
+            Class = 100,
+            Course = 101,
+            UnKnown = 1000,
+        }
+
+        public enum ContactGroupType
+        {
+            Teachers = 0,
+            Personnel = 1,
+            Classes = 2,
+            Groups = 3,
+            Guardians = 4
+        }
+
+        public enum SettingKeys
+        {
+            ServerList,
+            PushSetting,
+            LanguageSelection
+        }
+
+        public enum Languages
+        {
+            fi = 1,
+            sv = 2,
+            en = 3
+        }
+
+        /// <summary>
+        /// Other follows MFARequired and so has value 4.
+        /// </summary>
+        public enum LoginStatus
+        {
+            Active = 0,
+            InvalidCredentials = 1,
+            MissingPassword = 2,
+            MFARequired = 3,
+            Other
+        }
+
+        /// <summary>
+        /// Bit flags combined with |, e.g. School | NewMessaging is 5; the short base type allows
+        /// at most 15 usable flags.
+        /// </summary>
+        [Flags]
+        public enum WilmaFeatures : short
+        {
+            None = 0,
+            School = 1 << 0,
+            DayCareReservations = 1 << 1,
+            NewMessaging = 1 << 2,
+        }
+
+
+    }
+}

@@ -1,0 +1,25 @@
+using Sentry;
+
+namespace Zenratro.Utils.Crashlytics;
+
+public static class SentryCrashInitializer
+{
+    public static void Init(string dsn,bool debug,bool autoSessionTracking = true,bool isGlobalModeEnabled = false,double tracesSampleRate = 0.1)
+    {
+        // Clears the user IP on the scope before Init so reports carry no user address.
+        SentrySdk.ConfigureScope(scope =>
+        {
+            scope.User.IpAddress = null; 
+        });
+        SentrySdk.Init(option =>
+        {
+            option.Dsn = dsn;
+            option.Debug = debug;
+            option.AutoSessionTracking = autoSessionTracking;
+            option.IsGlobalModeEnabled = isGlobalModeEnabled;
+            option.TracesSampleRate = tracesSampleRate;
+            // Keeps default personal data, such as user addresses, out of every event.
+            option.SendDefaultPii = false;
+        });
+    }
+}
