@@ -1,7 +1,7 @@
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
 
-namespace Zenratro.Utils.Crashlytics;
+namespace Wilma.Utils.Crashlytics;
 
 /// <summary>
 /// Static entry points that start App Center with the given app secret and the chosen services.

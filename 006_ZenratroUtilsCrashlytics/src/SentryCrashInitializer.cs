@@ -1,6 +1,6 @@
 using Sentry;
 
-namespace Zenratro.Utils.Crashlytics;
+namespace Wilma.Utils.Crashlytics;
 
 public static class SentryCrashInitializer
 {

@@ -1,7 +1,7 @@
 using Microsoft.Maui.Devices;
 using Wilma.Lib.V2.Exceptions;
 using Wilma.Lib.V2.Models;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Utils.Crashlytics.Analytics;
 
 namespace Wilma.Core.Helpers;

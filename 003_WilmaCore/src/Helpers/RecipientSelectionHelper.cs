@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using Wilma.Core.Model;
 using Wilma.Lib.V2.Models.Contracts;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.Models.Contact;
 
 namespace Wilma.Core.Helpers

@@ -1,7 +1,7 @@
 using System.Diagnostics;
 using Wilma.Core.Services.Contracts;
 using Wilma.Lib.V2.Constants;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.Helpers;
 using Wilma.Lib.V2.Models;
 using Wilma.Lib.V2.Models.Contact;

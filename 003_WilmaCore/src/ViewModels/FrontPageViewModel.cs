@@ -8,7 +8,7 @@ using Wilma.Core.Services.Contracts;
 using Wilma.Core.Utils;
 using Wilma.Core.ViewModels.Contracts;
 using Wilma.Core.ViewModels.Filters;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.Helpers;
 using Wilma.Lib.V2.Models;
 using Wilma.Lib.V2.Models.EarlyEdu;

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Wilma.Core.Services.Contracts;
 using Wilma.Core.ViewModels.Contracts;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.Models;
 using Wilma.Lib.V2.Services;
 using Wilma.Lib.V2.Services.Contracts;

@@ -1,7 +1,7 @@
 using Wilma.Core.ViewModels.Contracts;
 using Wilma.Lib.V2.Constants;
 using Wilma.Lib.V2.Models;
-using Wilma.Lib.V2.Models.Messages;
+using Wilma.Lib.V2.Models.Messaging.V1;
 using Wilma.Lib.V2.Services.Contracts;
 using Wilma.Core.Services.Contracts;
 using System.Globalization;

@@ -11,7 +11,7 @@ using Splat;
 using System.Linq;
 using Wilma.Core.Model;
 using Wilma.Lib.V2.Models.Contracts;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Core.ViewModels.Contracts;
 using Wilma.Core.Services.Contracts;
 using Wilma.Lib.V2.Models.Contact;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Wilma.Core.Services.Contracts;
 using Wilma.Core.ViewModels.Contracts;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.Services.Contracts;
 
 namespace Wilma.Core.ViewModels;

@@ -31,7 +31,7 @@ using Wilma.Droid.Fragments.Message.V2;
 using Wilma.Droid.Fragments.Navigation;
 using Wilma.Droid.Managers;
 using Wilma.Droid.Services;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.Helpers;
 using Wilma.Lib.V2.Models;
 using Wilma.Utils.Crashlytics.Analytics;

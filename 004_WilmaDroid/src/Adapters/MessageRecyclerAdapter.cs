@@ -10,7 +10,7 @@ using Java.Lang;
 using Wilma.Core.ViewModels;
 using Wilma.Droid.Fragments;
 using Wilma.Lib.V2.Helpers;
-using Wilma.Lib.V2.Models.Messages;
+using Wilma.Lib.V2.Models.Messaging.V1;
 using Fragment = AndroidX.Fragment.App.Fragment;
 using ICharSequence = Java.Lang.ICharSequence;
 

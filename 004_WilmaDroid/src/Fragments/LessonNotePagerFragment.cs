@@ -5,7 +5,7 @@ using AndroidX.RecyclerView.Widget;
 using Android.OS;
 using Android.Views;
 using AndroidX.Lifecycle;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Core.Helpers;
 using Wilma.Lib.V2.Helpers;
 using Google.Android.Material.Tabs;

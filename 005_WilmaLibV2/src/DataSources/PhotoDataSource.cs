@@ -4,7 +4,7 @@ using Wilma.Lib.V2.DataSources.Requests;
 using Wilma.Lib.V2.Models;
 using Wilma.Lib.V2.Services.Contracts;
 using Wilma.Utils.Crashlytics.Crashes;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.Exceptions;
 using System.Linq;
 using System;

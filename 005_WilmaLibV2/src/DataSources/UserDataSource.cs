@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.DataSources.Contracts;
 using Wilma.Lib.V2.DataSources.Json;
 using Wilma.Lib.V2.Models;

@@ -1,7 +1,7 @@
 using Microsoft.Maui.Storage;
 
 using System.Runtime.InteropServices;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.DataSources.Json.Messaging;
 using Wilma.Lib.V2.Services.Messaging;
 using Wilma.Utils.Crashlytics.Analytics;

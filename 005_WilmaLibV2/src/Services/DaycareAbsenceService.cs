@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.DataSources.Contracts;
 using Wilma.Lib.V2.DataSources.Json;
 using Wilma.Lib.V2.DataSources.Json.EarlyEdu;

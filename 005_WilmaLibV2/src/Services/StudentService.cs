@@ -4,7 +4,7 @@ using Wilma.Lib.V2.Exceptions;
 using Wilma.Lib.V2.Exceptions.Contracts;
 using Wilma.Lib.V2.Services.Contracts;
 using Wilma.Utils.Crashlytics;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.Models;
 
 namespace Wilma.Lib.V2.Services;

@@ -2,7 +2,7 @@ using System.Collections.Concurrent;
 using System.Collections.ObjectModel;
 using System.Security.Cryptography;
 using Wilma.Lib.V2.Constants.CrashingEvents;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.Exceptions;
 using Wilma.Lib.V2.Models;
 using Wilma.Lib.V2.Net;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Zenratro.Utils.Crashlytics.Analytics;
+namespace Wilma.Utils.Crashlytics.Analytics;
 
 public static class Analytics
 {

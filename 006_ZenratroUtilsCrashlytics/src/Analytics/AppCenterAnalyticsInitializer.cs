@@ -1,7 +1,7 @@
 using System;
 using Microsoft.AppCenter.Analytics;
 
-namespace Zenratro.Utils.Crashlytics.Analytics;
+namespace Wilma.Utils.Crashlytics.Analytics;
 
 /// <summary>
 /// Starts App Center with Analytics only, as AppCenterInitializer.InitWithAnalytics does.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 
-namespace Zenratro.Utils.Crashlytics.Crashes;
+namespace Wilma.Utils.Crashlytics.Crashes;
 
 public static class Crashes
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Wilma.Core.Services.Contracts;
 using Wilma.Lib.V2.Models;
-using Wilma.Lib.V2.Models.Messages;
+using Wilma.Lib.V2.Models.Messaging.V1;
 
 namespace Wilma.Core.ViewModels.Contracts
 {

@@ -16,7 +16,7 @@ using Wilma.Droid.Activities;
 using Wilma.Droid.Activities.Message.V1;
 using Wilma.Droid.Adapters.Message;
 using Wilma.Droid.Fragments.Message;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.Enums;
 using Wilma.Lib.V2.Exceptions;
 using Wilma.Lib.V2.Helpers;

@@ -1,6 +1,6 @@
 using Android.Content;
 
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 
 namespace Wilma.Droid.Fragments.Message;
 

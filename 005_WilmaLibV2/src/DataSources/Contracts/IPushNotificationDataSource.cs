@@ -1,4 +1,4 @@
-using Wilma.Lib.V2.Constants.WilmaApi;
+using static Wilma.Lib.V2.Constants.WilmaApi;
 using Wilma.Lib.V2.Models;
 using Wilma.Lib.V2.Services.Contracts;
 

@@ -1,4 +1,4 @@
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.Models.Contracts;
 
 namespace Wilma.Lib.V2.Models.Contact;

@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Wilma.Lib.V2.Constants;
-using Wilma.Lib.V2.Constants.WilmaApi;
+using static Wilma.Lib.V2.Constants.WilmaApi;
 using Wilma.Lib.V2.Models;
 
 namespace Wilma.Lib.V2.Services.Contracts;

@@ -2,7 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 using Wilma.Core.Models;
 using Wilma.Core.Services.Contracts;
 using Wilma.Core.ViewModels.Contracts.Messaging.V2;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.DataSources.Json.Messaging;
 using Wilma.Lib.V2.Models;
 using Wilma.Lib.V2.Models.Messaging.V2;

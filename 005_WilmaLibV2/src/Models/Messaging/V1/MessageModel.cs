@@ -1,5 +1,5 @@
 using System;
-using Wilma.Lib.V2.Constants.Enumerators;
+using static Wilma.Lib.V2.Constants.Enumerators;
 
 namespace Wilma.Lib.V2.Models.Messaging.V1
 {
