@@ -4,7 +4,7 @@ namespace Wilma.Core.Services.Contracts
     using System.Collections.Generic;
     using System.Threading.Tasks;
     using Wilma.Lib.V2.Constants;
-    using Wilma.Lib.V2.Constants.Enumerators;
+    using static Wilma.Lib.V2.Constants.Enumerators;
     using Wilma.Lib.V2.Models;
 
     /// <summary>

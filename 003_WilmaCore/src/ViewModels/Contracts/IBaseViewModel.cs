@@ -2,7 +2,7 @@ namespace Wilma.Core.ViewModels.Contracts
 {
     using System.Threading.Tasks;
     using Wilma.Core.Services.Contracts;
-    using Wilma.Lib.V2.Constants.Enumerators;
+    using static Wilma.Lib.V2.Constants.Enumerators;
     using Wilma.Lib.V2.Models;
 
     /// <summary>
