@@ -138,7 +138,7 @@ public static class Messaging
             var all = c.S.Threads.Where(t => Visible(t, me) && Folders(t, me).Contains(folder))
                 .Where(t => search == "" || t.Name.Contains(search, StringComparison.OrdinalIgnoreCase) || Msgs(t, me).Any(m => m.Text.Contains(search, StringComparison.OrdinalIgnoreCase)))
                 .Where(t => Iso(Msgs(t, me).LastOrDefault()?.SentAt ?? t.Created) >= from)
-                .OrderByDescending(t => Dt(Msgs(t, me).LastOrDefault()?.SentAt ?? t.Created)).ToList();
+                .OrderByDescending(t => Dt(Msgs(t, me).LastOrDefault()?.SentAt ?? t.Created)).ThenByDescending(t => t.Id).ToList();
             string Link(int at) => $"{Web.BaseUrl(c.Http)}{B}/discussion-threads?folder={folder}&limit={limit}&cursor={at}" + (search == "" ? "" : "&searchText=" + Uri.EscapeDataString(search));
             return J(new
             {

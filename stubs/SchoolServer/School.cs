@@ -67,7 +67,7 @@ public static class SchoolRoutes
         var p = s.PersonByKey(m.From);
         var d = new Dictionary<string, object?>
         {
-            ["Id"] = m.Id, ["Subject"] = m.Subject, ["Status"] = m.Read.Contains(me) || m.From == me ? 0 : 1,
+            ["Id"] = m.Id, ["Subject"] = m.Subject, ["Status"] = m.Read.Contains(me) || (m.From == me && m.Replies.All(r => r.From == me)) ? 0 : 1,
             ["Sender"] = p?.Name, ["SenderID"] = p?.Id, ["SenderPasswdID"] = p == null ? 0 : PasswdId(s, p),
             ["SenderGuardianName"] = p?.Type == "guardian" ? p.Name : null,
             ["SenderStudentName"] = p?.Type == "guardian" ? s.People.FirstOrDefault(x => x.GuardianIds.Contains(p.Id))?.Name : null,
@@ -339,7 +339,7 @@ public static class SchoolRoutes
             ForegroundColor = type?.Foreground, BackgroundColor = type?.Background, RequiresClearance = type?.RequiresClearance ?? false,
             DiscName = other?.Text, DiscId = o.OtherTypeId, ObservationInfo = o.Info, ObservationInfoVisible = o.InfoVisible,
             PersonnelId = 0, PersonnelCode = "", PersonnelName = "",
-            o.ClearanceType, o.ClearanceInfo, o.ClearanceDate, ClearanceHandledDate = o.ClearanceDate
+            o.ClearanceType, o.ClearanceInfo, ClearanceDate = o.ClearanceDate == "" ? "" : V1(o.ClearanceDate), ClearanceHandledDate = o.ClearanceDate == "" ? "" : V1(o.ClearanceDate)
         };
     }
 
@@ -540,7 +540,7 @@ public static class SchoolRoutes
             var used = c.S.Presences.Where(p => p.StudentId == c.Role.PrimusId && inMonth(p.StartTime)).Sum(p => (Dt(p.EndTime) - Dt(p.StartTime)).TotalHours);
             return V2(new { Id = c.Role.PrimusId, c.S.Daycare.Available, Used = (int)Math.Round(used), Reserved = (int)Math.Round(reserved), c.S.Daycare.Agreement });
         }));
-        app.MapGet("/api/v1/settings/schools", Web.Api(c => V2(c.S.Schools.Where(s => c.Role.Schools.Contains(s.Id))
+        app.MapGet("/api/v1/settings/schools", Web.Api(c => V2(c.S.Schools.Where(s => c.Role.Schools.Contains(s.Id) && s.Features.Contains("reservations"))
             .Select(s => new { s.Id, s.Caption, ReservationsEditableFrom = V1(c.S.Daycare.ReservationsEditableFrom) }))));
 
         object Student(Store s, int id) { var p = s.PersonOf("student", id); return new { Id = id, FirstName = p?.FirstName, LastName = p?.LastName }; }

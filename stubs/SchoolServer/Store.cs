@@ -355,7 +355,7 @@ public class Store
 
     public static string V1(string s) => Dt(s).ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture);
     public static string Day(string s) => Dt(s).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
-    public static string Now() => DateTime.Now.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture);
+    public static string Now() => DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
 
     public Account? AccountOf(Session s) => Accounts.FirstOrDefault(a => a.Id == s.AccountId);
     public Person? PersonOf(string type, int id) => People.FirstOrDefault(p => p.Type == type && p.Id == id);
