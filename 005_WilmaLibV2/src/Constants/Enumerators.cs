@@ -20,6 +20,11 @@ namespace Wilma.Lib.V2.Constants
             Drafts = 4,
             AppointmentInvites = 5,
             Trash = 6,
+            All = 7,
+            Received = 8,
+            Sended = 9,
+            IncomingMessages = 10,
+            OutboxDelivered = 11,
         }
 
         /// <summary>
@@ -29,7 +34,10 @@ namespace Wilma.Lib.V2.Constants
         {
             Past,
             Current,
-            Future
+            Future,
+            Ended,
+            Canceled,
+            OnGoing
         }
 
         /// <summary>
@@ -47,7 +55,13 @@ namespace Wilma.Lib.V2.Constants
             DaycareReservations,
             Summary,
             AddLessonNote,
-            MessageV2
+            MessageV2,
+            EditObservations,
+            DaycareDiary,
+            DaycareSummary,
+            LessonNote,
+            Messaging,
+            tblLessonNotes
         }
 
         public enum ObsevationTypes
@@ -66,6 +80,7 @@ namespace Wilma.Lib.V2.Constants
         /// </summary>
         public enum UserLevel
         {
+            None = 0,
             Teacher = 1,
             Student = 2,
             Personnel = 3,
@@ -75,8 +90,11 @@ namespace Wilma.Lib.V2.Constants
             Username = 7,
             Coordinator = 8,
             TrainingPlace = 9,
+            Pupil = 10,
+            Supervisor = 11,
             Class = 100,
             Course = 101,
+            ContactGroup = 102,
             UnKnown = 1000,
         }
 
@@ -86,7 +104,13 @@ namespace Wilma.Lib.V2.Constants
             Personnel = 1,
             Classes = 2,
             Groups = 3,
-            Guardians = 4
+            Guardians = 4,
+            ClassGuardian = 5,
+            ClassGuardians = 6,
+            Course = 7,
+            HandlerGroupGuardians = 8,
+            StudentGuardian = 9,
+            Students = 10
         }
 
         public enum SettingKeys
@@ -112,7 +136,15 @@ namespace Wilma.Lib.V2.Constants
             InvalidCredentials = 1,
             MissingPassword = 2,
             MFARequired = 3,
-            Other
+            Other,
+            LoggedIn,
+            NotLoggedIn,
+            OfflineNotAvailable,
+            Ok,
+            LoginFailedMfa,
+            LoginFailedPassword,
+            PasswordSignIn,
+            ServerNotResponding
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace Wilma.Lib.V2.Constants
             /// <summary>
             /// Values are sparse, so a cast from any other int gives an unnamed value.
             /// </summary>
-            None = 0, Android = 4, iOS = 5
+            None = 0, Android = 4, iOS = 5, Web = 6, Unknown = 7
         }
 
         public enum AppointmentAction

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Akavache;
+using System.Reactive.Linq;
 using Wilma.Lib.V2.DataSources.Contracts;
 
 namespace Wilma.Lib.V2.DataSources;

@@ -1,7 +1,6 @@
 using Wilma.Lib.V2.Constants;
 using Wilma.Lib.V2.DataSources;
 using Wilma.Lib.V2.DataSources.Contracts;
-using Wilma.Lib.V2.DataSources.Enums;
 using Wilma.Lib.V2.DataSources.Json;
 using Wilma.Lib.V2.DataSources.Requests;
 using Wilma.Lib.V2.Helpers;

@@ -5,8 +5,6 @@ using Wilma.Lib.V2.Extensions;
 using Wilma.Lib.V2.Helpers;
 using Wilma.Lib.V2.Models;
 using Wilma.Lib.V2.Models.Entities;
-using Wilma.Lib.V2.Parsers;
-using Wilma.Lib.V2.Parsers.Builder;
 using Wilma.Lib.V2.Services.Contracts;
 using Wilma.Lib.V2.Utils;
 

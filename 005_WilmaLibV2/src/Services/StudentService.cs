@@ -1,7 +1,6 @@
 using Wilma.Lib.V2.DataSources.Contracts;
 using Wilma.Lib.V2.DataSources.Json;
 using Wilma.Lib.V2.Exceptions;
-using Wilma.Lib.V2.Exceptions.Contracts;
 using Wilma.Lib.V2.Services.Contracts;
 using Wilma.Utils.Crashlytics;
 using static Wilma.Lib.V2.Constants.Enumerators;

@@ -1,7 +1,6 @@
 using System.Collections.Concurrent;
 using System.Collections.ObjectModel;
 using System.Security.Cryptography;
-using Wilma.Lib.V2.Constants.CrashingEvents;
 using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.Exceptions;
 using Wilma.Lib.V2.Models;

@@ -1,5 +1,4 @@
 using Wilma.Lib.V2.DataSources.Contracts;
-using Wilma.Lib.V2.Exceptions.Contracts;
 using Wilma.Lib.V2.Models;
 using Wilma.Lib.V2.Services.Contracts;
 

@@ -1,4 +1,3 @@
-using Wilma.Lib.V2.DataSources.Cache;
 using Wilma.Lib.V2.DataSources.Contracts;
 using Wilma.Lib.V2.DataSources.Requests;
 using Wilma.Lib.V2.Helpers;

@@ -26,7 +26,7 @@ public interface IDaycareAbsenceDataSource
     /// <param name="userModel">UserModel</param>
     /// <param name="cancellationToken">Cancellation token</param>
     /// <returns>AbsenceTypeResponse</returns>
-    Task<AbsenceTypeResponse> GetAbsenceTypes(IWilmaRestClient client, UserModel userModel, CancellationToken cancellationToken);
+    Task<AbsenceTypeResponse> GetAbsenceTypes(IWilmaRestClient client, UserModel userModel, CancellationToken cancellationToken = default);
 
     /// <summary>
     /// Create new absence entry to userModel.studentId or for all of students in userModel.groupId.

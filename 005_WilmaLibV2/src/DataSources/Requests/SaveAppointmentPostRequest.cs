@@ -32,7 +32,7 @@ namespace Wilma.Lib.V2.DataSources.Requests
             postRequestPairs.Add(new KeyValuePair<string, string>("action", AppointmentActionToString(AppointmentAction)));
 
             // A person count is sent only for Book and Modify; other actions leave it out.
-            if (AppointmentAction == AppointmentAction.Modify || AppointmentAction == AppointmentAction.Book)
+            if (AppointmentAction == AppointmentAction.Modify || AppointmentAction == AppointmentAction.Apply)
             {
                 postRequestPairs.Add(new KeyValuePair<string, string>("appliedpersons", NewPersonCount.ToString()));
             }

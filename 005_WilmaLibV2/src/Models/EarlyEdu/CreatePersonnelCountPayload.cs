@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
 using Wilma.Lib.V2.DataSources.Json;
-using Wilma.Lib.V2.DataSources.Json.EhlSettingsJson;
 
 namespace Wilma.Lib.V2.Models.EarlyEdu;
 

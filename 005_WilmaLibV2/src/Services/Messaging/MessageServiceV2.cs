@@ -1,9 +1,7 @@
 using Wilma.Lib.V2.DataSources.Contracts;
 using Wilma.Lib.V2.DataSources.Contracts.Messaging;
 using Wilma.Lib.V2.DataSources.Json.Messaging;
-using Wilma.Lib.V2.Helpers.Exceptions;
 using Wilma.Lib.V2.Helpers.Mappers.Messaging.MessageThreadDiscussionModel;
-using Wilma.Lib.V2.Helpers.Mappers.Messaging.MessageThreadEntryModel;
 using Wilma.Lib.V2.Helpers.Mappers.Messaging.MessageThreadModel;
 using Wilma.Lib.V2.Helpers.Mappers.Messaging.Recipient;
 using Wilma.Lib.V2.Models;

@@ -21,5 +21,6 @@ public enum RecipientNodeType {
     PersonnelGroup,
     TrainingCoordinatorGroup,
     WorkplaceInstructorGroup,
-    Error
+    Error,
+    None
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Wilma.Lib.Models;
 
 namespace Wilma.Lib.V2.DataSources.Json.Messaging
 {

@@ -1,4 +1,3 @@
-using Wilma.Lib.V2.DataSources.Json.DTO;
 
 namespace Wilma.Lib.V2.DataSources.Json.Messaging;
 

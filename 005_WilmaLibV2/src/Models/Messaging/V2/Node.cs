@@ -84,6 +84,13 @@ public record Node
     public Node(string name, string roleGuid,
         RecipientNodeType nodeType,
         string extraInfo,
+        string nameAbbreviation)
+        : this(name, roleGuid, nodeType, extraInfo, nameAbbreviation, false)
+    {
+    }
+    public Node(string name, string roleGuid,
+        RecipientNodeType nodeType,
+        string extraInfo,
         string nameAbbreviation,
         bool allowSendingMessage)
     {

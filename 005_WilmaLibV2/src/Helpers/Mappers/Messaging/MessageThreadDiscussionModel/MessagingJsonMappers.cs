@@ -12,7 +12,7 @@ public static class MessagingJsonMappers
     /// <summary>
     /// Maps each message view to one entry, keeping input order; a null message author throws.
     /// </summary>
-    internal static List<MessageThreadEntryModel> Map(List<MessageView> input)
+    internal static List<MessageThreadEntryModel> Map(this List<MessageView> input)
     {
         try
         {
@@ -49,7 +49,7 @@ public static class MessagingJsonMappers
     /// Maps detailed thread data, including participants, permissions and read state; Recipients
     /// and Messages must not be null here.
     /// </summary>
-    internal static MessageThreadDiscussionModel Map(DiscussionThreadDetailsView input)
+    internal static MessageThreadDiscussionModel Map(this DiscussionThreadDetailsView input)
     {
         // A missing author still yields an AuthorModel with null fields and RoleType.Other, never
         // a null Author.

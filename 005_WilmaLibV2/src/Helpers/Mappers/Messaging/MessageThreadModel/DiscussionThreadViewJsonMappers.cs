@@ -9,7 +9,7 @@ using MessageThreadModel = Wilma.Lib.V2.Models.Messaging.V2.MessageThreadModel;
 
 public static class DiscussionThreadViewJsonMappers
 {
-    internal static List<MessageThreadModel> Map(IEnumerable<DiscussionThreadView> input)
+    internal static List<MessageThreadModel> Map(this IEnumerable<DiscussionThreadView> input)
     {
         List<MessageThreadModel> output = new List<MessageThreadModel>();
             
@@ -82,7 +82,7 @@ public static class DiscussionThreadViewJsonMappers
         return item;
     }
 
-    internal static RecoveredDiscussionThreadModel Map(RecoveredDiscussionThreadResult result)
+    internal static RecoveredDiscussionThreadModel Map(this RecoveredDiscussionThreadResult result)
     {
         return new RecoveredDiscussionThreadModel
         {

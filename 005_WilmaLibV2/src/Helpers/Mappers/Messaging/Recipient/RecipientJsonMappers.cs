@@ -5,7 +5,7 @@ namespace Wilma.Lib.V2.Helpers.Mappers.Messaging.Recipient;
 
 public static class RecipientJsonMappers
 {
-    internal static RecipientModel Map(DataSources.Json.Messaging.Recipient recipientJson)
+    internal static RecipientModel Map(this DataSources.Json.Messaging.Recipient recipientJson)
     {
         return new RecipientModel
         {

@@ -1,0 +1,6 @@
+namespace Wilma.Lib.V2.DataSources.Json;
+
+public class ResetPasswordJson
+{
+    public string Result { get; set; }
+}

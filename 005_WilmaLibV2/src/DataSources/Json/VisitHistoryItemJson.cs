@@ -1,0 +1,5 @@
+namespace Wilma.Lib.V2.DataSources.Json;
+
+public class VisitHistoryItemJson
+{
+}

@@ -1,0 +1,6 @@
+namespace Wilma.Lib.V2.Models;
+
+public class AccessToken
+{
+    public string? Token { get; set; }
+}

@@ -1,0 +1,11 @@
+namespace Wilma.Lib.V2.Models;
+
+public class Announcement
+{
+    public int ItemID { get; set; }
+    public string Title { get; set; }
+    public string Subtitle { get; set; }
+    public string Creator { get; set; }
+    public string Content { get; set; }
+    public DateTime SentTime { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace Wilma.Lib.V2.Models;
+
+public class StudentModel
+{
+}
