@@ -16,6 +16,6 @@ public class UserModel
     public string Slug { get; set; }
     public WilmaFeatures Features { get; set; }
     public Dictionary<int, string>? Schools { get; set; }
-    public bool HasUserImage { get; set; }
+    public bool HasUserImage => Photo?.Length > 0;
     public byte[] Photo { get; set; }
 }

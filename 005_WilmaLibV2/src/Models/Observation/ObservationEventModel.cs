@@ -25,7 +25,7 @@ public class ObservationTypeModel
     public string Title { get; set; }
     public string Description { get; set; }
     public bool Teacher_edit { get; set; }
-    public int Presence { get; set; }
+    public bool Presence { get; set; }
     public string Background { get; set; }
     public string Foreground { get; set; }
     public string Highlight { get; set; }

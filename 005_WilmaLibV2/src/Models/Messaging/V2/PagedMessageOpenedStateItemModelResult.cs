@@ -4,8 +4,8 @@ namespace Wilma.Lib.V2.Models.Messaging.V2;
 
 public class PagedMessageOpenedStateItemModelResult : IPaginationData
 {
-    public List<MessageOpenedStateItemModel> RecipientsWhoHaveOpened { get; set; } = [];
-    public List<MessageOpenedStateItemModel> RecipientsWhoHaveNotOpened { get; set; } = [];
+    public IEnumerable<MessageOpenedStateItemModel> RecipientsWhoHaveOpened { get; set; } = [];
+    public IEnumerable<MessageOpenedStateItemModel> RecipientsWhoHaveNotOpened { get; set; } = [];
     public int TotalCount { get; set; }
     public int PageSize { get; set; }
     public int CurrentPage { get; set; }
