@@ -47,9 +47,3 @@ public class CourseGroupDiaryModel
     public string TeacherName { get; set; }
     public string TeacherCode { get; set; }
 }
-
-public class ScheduleFrontpageModel
-{
-    public string DayTitle { get; set; }
-    public ScheduleModel Model { get; set; }
-}

@@ -26,3 +26,9 @@ public class ScheduleCaptionModel
     public string Caption { get; set; }
     public string LongCaption { get; set; }
 }
+
+public class ScheduleFrontpageModel
+{
+    public string DayTitle { get; set; }
+    public ScheduleModel Model { get; set; }
+}
