@@ -33,3 +33,53 @@ public enum PasswordState
 	MfaRequired,
 	Failed
 }
+
+/// <summary>
+/// Keeps each account's OpenID access token in secure storage, with its expiry, after a sign-in.
+/// Renewal itself is left to the sign-in provider, which asks here first.
+/// </summary>
+public class AuthTokenHandler : IAuthTokenHandler
+{
+	private readonly ISettingsService _settingsService;
+
+	public AuthTokenHandler(ISettingsService settingsService)
+	{
+		_settingsService = settingsService;
+	}
+
+	private static string Key(string userAccountId) => $"AccessToken:{userAccountId}";
+
+	public async Task TrySetTokens(IWilmaRestClient client, UserAccountModel userAccountModel)
+	{
+		if (string.IsNullOrEmpty(userAccountModel.OidcAccessToken))
+			return;
+
+		await _settingsService.WriteToSecureStorage(Key(userAccountModel.Id),
+			new AccessToken { Token = userAccountModel.OidcAccessToken, Expires = userAccountModel.OidcExpires });
+	}
+
+	public Task<(bool success, AccessToken token)> ValidateOrRefreshAccessToken(UserAccountModel userAccountModel) =>
+		ValidateOrRefreshAccessToken(userAccountModel.Id);
+
+	public async Task<(bool success, AccessToken token)> ValidateOrRefreshAccessToken(string userAccountId)
+	{
+		var token = await _settingsService.ReadFromSecureStorage<AccessToken>(Key(userAccountId));
+		return token != null && token.Expires > DateTimeOffset.UtcNow ? (true, token) : (false, null);
+	}
+
+	public async Task<string> TryGetAccessTokenFromStorage(string userAccountId) =>
+		(await _settingsService.ReadFromSecureStorage<AccessToken>(Key(userAccountId)))?.Token;
+
+	public async Task<bool> IsAccessTokenValid(string userAccountId) =>
+		(await ValidateOrRefreshAccessToken(userAccountId)).success;
+
+	public async Task RemoveAccessAndRefreshToken(UserAccountModel useraccount)
+	{
+		if (useraccount == null)
+			return;
+
+		await _settingsService.RemoveFromSecureStorage(Key(useraccount.Id));
+		useraccount.OidcAccessToken = null;
+		useraccount.OidcRefreshToken = null;
+	}
+}

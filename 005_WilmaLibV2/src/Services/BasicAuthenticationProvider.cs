@@ -1,0 +1,48 @@
+using Wilma.Lib.V2.Constants;
+using Wilma.Lib.V2.DataSources.Contracts;
+using Wilma.Lib.V2.Exceptions;
+using Wilma.Lib.V2.Models;
+using Wilma.Lib.V2.Services.Contracts;
+
+namespace Wilma.Lib.V2.Services;
+
+/// <summary>
+/// Username and password sign-in, the counterpart of OpenIdAuthenticationProvider for accounts
+/// without OpenID.
+/// </summary>
+public class BasicAuthenticationProvider : IAuthenticationProvider
+{
+    private readonly IBasicAuthenticationDataSource _basicAuthenticationDataSource;
+    private readonly IRestClientProvider _restClientProvider;
+
+    public BasicAuthenticationProvider(IBasicAuthenticationDataSource basicAuthenticationDataSource, IRestClientProvider restClientProvider)
+    {
+        _basicAuthenticationDataSource = basicAuthenticationDataSource;
+        _restClientProvider = restClientProvider;
+    }
+
+    public async Task<UserAccountModel> Login(UserAccountModel userAccountModel)
+    {
+        var client = _restClientProvider.GetSessionRestClient(userAccountModel);
+        var json = await _basicAuthenticationDataSource.Login(client, userAccountModel);
+
+        if (json.LoginResult == WilmaApi.loginResponse_Mfa_Required)
+            throw new MfaRequiredException(json);
+        if (json.Error != null || !string.IsNullOrEmpty(json.LoginResult) && json.LoginResult != WilmaApi.loginResponse_OK)
+            throw new LoginFailedException(json.Error);
+
+        userAccountModel.WilmaId = json.WilmaId;
+        userAccountModel.ApiVersion = json.ApiVersion;
+        userAccountModel.FormKey = json.FormKey;
+        userAccountModel.LoginStatus = Enumerators.LoginStatus.Active;
+        return userAccountModel;
+    }
+
+    public async Task<UserAccountModel> Logout(UserAccountModel userAccountModel)
+    {
+        var client = _restClientProvider.GetSessionRestClient(userAccountModel);
+        await _basicAuthenticationDataSource.Logout(client, userAccountModel);
+        userAccountModel.LoginStatus = Enumerators.LoginStatus.Other;
+        return userAccountModel;
+    }
+}
