@@ -1,6 +1,5 @@
 using Wilma.Lib.V2.Constants;
 using Wilma.Lib.V2.DataSources.Contracts;
-using Wilma.Lib.V2.Exceptions;
 using Wilma.Lib.V2.Models;
 using Wilma.Lib.V2.Services.Contracts;
 
@@ -21,15 +20,13 @@ public class BasicAuthenticationProvider : IAuthenticationProvider
         _restClientProvider = restClientProvider;
     }
 
+    /// <summary>
+    /// A refused password or a required second factor comes back from the client as its exception.
+    /// </summary>
     public async Task<UserAccountModel> Login(UserAccountModel userAccountModel)
     {
         var client = _restClientProvider.GetSessionRestClient(userAccountModel);
         var json = await _basicAuthenticationDataSource.Login(client, userAccountModel);
-
-        if (json.LoginResult == WilmaApi.loginResponse_Mfa_Required)
-            throw new MfaRequiredException(json);
-        if (json.Error != null || !string.IsNullOrEmpty(json.LoginResult) && json.LoginResult != WilmaApi.loginResponse_OK)
-            throw new LoginFailedException(json.Error);
 
         userAccountModel.WilmaId = json.WilmaId;
         userAccountModel.ApiVersion = json.ApiVersion;

@@ -58,7 +58,7 @@ public class OpenIDService : IOpenIDService
 	public async Task<TokenBundle> ExchangeAuthCodeToTokenBundle(string code, string registration_id, string wilmaUrl)
 	{
 		var registration = LoadRegistration(registration_id);
-		var tokenEndpoint = new Uri((string)(await Discover(registration.ConfigurationUri))["token_endpoint"]);
+		var tokenEndpoint = new Uri((await Discover(registration.ConfigurationUri))["token_endpoint"].ToString());
 		var request = new AuthCodeToTokenBundleRequest(tokenEndpoint.AbsolutePath)
 		{
 			Client_id = registration.ClientID,
@@ -73,7 +73,7 @@ public class OpenIDService : IOpenIDService
 
 	public async Task<TokenBundle> FetchTokenBundle(string refresh_token, string client_id, string configuration_endpoint, string wilmaUrl)
 	{
-		var tokenEndpoint = new Uri((string)(await Discover(configuration_endpoint))["token_endpoint"]);
+		var tokenEndpoint = new Uri((await Discover(configuration_endpoint))["token_endpoint"].ToString());
 		var request = new TokenBundleRequest(tokenEndpoint.AbsolutePath)
 		{
 			Client_id = client_id,
@@ -100,10 +100,10 @@ public class OpenIDService : IOpenIDService
 		return (string)JObject.Parse(Encoding.UTF8.GetString(Convert.FromBase64String(payload)))["email"];
 	}
 
-	private async Task<JObject> Discover(string configurationUri)
+	private async Task<Dictionary<string, object>> Discover(string configurationUri)
 	{
 		var uri = new Uri(configurationUri);
-		return await _restClientProvider.GetSessionFreeRestClient(uri).GetAsync<JObject>(uri.PathAndQuery);
+		return await _restClientProvider.GetSessionFreeRestClient(uri).GetAsync<Dictionary<string, object>>(uri.PathAndQuery);
 	}
 
 	private static string Base64Url(byte[] bytes) =>
