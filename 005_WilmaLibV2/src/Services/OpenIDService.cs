@@ -34,7 +34,7 @@ public class OpenIDService : IOpenIDService
 		new string(Enumerable.Range(0, length).Select(_ => Chars[RandomNumberGenerator.GetInt32(Chars.Length)]).ToArray());
 
 	public Task<string> CreateOpenIDRegistrationUrl(OidcProvider provider, string wilmaUrl) =>
-		CreateOpenIDRegistrationUrl(provider, wilmaUrl, provider.ClientID);
+		CreateOpenIDRegistrationUrl(provider, wilmaUrl, provider.ClientId);
 
 	public async Task<string> CreateOpenIDRegistrationUrl(OidcProvider provider, string wilmaUrl, string app_clientid)
 	{

@@ -24,7 +24,7 @@ public class OpenIDServicePersistence : IOpenIDServicePersistence
 		_settingsService.ReadFromSettings<OpenIDRegistration>($"OidcRegistration:{registration_id}").GetAwaiter().GetResult();
 
 	public void SaveProvider(OidcProvider provider) =>
-		_settingsService.WriteToSettings($"OidcProvider:{provider.ClientID}", provider).GetAwaiter().GetResult();
+		_settingsService.WriteToSettings($"OidcProvider:{provider.ClientId}", provider).GetAwaiter().GetResult();
 
 	public OidcProvider LoadProvider(string client_id) =>
 		_settingsService.ReadFromSettings<OidcProvider>($"OidcProvider:{client_id}").GetAwaiter().GetResult();
