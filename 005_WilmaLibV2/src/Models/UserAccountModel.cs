@@ -19,7 +19,7 @@ public class UserAccountModel : IOpenId
     public string MfaCookie { get; set; }
     public bool MultiFactorAuthentication { get; set; }
     public string IdToken { get; set; }
-    public bool HasOpenId => !string.IsNullOrEmpty(OidcAccessToken) && !string.IsNullOrEmpty(OidcRefreshToken) && !string.IsNullOrEmpty(OidcConfiguration);
+    public bool HasOpenId => !string.IsNullOrEmpty(OidcConfiguration);
     public string OidcRefreshToken { get; set; }
     public string OidcAccessToken { get; set; }
     public string OidcConfiguration { get; set; }

@@ -4,4 +4,5 @@ public class OpenIDRegistration
 {
     public string ClientID { get; set; }
     public string ConfigurationUri { get; set; }
+    public string CodeVerifier { get; set; }
 }
