@@ -140,7 +140,7 @@ public static class AnalyticsHelper
     {
         Analytics.TrackEvent("Log-Wilma-Survey-Icon-Clicked", new Dictionary<string, string>
         {
-            { "UserType", $"{usermodel?.UserType ?? UserLevel.UnknownLevel}" }
+            { "UserType", $"{usermodel?.UserType ?? UserLevel.UnKnown}" }
         });
     }
 

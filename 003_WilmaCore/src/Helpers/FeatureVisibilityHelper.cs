@@ -110,7 +110,7 @@ namespace Wilma.Core.Helpers
         /// Features holds only School gets false here; the same rule applies to the School and
         /// NewMessages checks below.
         /// </summary>
-        private static bool IsDaycareReservationEnabled(UserModel userModel) => userModel.Features.HasFlag(Enumerators.WilmaFeatures.Daycare);
+        private static bool IsDaycareReservationEnabled(UserModel userModel) => userModel.Features.HasFlag(Enumerators.WilmaFeatures.DayCareReservations);
 
         private static bool IsSchoolEnabled(UserModel userModel) => userModel.Features.HasFlag(Enumerators.WilmaFeatures.School);
 
@@ -127,6 +127,6 @@ namespace Wilma.Core.Helpers
         /// Message version two depends only on the NewMessages module, not on role, so it can be
         /// visible while IsMessageEnabled returns false.
         /// </summary>
-        private static bool IsMessageV2Enable(UserModel userModel) => userModel.Features.HasFlag(Enumerators.WilmaFeatures.NewMessages);
+        private static bool IsMessageV2Enable(UserModel userModel) => userModel.Features.HasFlag(Enumerators.WilmaFeatures.NewMessaging);
     }
 }

@@ -409,7 +409,7 @@ namespace Wilma.Core.Services
                 model.Title = item.Caption;
                 model.Description = item.Description;
                 model.Teacher_edit = item.Edit;
-                model.Presence = item.Presence ?? 0;
+                model.Presence = item.Presence ?? false;
                 model.Background = item.Background;
                 model.Foreground = item.Foreground;
                 model.Highlight = item.Highlight;

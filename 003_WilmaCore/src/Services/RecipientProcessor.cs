@@ -80,15 +80,15 @@ public class RecipientProcessor : IRecipientProcessor
                 // A teacher group for this school already supplied by the basic contacts is only
                 // retitled, not fetched again. The title takes the form "<localized text> (<school
                 // name>)".
-                if (!contactGroups.Exists(x => x.SchoolId == school.Key && x.Type == ContactGroupType.Teacher))
-                    contactGroupsTaskList.Add(ProcessContactGroupList(teacherGroupName, _contactService.GetTeacherContactsCache(currentUser, school.Key), _sessionService.ApiCallTryReloginIfRequiredAsync(call: () => _contactService.GetTeacherContacts(currentUser, school.Key)), ContactGroupType.Teacher));
+                if (!contactGroups.Exists(x => x.SchoolId == school.Key && x.Type == ContactGroupType.Teachers))
+                    contactGroupsTaskList.Add(ProcessContactGroupList(teacherGroupName, _contactService.GetTeacherContactsCache(currentUser, school.Key), _sessionService.ApiCallTryReloginIfRequiredAsync(call: () => _contactService.GetTeacherContacts(currentUser, school.Key)), ContactGroupType.Teachers));
                 else
                 {
                     foreach (var group in contactGroups.Where(
-                                 x => x.SchoolId == school.Key && x.Type == ContactGroupType.Teacher))
+                                 x => x.SchoolId == school.Key && x.Type == ContactGroupType.Teachers))
                     {
                         group.Title = teacherGroupName;
-                        group.Type = ContactGroupType.Teacher;
+                        group.Type = ContactGroupType.Teachers;
                     }
                 }
 
@@ -139,7 +139,7 @@ public class RecipientProcessor : IRecipientProcessor
         {
             foreach (var contactGroup in contactGroupContainer.ContactGroups)
             {
-                if (contactGroup.Type == ContactGroupType.Class)
+                if (contactGroup.Type == ContactGroupType.Classes)
                 {
                     var wasSchoolMatched =
                         contactGroupContainer.SchoolIdNameDictionary.TryGetValue(key: contactGroup.SchoolId,

@@ -1,7 +1,6 @@
 namespace Wilma.Core.Utils;
 
 using Wilma.Lib.V2.Helpers;
-using Wilma.Lib.V2.Inject;
 
 /// <summary>
 /// Handles dialog showing and interaction for the UI.

@@ -77,7 +77,7 @@ public class MessageListViewModel : IMessageListViewModel
 
     public static string SenderOrRecipient(MessageModel messageModel, EnumMessageTypes folder) => folder switch
     {
-        ConstEnumMessageTypes.Sended or ConstEnumMessageTypes.Draft => messageModel.Recipient,
+        ConstEnumMessageTypes.Sended or ConstEnumMessageTypes.Drafts => messageModel.Recipient,
         _ => messageModel.Sender
     };
 }

@@ -15,7 +15,6 @@ using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Core.ViewModels.Contracts;
 using Wilma.Core.Services.Contracts;
 using Wilma.Lib.V2.Models.Contact;
-using Wilma.Lib.V2.Models.Messaging;
 using Wilma.Lib.V2.Models.Messaging.V1;
 
 namespace Wilma.Core.ViewModels
@@ -56,7 +55,7 @@ namespace Wilma.Core.ViewModels
 			var studentContactGroups = await _recipientProcessor.FetchContactGroup(currentUser);
 			if (message.SenderType == UserLevel.Teacher)
 			{
-				var someEnum = studentContactGroups.Where(x => x.Type == ContactGroupType.Teacher);
+				var someEnum = studentContactGroups.Where(x => x.Type == ContactGroupType.Teachers);
 
 				var contact = FindContact(message, someEnum);
 				if (contact is not null)
@@ -69,7 +68,7 @@ namespace Wilma.Core.ViewModels
 
 			if (message.SenderType == UserLevel.Class)
 			{
-				var someEnum = studentContactGroups.Where(x => x.Type == ContactGroupType.Class);
+				var someEnum = studentContactGroups.Where(x => x.Type == ContactGroupType.Classes);
 
 				var contact = FindContact(message, someEnum);
 				if (contact is not null)

@@ -3,6 +3,7 @@ using Wilma.Core.Model;
 using Wilma.Core.Services.Contracts;
 using Wilma.Core.ViewModels.Contracts;
 using Wilma.Lib.V2.Constants;
+using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.Models;
 using Wilma.Lib.V2.Models.Contact;
 using Wilma.Lib.V2.Models.Contracts;

@@ -36,17 +36,17 @@ namespace Wilma.Core.Services.Contracts
         /// <summary>
         /// Performs an API call, and tries to relogin the user if required.
         /// </summary>
-        /// <param name="action">An API call which may need relogin.</param>
+        /// <param name="call">An API call which may need relogin.</param>
         /// <returns>Task and whether the call succeeded.</returns>
-        public Task ApiCallTryReloginIfRequiredAsync(Func<Task> action);
+        public Task ApiCallTryReloginIfRequiredAsync(Func<Task> call);
 
         /// <summary>
         /// Performs an API call, and tries to relogin the user if required.
         /// </summary>
         /// <typeparam name="TRet">The return type of the API call.</typeparam>
-        /// <param name="action">An API call which may need relogin.</param>
+        /// <param name="call">An API call which may need relogin.</param>
         /// <returns>Task and whether the call succeeded.</returns>
-        public Task<TRet> ApiCallTryReloginIfRequiredAsync<TRet>(Func<Task<TRet>> action);
+        public Task<TRet> ApiCallTryReloginIfRequiredAsync<TRet>(Func<Task<TRet>> call);
 
         /// <summary>
         /// Get existing user by PrimusId.

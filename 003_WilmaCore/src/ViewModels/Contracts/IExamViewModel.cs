@@ -20,6 +20,6 @@ namespace Wilma.Core.ViewModels.Contracts
         Task<List<ExamModel>> GetFutureExamsFromServer(int courseID);
         Task<List<ExamModel>> GetPastExamsFromCache(int courseID);
         Task<List<ExamModel>> GetFutureExamsFromCache(int courseID);
-        (List<ExamModel>, List<ExamModel>) GetUnseenAndSeenExams(List<ExamModel> exams);
+        (List<ExamModel> unseen, List<ExamModel> seen) GetUnseenAndSeenExams(List<ExamModel> exams);
     }
 }

@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using Wilma.Core.Models;
 using Wilma.Core.Services.Contracts;
 using Wilma.Core.ViewModels.Contracts.Messaging.V2;
 using static Wilma.Lib.V2.Constants.Enumerators;

@@ -1,6 +1,5 @@
 namespace Wilma.Core.ViewModels.Contracts.Messaging.V2
 {
-    using Wilma.Core.Model.Messaging;
     using Wilma.Core.ViewModels.Messaging.V2;
     using Wilma.Lib.V2.Constants;
     using Wilma.Lib.V2.Models.Messaging.V1;

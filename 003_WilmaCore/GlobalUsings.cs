@@ -1,0 +1,2 @@
+global using Wilma.Lib.V2.Models;
+global using Wilma.Lib.V2.Models.Exams;
