@@ -13,13 +13,13 @@ namespace Wilma.Core;
 /// </summary>
 public class WilmaCoreModule : Module
 {
-    private static readonly string[] Suffixes =
+    private static readonly string[] Roles =
         ["ViewModel", "Service", "DataSource", "Provider", "Factory", "Manager", "Handler", "Processor", "Persistence", "Authenticator"];
 
     protected override void Load(ContainerBuilder builder)
     {
         builder.RegisterAssemblyTypes(typeof(WilmaCoreModule).Assembly, typeof(UserAccountManager).Assembly)
-            .Where(t => Suffixes.Any(t.Name.EndsWith))
+            .Where(t => Roles.Any(t.Name.Contains))
             .AsSelf()
             .AsImplementedInterfaces();
 
