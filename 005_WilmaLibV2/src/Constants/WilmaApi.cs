@@ -159,7 +159,7 @@ namespace Wilma.Lib.V2.Constants
         public const string RecipientsFutureGroups = "/groups/future";
 
         //HUB
-        public const string WilmaUrlListDomain = "https://urllist.service.example";
+        public static readonly string WilmaUrlListDomain = Environment.GetEnvironmentVariable("WILMA_URL_LIST_DOMAIN") ?? "https://urllist.service.example";
         public const string WilmaUrlListPage = "/wilmat";
         public const string ResetPassword = "/forgotpasswd";
 

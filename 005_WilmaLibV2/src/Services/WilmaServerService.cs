@@ -1,3 +1,4 @@
+using Wilma.Lib.V2.Constants;
 using Wilma.Lib.V2.DataSources.Contracts;
 using Wilma.Lib.V2.DataSources.Requests;
 using Wilma.Lib.V2.Helpers;
@@ -46,8 +47,8 @@ public class WilmaServerService : IWilmaServerService
         try
         {
             var response = await _restClientProvider
-                .GetSessionFreeRestClient(new Uri("https://serverlist.example"))
-                .GetAsync<WilmaResponse>("/wilmat");
+                .GetSessionFreeRestClient(new Uri(WilmaApi.WilmaUrlListDomain))
+                .GetAsync<WilmaResponse>(WilmaApi.WilmaUrlListPage);
             var returnValue = Map(response);
             // Only a successful fetch refreshes the cache for 30 minutes; a failure returns an
             // empty list and leaves the cached copy untouched.
