@@ -300,7 +300,7 @@ public class PushRegistration
 
 public class Store
 {
-    public string WilmaId { get; set; } = "";
+    public int WilmaId { get; set; }
     public int ApiVersion { get; set; }
     public string OidcDefaultAccount { get; set; } = "";
     public string OidcSecret { get; set; } = "";

@@ -14,12 +14,11 @@ namespace Wilma.Tests;
 public class WilmaRestClientTests : IDisposable
 {
     private readonly HttpListener _listener = new();
-    private readonly string _url = $"http://127.0.0.1:{FreePort()}";
+    private readonly string _url = $"http://127.0.0.1:{TestHost.FreePort()}";
     private readonly WilmaRestClient _client;
 
     public WilmaRestClientTests()
     {
-        LocalizationHelper.Init(new FixedLanguage());
         _listener.Prefixes.Add(_url + "/");
         _listener.Start();
         _client = new WilmaRestClient(WilmaHttpClient.New("account"), _url);
@@ -100,7 +99,7 @@ public class WilmaRestClientTests : IDisposable
             Exchange(() => _client.GetAsync<EmptyResponseJson>("/messages/delete"), body: "<html>sorry</html>"));
         Assert.Equal("<html>sorry</html>", invalid.Content);
 
-        var silent = new WilmaRestClient(WilmaHttpClient.New(), $"http://127.0.0.1:{FreePort()}");
+        var silent = new WilmaRestClient(WilmaHttpClient.New(), $"http://127.0.0.1:{TestHost.FreePort()}");
         await Assert.ThrowsAsync<ServerNotRespondingException>(() => silent.GetAsync<EmptyResponseJson>("/index_json"));
     }
 
@@ -124,18 +123,5 @@ public class WilmaRestClientTests : IDisposable
         return (arrived, await pending);
     }
 
-    private static int FreePort()
-    {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        return port;
-    }
 
-    private class FixedLanguage : ILocalizationService
-    {
-        public string GetLocalizedText(string key) => key;
-        public int SelectedLanguage() => 3;
-    }
 }
