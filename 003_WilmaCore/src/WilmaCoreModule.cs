@@ -26,6 +26,7 @@ public class WilmaCoreModule : Module
         builder.RegisterGeneric(typeof(GenericCache<>)).As(typeof(IGenericCache<>));
         builder.RegisterType<RestClientProvider>().As<IRestClientProvider>().SingleInstance();
         builder.RegisterType<UserAccountManager>().As<IUserAccountManager>().SingleInstance();
+        builder.RegisterType<Services.PushNotificationService>().As<IPushNotificationService>().SingleInstance();
         builder.RegisterType<Services.SessionService>().As<Services.Contracts.ISessionService>().SingleInstance();
         builder.Register(_ => new SettingsService(new SettingsStorageProvider(), new SecureStorageProvider()))
             .As<ISettingsService>().SingleInstance();

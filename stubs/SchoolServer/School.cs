@@ -77,7 +77,7 @@ public static class SchoolRoutes
         };
         if (!full) return d;
         d["Recipients"] = m.ShowRecipients || m.From == me ? m.To.Select(t => s.PersonByKey(t)?.Name ?? t).ToList() : new List<string>();
-        d["ReplyList"] = m.Replies.Select(r => { var rp = s.PersonByKey(r.From); return new { r.Id, ContentHtml = r.Body, Sender = rp?.Name, SenderID = rp?.Id, SenderType = Level(rp?.Type ?? ""), TimeStamp = V1(r.TimeStamp) }; });
+        d["ReplyList"] = m.Replies.Select(r => { var rp = s.PersonByKey(r.From); return new { Id = r.Id.ToString(), ContentHtml = r.Body, Sender = rp?.Name, SenderID = rp?.Id, SenderType = Level(rp?.Type ?? ""), TimeStamp = V1(r.TimeStamp) }; });
         d["ContentHTML"] = m.Body;
         d["IsEvent"] = m.Slots != null;
         d["EventData"] = m.Slots == null ? null : Appointment(m, me, null);

@@ -58,8 +58,15 @@ public class AuthTokenHandler : IAuthTokenHandler
 			new AccessToken { Token = userAccountModel.OidcAccessToken, Expires = userAccountModel.OidcExpires });
 	}
 
-	public Task<(bool success, AccessToken token)> ValidateOrRefreshAccessToken(UserAccountModel userAccountModel) =>
-		ValidateOrRefreshAccessToken(userAccountModel.Id);
+	/// <summary>
+	/// Only the token stored for the account's current sign-in counts: tokens from a new
+	/// registration still need their Wilma sign-in.
+	/// </summary>
+	public async Task<(bool success, AccessToken token)> ValidateOrRefreshAccessToken(UserAccountModel userAccountModel)
+	{
+		var (success, token) = await ValidateOrRefreshAccessToken(userAccountModel.Id);
+		return success && token.Token == userAccountModel.OidcAccessToken ? (true, token) : (false, null);
+	}
 
 	public async Task<(bool success, AccessToken token)> ValidateOrRefreshAccessToken(string userAccountId)
 	{
