@@ -28,12 +28,12 @@ namespace Java.Interop {
 			// it; the copies are identical, so either result serves.
 			if (package_com_getrenrevan_taptargetview_mappings == null) {
 				package_com_getrenrevan_taptargetview_mappings = new string[]{
-					"com/getrenrevan/taptargetview/TapTarget:GetRenreVan.TapTargetViewLib.TapTarget",
-					"com/getrenrevan/taptargetview/TapTargetSequence:GetRenreVan.TapTargetViewLib.TapTargetSequence",
-					"com/getrenrevan/taptargetview/TapTargetView:GetRenreVan.TapTargetViewLib.TapTargetView",
-					"com/getrenrevan/taptargetview/TapTargetView$Listener:GetRenreVan.TapTargetViewLib.TapTargetView/Listener",
-					"com/getrenrevan/taptargetview/ToolbarTapTarget:GetRenreVan.TapTargetViewLib.ToolbarTapTarget",
-					"com/getrenrevan/taptargetview/ViewTapTarget:GetRenreVan.TapTargetViewLib.ViewTapTarget",
+					"com/getrenrevan/taptargetview/TapTarget:GetKeepSafe.TapTargetViewLib.TapTarget",
+					"com/getrenrevan/taptargetview/TapTargetSequence:GetKeepSafe.TapTargetViewLib.TapTargetSequence",
+					"com/getrenrevan/taptargetview/TapTargetView:GetKeepSafe.TapTargetViewLib.TapTargetView",
+					"com/getrenrevan/taptargetview/TapTargetView$Listener:GetKeepSafe.TapTargetViewLib.TapTargetView/Listener",
+					"com/getrenrevan/taptargetview/ToolbarTapTarget:GetKeepSafe.TapTargetViewLib.ToolbarTapTarget",
+					"com/getrenrevan/taptargetview/ViewTapTarget:GetKeepSafe.TapTargetViewLib.ViewTapTarget",
 				};
 			}
 			return Lookup (package_com_getrenrevan_taptargetview_mappings, klass);

@@ -442,7 +442,7 @@ public class TableTheme : global::Java.Lang.Object {
 			/// set means Java created the object first.
 			/// </summary>
 			[Register (".ctor", "()V", "")]
-			public Builder () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+			public unsafe Builder () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 			{
 				if (Handle != IntPtr.Zero)
 					return;
