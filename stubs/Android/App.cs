@@ -1,21 +1,114 @@
-// Stand-in for Android.App of Mono.Android: activities with lifecycle methods a host can call,
-// dialogs that are never shown.
+// Stand-in for Android.App of Mono.Android: activities with the lifecycle methods a host calls,
+// a content view that is looked up by id, results and permission requests that are recorded;
+// dialogs and notifications are never shown.
 using Android.Content;
+using Android.Content.PM;
+using Android.OS;
 using Android.Runtime;
+using Android.Views;
 using Android.Widget;
 using Java.Interop;
 
 namespace Android.App
 {
-    public class Activity : Context
+    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+
+    [Flags]
+    public enum PendingIntentFlags { UpdateCurrent = 134217728, Immutable = 67108864 }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ActivityAttribute : Attribute
     {
+        public string Label { get; set; }
+        public bool MainLauncher { get; set; }
     }
 
-    public class Dialog : Java.Lang.Object
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ServiceAttribute : Attribute
+    {
+        public string Name { get; set; }
+        public bool Exported { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class IntentFilterAttribute : Attribute
+    {
+        public IntentFilterAttribute(string[] actions) => Actions = actions;
+
+        public string[] Actions { get; }
+    }
+
+    public class Application : Context
+    {
+        public Application() => Context = this;
+
+        public static Context Context { get; private set; }
+    }
+
+    public class Activity : Context
+    {
+        private View contentView;
+
+        public Activity() => Window = new Window(this);
+
+        public Intent Intent { get; set; }
+        public Window Window { get; }
+        public virtual LayoutInflater LayoutInflater => LayoutInflater.From(this);
+        public View CurrentFocus { get; set; }
+        public string LocalClassName => GetType().Name;
+        public bool IsFinishing { get; private set; }
+        public bool IsDestroyed { get; private set; }
+        private Result resultCode = Result.Canceled;
+        private Intent resultData;
+
+        protected virtual void OnCreate(Bundle savedInstanceState) { }
+        protected virtual void OnStart() { }
+        protected virtual void OnResume() { }
+        protected virtual void OnPause() { }
+        protected virtual void OnDestroy() => IsDestroyed = true;
+        protected virtual void OnSaveInstanceState(Bundle outState) { }
+        protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
+        public virtual void OnBackPressed() => Finish();
+        public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
+        public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
+        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults) { }
+
+        public virtual void SetContentView(int layoutResID)
+        {
+            contentView = LayoutInflater.Inflate(layoutResID, null);
+            ((ViewGroup)Window.DecorView).AddView(contentView);
+        }
+
+        public View FindViewById(int id) => Window.DecorView.FindViewById(id);
+        public T FindViewById<T>(int id) where T : View => Window.DecorView.FindViewById<T>(id);
+
+        public void RunOnUiThread(Action action) => action();
+        public virtual void Finish() => IsFinishing = true;
+        public bool MoveTaskToBack(bool nonRoot) => true;
+        public virtual void InvalidateOptionsMenu() { }
+
+        public void SetResult([GeneratedEnum] Result resultCode) => SetResult(resultCode, null);
+
+        public void SetResult([GeneratedEnum] Result resultCode, Intent data)
+        {
+            this.resultCode = resultCode;
+            resultData = data;
+        }
+
+        public virtual void StartActivityForResult(Intent intent, int requestCode) => StartActivity(intent);
+
+        public void RequestPermissions(string[] permissions, int requestCode) { }
+        public bool ShouldShowRequestPermissionRationale(string permission) => false;
+    }
+
+    public class Dialog : Java.Lang.Object, IDialogInterface
     {
         public Dialog(Context context) => Context = context;
 
         public Context Context { get; }
+        public virtual void Show() { }
+        public virtual void Dismiss() { }
     }
 
     public class DatePickerDialog : Dialog
@@ -49,5 +142,26 @@ namespace Android.App
         {
             void OnTimeSet(TimePicker view, int hourOfDay, int minute);
         }
+    }
+
+    public class Notification : Java.Lang.Object
+    {
+    }
+
+    public class NotificationManager : Java.Lang.Object
+    {
+        private readonly Dictionary<int, Notification> notifications = new();
+
+        public bool AreNotificationsEnabled() => true;
+        public void Notify(int id, Notification notification) => notifications[id] = notification;
+    }
+
+    public class PendingIntent : Java.Lang.Object
+    {
+        private PendingIntent(Intent intent) => Intent = intent;
+
+        internal Intent Intent { get; }
+
+        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, [GeneratedEnum] PendingIntentFlags flags) => new PendingIntent(intent);
     }
 }

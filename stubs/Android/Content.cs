@@ -1,18 +1,258 @@
-// Stand-in for Android.Content and Android.Content.Res of Mono.Android. A context records the
-// intents it is asked to start.
+// Stand-in for Android.Content, Android.Content.Res and Android.Content.PM of Mono.Android. A
+// context records the intents it is asked to start and the broadcasts it sends, and hands
+// broadcasts to the receivers registered for their action.
+using Android.App;
 using Android.Content.Res;
+using Android.OS;
+using Android.Runtime;
+using Android.Util;
+using Java.Interop;
+using Java.Util;
+using LocaleList = Android.OS.LocaleList;
 
 namespace Android.Content
 {
+    [Flags]
+    public enum ActivityFlags { ClearTop = 67108864, NewTask = 268435456, NoHistory = 1073741824, SingleTop = 536870912 }
+    public enum FileCreationMode { Private = 0 }
+    public enum ReceiverFlags { NotExported = 4 }
+    public enum DialogButtonType { Positive = -1 }
+
     public class Context : Java.Lang.Object
     {
+        public const string AccessibilityService = "accessibility";
+        public const string ClipboardService = "clipboard";
+        public const string NotificationService = "notification";
+
+        private readonly Dictionary<IntentFilter, BroadcastReceiver> receivers = new();
+
+        public List<Intent> StartedActivities { get; } = new();
         public virtual Resources Resources { get; set; } = new Resources();
+        public virtual Resources.Theme Theme => Resources.NewTheme();
+        public virtual string PackageName => Microsoft.Maui.ApplicationModel.AppInfo.PackageName;
+
+        public string GetString(int resId) => Resources.GetString(resId);
+
+        public virtual void StartActivity(Intent intent) => StartedActivities.Add(intent);
+
+        public virtual Java.Lang.Object GetSystemService(string name) => name switch
+        {
+            AccessibilityService => new Android.Views.Accessibility.AccessibilityManager(),
+            ClipboardService => new ClipboardManager(),
+            NotificationService => new NotificationManager(),
+            _ => null,
+        };
+
+        public virtual ISharedPreferences GetSharedPreferences(string name, [GeneratedEnum] FileCreationMode mode) => null;
+
+        public virtual Context CreateConfigurationContext(Configuration overrideConfiguration) => new Context { Resources = new Resources(overrideConfiguration) };
+
+        public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
+        {
+            receivers[filter] = receiver;
+            return null;
+        }
+
+        public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter, [GeneratedEnum] ReceiverFlags flags) => RegisterReceiver(receiver, filter);
+
+        public virtual void UnregisterReceiver(BroadcastReceiver receiver)
+        {
+            foreach (var pair in receivers.Where(p => p.Value == receiver).ToList())
+                receivers.Remove(pair.Key);
+        }
+
+        public virtual void SendBroadcast(Intent intent)
+        {
+            foreach (var pair in receivers.Where(p => p.Key.Action == intent.Action).ToList())
+                pair.Value.OnReceive(this, intent);
+        }
+    }
+
+    public interface ISharedPreferences : IJavaObject, IJavaPeerable
+    {
+    }
+
+    public interface IDialogInterface : IJavaObject, IJavaPeerable
+    {
+    }
+
+    public interface IDialogInterfaceOnClickListener : IJavaObject, IJavaPeerable
+    {
+        void OnClick(IDialogInterface dialog, int which);
+    }
+
+    public class DialogClickEventArgs : EventArgs
+    {
+        public DialogClickEventArgs(int which) => Which = which;
+
+        public int Which { get; }
+    }
+
+    public class Intent : Java.Lang.Object
+    {
+        public const string ActionView = "android.intent.action.VIEW";
+
+        public Intent() { }
+        public Intent(string action) => Action = action;
+        public Intent(string action, Android.Net.Uri uri) : this(action) => Data = uri;
+        public Intent(Context packageContext, Type type) => Component = type;
+
+        public string Action { get; set; }
+        public Android.Net.Uri Data { get; set; }
+        public Type Component { get; }
+        public ActivityFlags Flags { get; private set; }
+        public string Package { get; private set; }
+        public Bundle Extras { get; private set; }
+
+        public Intent AddFlags([GeneratedEnum] ActivityFlags flags)
+        {
+            Flags |= flags;
+            return this;
+        }
+
+        public Intent SetFlags([GeneratedEnum] ActivityFlags flags)
+        {
+            Flags = flags;
+            return this;
+        }
+
+        public Intent SetPackage(string packageName)
+        {
+            Package = packageName;
+            return this;
+        }
+
+        public bool HasExtra(string name) => Extras?.ContainsKey(name) ?? false;
+        public Intent PutExtra(string name, string value) => Put(b => b.PutString(name, value));
+        public Intent PutExtra(string name, int value) => Put(b => b.PutInt(name, value));
+        public Intent PutExtra(string name, long value) => Put(b => b.PutLong(name, value));
+        public Intent PutExtra(string name, bool value) => Put(b => b.PutBoolean(name, value));
+        public Intent PutExtras(Bundle extras) => Put(b => b.PutAll(extras));
+        public Intent PutStringArrayListExtra(string name, IList<string> value) => Put(b => b.PutStringArrayList(name, value));
+        public string GetStringExtra(string name) => Extras?.GetString(name);
+        public int GetIntExtra(string name, int defaultValue) => Extras?.GetInt(name, defaultValue) ?? defaultValue;
+        public long GetLongExtra(string name, long defaultValue) => Extras?.GetLong(name, defaultValue) ?? defaultValue;
+
+        private Intent Put(Action<Bundle> put)
+        {
+            put(Extras ??= new Bundle());
+            return this;
+        }
+    }
+
+    public class IntentFilter : Java.Lang.Object
+    {
+        public IntentFilter(string action) => Action = action;
+
+        internal string Action { get; }
+    }
+
+    public abstract class BroadcastReceiver : Java.Lang.Object
+    {
+        public abstract void OnReceive(Context context, Intent intent);
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class BroadcastReceiverAttribute : Attribute
+    {
+        public bool Enabled { get; set; }
+        public bool Exported { get; set; }
+    }
+
+    public class ActivityNotFoundException : Java.Lang.Exception
+    {
+    }
+
+    public class ClipData : Java.Lang.Object
+    {
+        private ClipData(string label, string text)
+        {
+            Label = label;
+            Text = text;
+        }
+
+        internal string Label { get; }
+        internal string Text { get; }
+
+        public static ClipData NewPlainText(string label, string text) => new ClipData(label, text);
+    }
+
+    public class ClipboardManager : Java.Lang.Object
+    {
+        public ClipData PrimaryClip { get; set; }
     }
 }
 
 namespace Android.Content.Res
 {
+    public enum Orientation { Undefined = 0, Portrait = 1, Landscape = 2 }
+
+    [Flags]
+    public enum ScreenLayout { SizeSmall = 1, SizeNormal = 2, SizeLarge = 3, SizeXlarge = 4, SizeMask = 15 }
+
+    [Flags]
+    public enum UiMode { NightNo = 16, NightYes = 32, NightMask = 48 }
+
+    public class Configuration : Java.Lang.Object
+    {
+        public Configuration() { }
+        public Configuration(Configuration o)
+        {
+            FontScale = o.FontScale;
+            Locale = o.Locale;
+            Orientation = o.Orientation;
+            ScreenLayout = o.ScreenLayout;
+            UiMode = o.UiMode;
+        }
+
+        public float FontScale { get; set; } = 1;
+        public Locale Locale { get; set; } = Locale.Default;
+        public LocaleList Locales => new LocaleList(Locale);
+        public Orientation Orientation { get; set; } = Orientation.Portrait;
+        public ScreenLayout ScreenLayout { get; set; } = ScreenLayout.SizeNormal;
+        public UiMode UiMode { get; set; } = UiMode.NightNo;
+
+        public void SetLocale(Locale loc) => Locale = loc;
+    }
+
+    public class ColorStateList : Java.Lang.Object
+    {
+        private ColorStateList(int color) => DefaultColor = color;
+
+        public int DefaultColor { get; }
+
+        public static ColorStateList ValueOf(Android.Graphics.Color color) => new ColorStateList(color.ToArgb());
+    }
+
     public class Resources : Java.Lang.Object
     {
+        public Resources() { }
+        public Resources(Configuration configuration) => Configuration = configuration;
+
+        public Configuration Configuration { get; private set; } = new Configuration();
+        public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics();
+
+        public string GetString(int id) => string.Empty;
+        public Java.Lang.ICharSequence GetText(int id) => new Java.Lang.String(GetString(id));
+        public int GetColor(int id, Theme theme) => 0;
+        public int GetIdentifier(string name, string defType, string defPackage) => 0;
+        public Theme NewTheme() => new Theme();
+
+        public void UpdateConfiguration(Configuration config, DisplayMetrics metrics) => Configuration = config;
+
+        public class Theme : Java.Lang.Object
+        {
+            public bool ResolveAttribute(int resid, TypedValue outValue, bool resolveRefs) => false;
+            public TypedArray ObtainStyledAttributes(int[] attrs) => new TypedArray();
+        }
     }
+
+    public class TypedArray : Java.Lang.Object
+    {
+    }
+}
+
+namespace Android.Content.PM
+{
+    public enum Permission { Denied = -1, Granted = 0 }
 }

@@ -1,26 +1,147 @@
-// Stand-in for Android.Views of Mono.Android: views keep their properties; measuring only does
-// the arithmetic of the measure specs, nothing is drawn.
+// Stand-in for Android.Views (and Android.Views.Animations, .Accessibility, .InputMethods) of
+// Mono.Android: views keep their properties and children, events can be raised, posted actions
+// run at once; measuring only does the arithmetic of the measure specs, nothing is drawn.
+using Android.Animation;
+using Action = System.Action;
 using Android.Content;
+using Android.Content.Res;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.OS;
 using Android.Runtime;
 using Android.Util;
+using Android.Views.Accessibility;
+using Android.Views.Animations;
+using Java.Interop;
 
 namespace Android.Views
 {
     public enum MeasureSpecMode { AtMost = -2147483648, Exactly = 1073741824, Unspecified = 0 }
+    public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
+    public enum ImportantForAccessibility { Auto = 0, Yes = 1, No = 2 }
+    public enum AccessibilityLiveRegion { None = 0, Polite = 1, Assertive = 2 }
+    public enum SoftInput { AdjustPan = 32 }
+    public enum WindowFeatures { NoTitle = 1 }
+
+    [Flags]
+    public enum GravityFlags { CenterVertical = 16, Bottom = 80, CenterHorizontal = 1 }
+
+    public interface IViewParent : IJavaObject, IJavaPeerable
+    {
+    }
 
     public class View : Java.Lang.Object
     {
+        private readonly List<View> children = new();
+        private IOnClickListener clickListener;
+        private IOnLongClickListener longClickListener;
+
         public View(Context context) => Context = context;
         public View(Context context, IAttributeSet attrs) : this(context) { }
         public View(Context context, IAttributeSet attrs, int defStyleAttr) : this(context) { }
 
+        public event EventHandler Click;
+        public event EventHandler<LongClickEventArgs> LongClick;
+
         public Context Context { get; }
+        public virtual int Id { get; set; }
+        public virtual Java.Lang.Object Tag { get; set; }
+        public virtual ViewStates Visibility { get; set; }
+        public virtual bool Enabled { get; set; } = true;
+        public virtual bool Clickable { get; set; }
+        public virtual bool Focusable { get; set; }
+        public virtual bool FocusableInTouchMode { get; set; }
+        public virtual string ContentDescription { get; set; }
+        public virtual ImportantForAccessibility ImportantForAccessibility { get; set; }
+        public virtual AccessibilityLiveRegion AccessibilityLiveRegion { get; set; }
+        public virtual bool AccessibilityHeading { get; set; }
+        public virtual float Alpha { get; set; } = 1;
+        public virtual float ScaleX { get; set; } = 1;
+        public virtual float ScaleY { get; set; } = 1;
+        public virtual float TranslationX { get; set; }
+        public virtual float TranslationY { get; set; }
+        public virtual float Rotation { get; set; }
+        public virtual float Elevation { get; set; }
+        public virtual Drawable Background { get; set; }
+        public virtual ColorStateList BackgroundTintList { get; set; }
         public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
+        public virtual int Width { get; set; }
+        public virtual int Height { get; set; }
+        public virtual int Right { get; set; }
+        public virtual int Bottom { get; set; }
         public int MeasuredHeight { get; private set; }
+        public IViewParent Parent { get; internal set; }
+        public IBinder WindowToken { get; set; }
+        public View RootView => Parent is View parent ? parent.RootView : this;
+        public ViewTreeObserver ViewTreeObserver { get; } = new ViewTreeObserver();
+
+        public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
+
+        public View FindViewById(int id)
+        {
+            if (Id == id)
+                return this;
+            foreach (var child in children)
+            {
+                var found = child.FindViewById(id);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        public void SetOnClickListener(IOnClickListener l) => clickListener = l;
+        public void SetOnLongClickListener(IOnLongClickListener l) => longClickListener = l;
+
+        public virtual bool PerformClick()
+        {
+            clickListener?.OnClick(this);
+            Click?.Invoke(this, EventArgs.Empty);
+            return clickListener != null || Click != null;
+        }
+
+        public bool Post(Action action)
+        {
+            action();
+            return true;
+        }
+
+        public bool PostDelayed(Action action, long delayMillis)
+        {
+            action();
+            return true;
+        }
+
+        public virtual void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
+        public virtual void SetBackgroundResource(int resid) { }
+        public virtual void SetPadding(int left, int top, int right, int bottom) { }
+        public virtual void SetAccessibilityDelegate(AccessibilityDelegate @delegate) { }
+        public virtual void SendAccessibilityEvent([GeneratedEnum] EventTypes eventType) { }
+        public void StartAnimation(Animations.Animation animation) { }
+        public void ClearAnimation() { }
+        public ViewPropertyAnimator Animate() => new ViewPropertyAnimator(this);
+        public virtual void Invalidate() { }
+        public virtual void RequestLayout() { }
+        public virtual bool RequestFocus() => Focusable;
+        public virtual void ClearFocus() { }
 
         public void Measure(int widthMeasureSpec, int heightMeasureSpec) => OnMeasure(widthMeasureSpec, heightMeasureSpec);
 
         protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) => MeasuredHeight = MeasureSpec.GetSize(heightMeasureSpec);
+
+        protected internal void AddChild(View child, int index)
+        {
+            children.Insert(index < 0 ? children.Count : index, child);
+            child.Parent = this as IViewParent;
+        }
+
+        protected internal void RemoveChild(View child)
+        {
+            children.Remove(child);
+            child.Parent = null;
+        }
+
+        protected internal IList<View> Children => children;
 
         public class MeasureSpec : Java.Lang.Object
         {
@@ -29,17 +150,221 @@ namespace Android.Views
             public static int GetSize(int measureSpec) => measureSpec & ~ModeMask;
             public static int MakeMeasureSpec(int size, [GeneratedEnum] MeasureSpecMode mode) => (size & ~ModeMask) | ((int)mode & ModeMask);
         }
+
+        public class LongClickEventArgs : EventArgs
+        {
+            public LongClickEventArgs(bool handled) => Handled = handled;
+            public bool Handled { get; set; }
+        }
+
+        public interface IOnClickListener : IJavaObject, IJavaPeerable
+        {
+            void OnClick(View v);
+        }
+
+        public interface IOnLongClickListener : IJavaObject, IJavaPeerable
+        {
+            bool OnLongClick(View v);
+        }
+
+        public interface IOnFocusChangeListener : IJavaObject, IJavaPeerable
+        {
+            void OnFocusChange(View v, bool hasFocus);
+        }
+
+        public class AccessibilityDelegate : Java.Lang.Object
+        {
+            public virtual void OnInitializeAccessibilityNodeInfo(View host, AccessibilityNodeInfo info) { }
+        }
     }
 
-    public class ViewGroup : View
+    public class ViewGroup : View, IViewParent
     {
         public ViewGroup(Context context) : base(context) { }
         public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public ViewGroup(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
+        public int ChildCount => Children.Count;
+
+        public View GetChildAt(int index) => index >= 0 && index < Children.Count ? Children[index] : null;
+        public virtual void AddView(View child) => AddChild(child, -1);
+        public virtual void AddView(View child, int index) => AddChild(child, index);
+        public virtual void AddView(View child, LayoutParams @params) { child.LayoutParameters = @params; AddChild(child, -1); }
+        public virtual void RemoveView(View view) => RemoveChild(view);
+
+        public virtual void RemoveAllViews()
+        {
+            foreach (var child in Children.ToList())
+                RemoveChild(child);
+        }
+
         public class LayoutParams : Java.Lang.Object
         {
+            public const int MatchParent = -1;
+            public const int WrapContent = -2;
+
+            public LayoutParams(int width, int height)
+            {
+                Width = width;
+                Height = height;
+            }
+
+            public int Width { get; set; }
             public int Height { get; set; }
         }
+
+        public class MarginLayoutParams : LayoutParams
+        {
+            public MarginLayoutParams(int width, int height) : base(width, height) { }
+
+            public int LeftMargin { get; set; }
+            public int TopMargin { get; set; }
+            public int MarginStart { get; set; }
+        }
+    }
+
+    public class ViewPropertyAnimator : Java.Lang.Object
+    {
+        private readonly View view;
+        private float? alpha;
+
+        internal ViewPropertyAnimator(View view) => this.view = view;
+
+        public ViewPropertyAnimator Alpha(float value)
+        {
+            alpha = value;
+            return this;
+        }
+
+        public ViewPropertyAnimator SetDuration(long duration) => this;
+
+        public void Start()
+        {
+            if (alpha.HasValue)
+                view.Alpha = alpha.Value;
+        }
+
+        public void Cancel() { }
+    }
+
+    public class ViewTreeObserver : Java.Lang.Object
+    {
+        private readonly List<IOnGlobalLayoutListener> globalLayoutListeners = new();
+
+        public bool IsAlive => true;
+
+        public void AddOnGlobalLayoutListener(IOnGlobalLayoutListener listener) => globalLayoutListeners.Add(listener);
+        public void RemoveOnGlobalLayoutListener(IOnGlobalLayoutListener victim) => globalLayoutListeners.Remove(victim);
+
+        public interface IOnGlobalLayoutListener : IJavaObject, IJavaPeerable
+        {
+            void OnGlobalLayout();
+        }
+    }
+
+    public class LayoutInflater : Java.Lang.Object
+    {
+        protected LayoutInflater(Context context) => Context = context;
+
+        public Context Context { get; }
+
+        public static LayoutInflater From(Context context) => new LayoutInflater(context);
+
+        public virtual View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
+
+        public virtual View Inflate(int resource, ViewGroup root, bool attachToRoot)
+        {
+            var view = new ViewGroup(Context) { Id = resource };
+            if (attachToRoot)
+            {
+                root.AddView(view);
+                return root;
+            }
+            return view;
+        }
+    }
+
+    public class MenuInflater : Java.Lang.Object
+    {
+        public MenuInflater(Context context) { }
+
+        public virtual void Inflate(int menuRes, IMenu menu) { }
+    }
+
+    public interface IMenu : IJavaObject, IJavaPeerable
+    {
+        void Clear();
+        IMenuItem FindItem(int id);
+        IMenuItem GetItem(int index);
+        int Size();
+    }
+
+    public interface IMenuItem : IJavaObject, IJavaPeerable
+    {
+        int ItemId { get; }
+        View ActionView { get; }
+        bool CollapseActionView();
+        IMenuItem SetEnabled(bool enabled);
+        IMenuItem SetVisible(bool visible);
+    }
+
+    public class Window : Java.Lang.Object
+    {
+        public Window(Context context) => DecorView = new ViewGroup(context);
+
+        public View DecorView { get; }
+
+        public void SetSoftInputMode([GeneratedEnum] SoftInput mode) { }
+    }
+}
+
+namespace Android.Views.Animations
+{
+    public class Animation : Java.Lang.Object
+    {
+    }
+
+    public class AnimationUtils : Java.Lang.Object
+    {
+        public static Animation LoadAnimation(Context context, int id) => new Animation();
+    }
+}
+
+namespace Android.Views.Accessibility
+{
+    public enum EventTypes { ViewFocused = 8, Announcement = 16384 }
+    public enum Action { Click = 16 }
+
+    public class AccessibilityManager : Java.Lang.Object
+    {
+        public bool IsEnabled { get; set; }
+        public bool IsTouchExplorationEnabled { get; set; }
+    }
+
+    public class AccessibilityNodeInfo : Java.Lang.Object
+    {
+        public bool Clickable { get; set; }
+
+        public void AddAction(AccessibilityAction action) { }
+        public bool RemoveAction(AccessibilityAction action) => true;
+
+        public class AccessibilityAction : Java.Lang.Object
+        {
+            public static AccessibilityAction ActionClick { get; } = new AccessibilityAction((int)Accessibility.Action.Click, null);
+
+            public AccessibilityAction(int actionId, Java.Lang.ICharSequence label) { }
+        }
+    }
+}
+
+namespace Android.Views.InputMethods
+{
+    public enum HideSoftInputFlags { NotAlways = 2 }
+
+    public class InputMethodManager : Java.Lang.Object
+    {
+        public static InputMethodManager FromContext(Context context) => new InputMethodManager();
+
+        public bool HideSoftInputFromWindow(IBinder windowToken, [GeneratedEnum] HideSoftInputFlags flags) => true;
     }
 }
