@@ -1,23 +1,225 @@
-// Stand-in for AndroidX Fragment (AndroidX.Fragment.App): lifecycle methods a host can call.
+// Stand-in for AndroidX Fragment (AndroidX.Fragment.App): a fragment manager that attaches the
+// fragments of a committed transaction at once and takes them through creation (OnCreate,
+// OnCreateView, OnViewCreated) and, when the host activity is started or resumed, through OnStart
+// and OnResume; later lifecycle methods are left to the host.
 using Android.App;
+using Android.Content;
+using Android.Content.Res;
 using Android.OS;
+using Android.Views;
+using AndroidX.Activity;
+using AndroidX.Activity.Result;
+using AndroidX.Activity.Result.Contract;
+using AndroidX.Lifecycle;
+using LifecycleState = AndroidX.Lifecycle.Lifecycle.State;
 
 namespace AndroidX.Fragment.App
 {
-    public class FragmentActivity : Activity
+    public class FragmentActivity : ComponentActivity
     {
+        private FragmentManager supportFragmentManager;
+
+        public FragmentManager SupportFragmentManager => supportFragmentManager ??= new FragmentManager(this, null);
     }
 
-    public class Fragment : Java.Lang.Object
+    public class Fragment : Java.Lang.Object, ILifecycleOwner
     {
-        public Bundle Arguments { get; set; }
-        public FragmentActivity Activity { get; set; }
+        private FragmentManager childFragmentManager;
+        private readonly LifecycleRegistry lifecycle;
 
+        public Fragment() => lifecycle = new LifecycleRegistry(this);
+
+        public Bundle Arguments { get; set; }
+        public FragmentActivity Activity { get; internal set; }
+        public Context Context => Activity;
+        public Resources Resources => RequireContext().Resources;
+        public View View { get; internal set; }
+        public string Tag { get; internal set; }
+        public bool IsAdded { get; internal set; }
+        public bool IsVisible => IsAdded && View != null && View.Visibility == ViewStates.Visible;
+        public bool HasOptionsMenu { get; set; }
+        public Lifecycle.Lifecycle Lifecycle => lifecycle;
+        public ILifecycleOwner ViewLifecycleOwner => this;
+        public FragmentManager ChildFragmentManager => childFragmentManager ??= new FragmentManager(Activity, this);
+        internal int ContainerId { get; set; }
+
+        public virtual void OnCreate(Bundle savedInstanceState) => lifecycle.Current = LifecycleState.Created;
+        public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
+        public virtual void OnViewCreated(View view, Bundle savedInstanceState) { }
+        public virtual void OnStart() => lifecycle.Current = LifecycleState.Started;
+        public virtual void OnResume() => lifecycle.Current = LifecycleState.Resumed;
+        public virtual void OnPause() => lifecycle.Current = LifecycleState.Started;
         public virtual void OnSaveInstanceState(Bundle outState) { }
+        public virtual void OnDestroyView() { }
+        public virtual void OnDestroy() => lifecycle.Current = LifecycleState.Destroyed;
+        public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
+        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+
+        public string GetString(int resId) => RequireContext().GetString(resId);
+        public FragmentActivity RequireActivity() => Activity ?? throw new Java.Lang.IllegalStateException();
+        public Context RequireContext() => Context ?? throw new Java.Lang.IllegalStateException();
+        public View RequireView() => View ?? throw new Java.Lang.IllegalStateException();
+        public void StartActivity(Intent intent) => RequireContext().StartActivity(intent);
+
+        public ActivityResultLauncher RegisterForActivityResult(ActivityResultContract contract, IActivityResultCallback callback) =>
+            new ActivityResultLauncher(() => RequireContext(), callback);
     }
 
     public class DialogFragment : Fragment
     {
-        public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
+        public Dialog Dialog { get; private set; }
+
+        public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(RequireContext());
+        public virtual void OnDismiss(Android.Content.IDialogInterface dialog) { }
+
+        public virtual void Show(FragmentManager manager, string tag)
+        {
+            manager.BeginTransaction().Add(0, this, tag).Commit();
+            Dialog = OnCreateDialog(null);
+            Dialog?.Show();
+        }
+
+        public virtual int Show(FragmentTransaction transaction, string tag)
+        {
+            var id = transaction.Add(0, this, tag).Commit();
+            Dialog = OnCreateDialog(null);
+            Dialog?.Show();
+            return id;
+        }
+
+        public virtual void Dismiss()
+        {
+            Dialog?.Dismiss();
+            OnDismiss(Dialog);
+            if (IsAdded)
+                Activity.SupportFragmentManager.BeginTransaction().Remove(this).Commit();
+        }
+
+        public virtual void DismissAllowingStateLoss() => Dismiss();
+    }
+
+    public class FragmentManager : Java.Lang.Object
+    {
+        private readonly FragmentActivity host;
+        private readonly Fragment parent;
+        private readonly List<Fragment> fragments = new();
+        private readonly Stack<List<Fragment>> backStack = new();
+        private int commits;
+
+        internal FragmentManager(FragmentActivity host, Fragment parent)
+        {
+            this.host = host;
+            this.parent = parent;
+        }
+
+        public IList<Fragment> Fragments => fragments.ToList();
+        public bool IsDestroyed => host?.IsDestroyed ?? false;
+        public bool IsStateSaved => false;
+
+        public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
+        public Fragment FindFragmentById(int id) => fragments.LastOrDefault(f => f.ContainerId == id);
+        public Fragment FindFragmentByTag(string tag) => fragments.LastOrDefault(f => f.Tag == tag);
+        public bool ExecutePendingTransactions() => false;
+
+        public void PopBackStack() => PopBackStackImmediate();
+
+        public bool PopBackStackImmediate()
+        {
+            if (backStack.Count == 0)
+                return false;
+            var previous = backStack.Pop();
+            foreach (var fragment in fragments.Except(previous).ToList())
+                Detach(fragment);
+            foreach (var fragment in previous.Except(fragments).ToList())
+                Attach(fragment, fragment.ContainerId, fragment.Tag);
+            return true;
+        }
+
+        internal int Apply(List<(bool Add, int ContainerId, Fragment Fragment, string Tag, bool Replace)> ops, bool addToBackStack)
+        {
+            if (addToBackStack)
+                backStack.Push(fragments.ToList());
+            foreach (var op in ops)
+            {
+                if (op.Replace)
+                    foreach (var fragment in fragments.Where(f => f.ContainerId == op.ContainerId).ToList())
+                        Detach(fragment);
+                if (op.Add)
+                    Attach(op.Fragment, op.ContainerId, op.Tag);
+                else
+                    Detach(op.Fragment);
+            }
+            return commits++;
+        }
+
+        private void Attach(Fragment fragment, int containerId, string tag)
+        {
+            fragment.Activity = host;
+            fragment.ContainerId = containerId;
+            fragment.Tag = tag;
+            fragment.IsAdded = true;
+            fragments.Add(fragment);
+            if (host == null)
+                return;
+            var container = (parent?.View ?? host.Window.DecorView).FindViewById(containerId) as ViewGroup;
+            fragment.OnCreate(null);
+            fragment.View = fragment.OnCreateView(LayoutInflater.From(host), container, null);
+            if (fragment.View != null)
+            {
+                container?.AddView(fragment.View);
+                fragment.OnViewCreated(fragment.View, null);
+            }
+            if (host.Lifecycle.CurrentState.IsAtLeast(LifecycleState.Started))
+                fragment.OnStart();
+            if (host.Lifecycle.CurrentState.IsAtLeast(LifecycleState.Resumed))
+                fragment.OnResume();
+        }
+
+        private void Detach(Fragment fragment)
+        {
+            fragments.Remove(fragment);
+            if (fragment.View?.Parent is ViewGroup container)
+                container.RemoveView(fragment.View);
+            fragment.IsAdded = false;
+        }
+    }
+
+    public class FragmentTransaction : Java.Lang.Object
+    {
+        private readonly FragmentManager manager;
+        private readonly List<(bool Add, int ContainerId, Fragment Fragment, string Tag, bool Replace)> ops = new();
+        private bool addToBackStack;
+
+        internal FragmentTransaction(FragmentManager manager) => this.manager = manager;
+
+        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
+        {
+            ops.Add((true, containerViewId, fragment, tag, false));
+            return this;
+        }
+
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Replace(containerViewId, fragment, null);
+
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag)
+        {
+            ops.Add((true, containerViewId, fragment, tag, true));
+            return this;
+        }
+
+        public FragmentTransaction Remove(Fragment fragment)
+        {
+            ops.Add((false, fragment.ContainerId, fragment, fragment.Tag, false));
+            return this;
+        }
+
+        public FragmentTransaction SetCustomAnimations(int enter, int exit) => this;
+
+        public FragmentTransaction AddToBackStack(string name)
+        {
+            addToBackStack = true;
+            return this;
+        }
+
+        public int Commit() => manager.Apply(ops, addToBackStack);
     }
 }

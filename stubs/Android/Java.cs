@@ -71,6 +71,14 @@ namespace Java.Lang
     {
     }
 
+    public class RuntimeException : Exception
+    {
+    }
+
+    public class IllegalStateException : RuntimeException
+    {
+    }
+
     public interface IIterable : IJavaObject, IJavaPeerable
     {
     }

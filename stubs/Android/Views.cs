@@ -352,7 +352,7 @@ namespace Android.Views.Accessibility
         {
             public static AccessibilityAction ActionClick { get; } = new AccessibilityAction((int)Accessibility.Action.Click, null);
 
-            public AccessibilityAction(int actionId, Java.Lang.ICharSequence label) { }
+            public AccessibilityAction(int actionId, string label) { }
         }
     }
 }
