@@ -12,9 +12,10 @@ using LifecycleState = AndroidX.Lifecycle.Lifecycle.State;
 
 namespace AndroidX.Activity
 {
-    public class ComponentActivity : Android.App.Activity, ILifecycleOwner
+    public class ComponentActivity : Android.App.Activity, ILifecycleOwner, Core.View.IMenuHost
     {
         private readonly LifecycleRegistry lifecycle;
+        private readonly List<Core.View.IMenuProvider> menuProviders = new();
 
         public ComponentActivity()
         {
@@ -37,6 +38,8 @@ namespace AndroidX.Activity
         }
 
         public override void OnBackPressed() => OnBackPressedDispatcher.OnBackPressed();
+
+        public void AddMenuProvider(Core.View.IMenuProvider provider, ILifecycleOwner owner, Lifecycle.Lifecycle.State state) => menuProviders.Add(provider);
 
         public virtual void InvalidateMenu() => InvalidateOptionsMenu();
     }
@@ -135,13 +138,13 @@ namespace AndroidX.Lifecycle
 
             private State(int order) => this.order = order;
 
-            public static State Destroyed { get; } = new State(0);
-            public static State Initialized { get; } = new State(1);
-            public static State Created { get; } = new State(2);
-            public static State Started { get; } = new State(3);
+            internal static State Destroyed { get; } = new State(0);
+            internal static State Initialized { get; } = new State(1);
+            internal static State Created { get; } = new State(2);
+            internal static State Started { get; } = new State(3);
             public static State Resumed { get; } = new State(4);
 
-            public bool IsAtLeast(State state) => order >= state.order;
+            internal bool IsAtLeast(State state) => order >= state.order;
         }
     }
 

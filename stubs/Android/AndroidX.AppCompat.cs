@@ -16,9 +16,7 @@ namespace AndroidX.AppCompat.App
 
     public class AppCompatDelegate : Java.Lang.Object
     {
-        public const int ModeNightFollowSystem = -1;
-
-        public static int DefaultNightMode { get; set; } = ModeNightFollowSystem;
+        public static int DefaultNightMode { get; set; } = -1;
     }
 
     public class AppCompatDialog : Dialog
@@ -126,13 +124,8 @@ namespace AndroidX.AppCompat.Widget
 
         public class QueryTextChangeEventArgs : EventArgs
         {
-            public QueryTextChangeEventArgs(bool handled, string newText)
-            {
-                Handled = handled;
-                NewText = newText;
-            }
+            public QueryTextChangeEventArgs(bool handled, string newText) => NewText = newText;
 
-            public bool Handled { get; set; }
             public string NewText { get; }
         }
     }

@@ -58,7 +58,8 @@ namespace AndroidX.Core.Content
         public static int GetColor(Context context, int id) => context.Resources.GetColor(id, null);
         public static ColorStateList GetColorStateList(Context context, int id) => ColorStateList.ValueOf(new Color(GetColor(context, id)));
         public static Drawable GetDrawable(Context context, int id) => new Drawable();
-        public static int CheckSelfPermission(Context context, string permission) => (int)Permission.Granted;
+        [return: GeneratedEnum]
+        public static Permission CheckSelfPermission(Context context, string permission) => Permission.Granted;
     }
 }
 
@@ -157,7 +158,6 @@ namespace AndroidX.Core.View.Accessibility
     public class AccessibilityNodeInfoCompat : Java.Lang.Object
     {
         public const int ActionClick = 16;
-        public const int ActionLongClick = 32;
 
         public string ClassName { get; set; }
         public bool Clickable { get; set; }
@@ -167,12 +167,13 @@ namespace AndroidX.Core.View.Accessibility
         public string Text { get; set; }
 
         public void AddAction(AccessibilityActionCompat action) { }
+        public void AddAction(int action) { }
         public bool RemoveAction(AccessibilityActionCompat action) => true;
 
         public class AccessibilityActionCompat : Java.Lang.Object
         {
             public static AccessibilityActionCompat ActionClick { get; } = new AccessibilityActionCompat(AccessibilityNodeInfoCompat.ActionClick, null);
-            public static AccessibilityActionCompat ActionLongClick { get; } = new AccessibilityActionCompat(AccessibilityNodeInfoCompat.ActionLongClick, null);
+            public static AccessibilityActionCompat ActionLongClick { get; } = new AccessibilityActionCompat(32, null);
 
             public AccessibilityActionCompat(int actionId, string label) { }
         }

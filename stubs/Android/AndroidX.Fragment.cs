@@ -53,7 +53,6 @@ namespace AndroidX.Fragment.App
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() => lifecycle.Current = LifecycleState.Destroyed;
         public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
-        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
         public string GetString(int resId) => RequireContext().GetString(resId);
         public FragmentActivity RequireActivity() => Activity ?? throw new Java.Lang.IllegalStateException();
@@ -67,7 +66,7 @@ namespace AndroidX.Fragment.App
 
     public class DialogFragment : Fragment
     {
-        public Dialog Dialog { get; private set; }
+        private Dialog dialog;
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(RequireContext());
         public virtual void OnDismiss(Android.Content.IDialogInterface dialog) { }
@@ -75,22 +74,22 @@ namespace AndroidX.Fragment.App
         public virtual void Show(FragmentManager manager, string tag)
         {
             manager.BeginTransaction().Add(0, this, tag).Commit();
-            Dialog = OnCreateDialog(null);
-            Dialog?.Show();
+            dialog = OnCreateDialog(null);
+            dialog?.Show();
         }
 
         public virtual int Show(FragmentTransaction transaction, string tag)
         {
             var id = transaction.Add(0, this, tag).Commit();
-            Dialog = OnCreateDialog(null);
-            Dialog?.Show();
+            dialog = OnCreateDialog(null);
+            dialog?.Show();
             return id;
         }
 
         public virtual void Dismiss()
         {
-            Dialog?.Dismiss();
-            OnDismiss(Dialog);
+            dialog?.Dismiss();
+            OnDismiss(dialog);
             if (IsAdded)
                 Activity.SupportFragmentManager.BeginTransaction().Remove(this).Commit();
         }
@@ -103,7 +102,7 @@ namespace AndroidX.Fragment.App
         private readonly FragmentActivity host;
         private readonly Fragment parent;
         private readonly List<Fragment> fragments = new();
-        private readonly Stack<List<Fragment>> backStack = new();
+        private readonly Stack<(string Name, List<Fragment> Fragments)> backStack = new();
         private int commits;
 
         internal FragmentManager(FragmentActivity host, Fragment parent)
@@ -121,24 +120,37 @@ namespace AndroidX.Fragment.App
         public Fragment FindFragmentByTag(string tag) => fragments.LastOrDefault(f => f.Tag == tag);
         public bool ExecutePendingTransactions() => false;
 
-        public void PopBackStack() => PopBackStackImmediate();
-
-        public bool PopBackStackImmediate()
+        public void PopBackStack()
         {
-            if (backStack.Count == 0)
+            if (backStack.Count > 0)
+                Restore(backStack.Pop().Fragments);
+        }
+
+        public bool PopBackStackImmediate(string name, int flags)
+        {
+            if (!backStack.Any(entry => entry.Name == name))
                 return false;
-            var previous = backStack.Pop();
+            while (backStack.Peek().Name != name)
+                backStack.Pop();
+            if ((flags & 1) != 0)
+                Restore(backStack.Pop().Fragments);
+            else
+                Restore(backStack.Peek().Fragments);
+            return true;
+        }
+
+        private void Restore(List<Fragment> previous)
+        {
             foreach (var fragment in fragments.Except(previous).ToList())
                 Detach(fragment);
             foreach (var fragment in previous.Except(fragments).ToList())
                 Attach(fragment, fragment.ContainerId, fragment.Tag);
-            return true;
         }
 
-        internal int Apply(List<(bool Add, int ContainerId, Fragment Fragment, string Tag, bool Replace)> ops, bool addToBackStack)
+        internal int Apply(List<(bool Add, int ContainerId, Fragment Fragment, string Tag, bool Replace)> ops, string backStackName, bool addToBackStack)
         {
             if (addToBackStack)
-                backStack.Push(fragments.ToList());
+                backStack.Push((backStackName, fragments.ToList()));
             foreach (var op in ops)
             {
                 if (op.Replace)
@@ -189,6 +201,7 @@ namespace AndroidX.Fragment.App
         private readonly FragmentManager manager;
         private readonly List<(bool Add, int ContainerId, Fragment Fragment, string Tag, bool Replace)> ops = new();
         private bool addToBackStack;
+        private string backStackName;
 
         internal FragmentTransaction(FragmentManager manager) => this.manager = manager;
 
@@ -206,7 +219,7 @@ namespace AndroidX.Fragment.App
             return this;
         }
 
-        public FragmentTransaction Remove(Fragment fragment)
+        internal FragmentTransaction Remove(Fragment fragment)
         {
             ops.Add((false, fragment.ContainerId, fragment, fragment.Tag, false));
             return this;
@@ -217,9 +230,10 @@ namespace AndroidX.Fragment.App
         public FragmentTransaction AddToBackStack(string name)
         {
             addToBackStack = true;
+            backStackName = name;
             return this;
         }
 
-        public int Commit() => manager.Apply(ops, addToBackStack);
+        public int Commit() => manager.Apply(ops, backStackName, addToBackStack);
     }
 }

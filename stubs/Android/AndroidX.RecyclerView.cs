@@ -61,6 +61,7 @@ namespace AndroidX.RecyclerView.Widget
         public abstract class LayoutManager : Java.Lang.Object
         {
             public int ItemCount { get; internal set; }
+            public bool ItemPrefetchEnabled { get; set; } = true;
         }
 
         public abstract class ItemDecoration : Java.Lang.Object
@@ -89,7 +90,6 @@ namespace AndroidX.RecyclerView.Widget
     public class LinearLayoutManager : RecyclerView.LayoutManager
     {
         public const int Horizontal = 0;
-        public const int Vertical = 1;
 
         public LinearLayoutManager(Context context) { }
         public LinearLayoutManager(Context context, int orientation, bool reverseLayout) { }

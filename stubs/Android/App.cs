@@ -11,7 +11,7 @@ using Java.Interop;
 
 namespace Android.App
 {
-    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+    public enum Result { Canceled = 0, Ok = -1 }
 
     [Flags]
     public enum PendingIntentFlags { UpdateCurrent = 134217728, Immutable = 67108864 }
@@ -33,9 +33,7 @@ namespace Android.App
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class IntentFilterAttribute : Attribute
     {
-        public IntentFilterAttribute(string[] actions) => Actions = actions;
-
-        public string[] Actions { get; }
+        public IntentFilterAttribute(string[] actions) { }
     }
 
     public class Application : Context
@@ -104,11 +102,11 @@ namespace Android.App
 
     public class Dialog : Java.Lang.Object, IDialogInterface
     {
-        public Dialog(Context context) => Context = context;
-
-        public Context Context { get; }
+        public Dialog(Context context) { }
         public virtual void Show() { }
         public virtual void Dismiss() { }
+        public bool RequestWindowFeature(int featureId) => true;
+        public void SetCanceledOnTouchOutside(bool cancel) { }
     }
 
     public class DatePickerDialog : Dialog

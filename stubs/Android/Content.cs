@@ -70,6 +70,13 @@ namespace Android.Content
 
     public interface ISharedPreferences : IJavaObject, IJavaPeerable
     {
+        ISharedPreferencesEditor Edit();
+    }
+
+    public interface ISharedPreferencesEditor : IJavaObject, IJavaPeerable
+    {
+        ISharedPreferencesEditor Clear();
+        bool Commit();
     }
 
     public interface IDialogInterface : IJavaObject, IJavaPeerable
@@ -94,31 +101,32 @@ namespace Android.Content
 
         public Intent() { }
         public Intent(string action) => Action = action;
-        public Intent(string action, Android.Net.Uri uri) : this(action) => Data = uri;
+        public Intent(string action, Android.Net.Uri uri) : this(action) => data = uri;
         public Intent(Context packageContext, Type type) => Component = type;
 
-        public string Action { get; set; }
-        public Android.Net.Uri Data { get; set; }
+        private readonly Android.Net.Uri data;
+        private ActivityFlags flags;
+        private string package;
+
         public Type Component { get; }
-        public ActivityFlags Flags { get; private set; }
-        public string Package { get; private set; }
         public Bundle Extras { get; private set; }
+        internal string Action { get; }
 
         public Intent AddFlags([GeneratedEnum] ActivityFlags flags)
         {
-            Flags |= flags;
+            this.flags |= flags;
             return this;
         }
 
         public Intent SetFlags([GeneratedEnum] ActivityFlags flags)
         {
-            Flags = flags;
+            this.flags = flags;
             return this;
         }
 
         public Intent SetPackage(string packageName)
         {
-            Package = packageName;
+            package = packageName;
             return this;
         }
 
@@ -185,7 +193,7 @@ namespace Android.Content
 
 namespace Android.Content.Res
 {
-    public enum Orientation { Undefined = 0, Portrait = 1, Landscape = 2 }
+    public enum Orientation { Portrait = 1, Landscape = 2 }
 
     [Flags]
     public enum ScreenLayout { SizeSmall = 1, SizeNormal = 2, SizeLarge = 3, SizeXlarge = 4, SizeMask = 15 }
@@ -232,11 +240,11 @@ namespace Android.Content.Res
         public Configuration Configuration { get; private set; } = new Configuration();
         public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics();
 
-        public string GetString(int id) => string.Empty;
+        internal string GetString(int id) => string.Empty;
         public Java.Lang.ICharSequence GetText(int id) => new Java.Lang.String(GetString(id));
         public int GetColor(int id, Theme theme) => 0;
         public int GetIdentifier(string name, string defType, string defPackage) => 0;
-        public Theme NewTheme() => new Theme();
+        internal Theme NewTheme() => new Theme();
 
         public void UpdateConfiguration(Configuration config, DisplayMetrics metrics) => Configuration = config;
 
@@ -249,10 +257,12 @@ namespace Android.Content.Res
 
     public class TypedArray : Java.Lang.Object
     {
+        public int GetDimensionPixelSize(int index, int defValue) => defValue;
+        public void Recycle() { }
     }
 }
 
 namespace Android.Content.PM
 {
-    public enum Permission { Denied = -1, Granted = 0 }
+    public enum Permission { Granted = 0 }
 }

@@ -86,18 +86,9 @@ namespace Android.Graphics
         public Rect() { }
         public Rect(int left, int top, int right, int bottom) => Set(left, top, right, bottom);
 
-        public int Left { get; set; }
-        public int Top { get; set; }
-        public int Right { get; set; }
-        public int Bottom { get; set; }
+        private int left, top, right, bottom;
 
-        public void Set(int left, int top, int right, int bottom)
-        {
-            Left = left;
-            Top = top;
-            Right = right;
-            Bottom = bottom;
-        }
+        public void Set(int left, int top, int right, int bottom) => (this.left, this.top, this.right, this.bottom) = (left, top, right, bottom);
 
         public void SetEmpty() => Set(0, 0, 0, 0);
     }
@@ -123,6 +114,7 @@ namespace Android.Graphics.Drawables
 {
     public class Drawable : Java.Lang.Object
     {
+        public virtual Drawable Mutate() => this;
     }
 
     public class ColorDrawable : Drawable

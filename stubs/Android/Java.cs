@@ -34,6 +34,8 @@ namespace Java.Lang
         public static explicit operator bool(Object value) => (bool)value.value;
         public static explicit operator string(Object value) => value?.value as string;
 
+        public Class Class => Class.FromType(GetType());
+
         public override string ToString() => value?.ToString() ?? base.ToString();
 
         public void Dispose() { }

@@ -45,16 +45,16 @@ namespace Google.Android.Material.Tabs
 
             internal Tab(TabLayout parent) => this.parent = parent;
 
+            private string text;
+
             public int Position { get; internal set; }
-            public string Text { get; private set; }
 
             public Tab SetText(string text)
             {
-                Text = text;
+                this.text = text;
                 return this;
             }
-
-            public Tab SetText(int resId) => SetText(parent.Context.GetString(resId));
+            public Tab SetText(Java.Lang.ICharSequence text) => SetText(text?.ToString());
 
             public void Select() => parent.Select(this);
         }
@@ -177,11 +177,15 @@ namespace Google.Android.Material.Snackbar
         public const int LengthShort = -1;
         public const int LengthLong = 0;
 
-        private readonly string text;
+        private Snackbar(View view, string text)
+        {
+            View = new global::Android.Widget.FrameLayout(view.Context);
+            View.AddView(new global::Android.Widget.TextView(view.Context) { Text = text });
+        }
 
-        private Snackbar(string text) => this.text = text;
+        public ViewGroup View { get; }
 
-        public static Snackbar Make(View view, string text, int duration) => new Snackbar(text);
+        public static Snackbar Make(View view, string text, int duration) => new Snackbar(view, text);
 
         public void Show() { }
     }

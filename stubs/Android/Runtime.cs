@@ -4,18 +4,14 @@ using System.Runtime.InteropServices;
 
 namespace Android.Runtime
 {
-    public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1, TransferGlobalRef = 2 }
+    public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1 }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Constructor | AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false)]
     public sealed class RegisterAttribute : Attribute
     {
-        public RegisterAttribute(string name) => Name = name;
-        public RegisterAttribute(string name, string signature, string connector) : this(name) { Signature = signature; Connector = connector; }
-        public string Name { get; }
-        public string Signature { get; set; }
-        public string Connector { get; set; }
+        public RegisterAttribute(string name) { }
+        public RegisterAttribute(string name, string signature, string connector) { }
         public bool DoNotGenerateAcw { get; set; }
-        public int ApiSince { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
@@ -33,7 +29,6 @@ namespace Android.Runtime
 
     public interface IJavaObject : IDisposable
     {
-        IntPtr Handle { get; }
     }
 
     public class XAPeerMembers : Java.Interop.JniPeerMembers
@@ -95,8 +90,7 @@ namespace Java.Interop
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method)]
     public sealed class JavaTypeParametersAttribute : Attribute
     {
-        public JavaTypeParametersAttribute(string[] typeParameters) => TypeParameters = typeParameters;
-        public string[] TypeParameters { get; }
+        public JavaTypeParametersAttribute(string[] typeParameters) { }
     }
 
     public class JniType

@@ -5,7 +5,7 @@ using Java.Interop;
 
 namespace Android.Util
 {
-    public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2 }
+    public enum ComplexUnitType { Dip = 1, Sp = 2 }
 
     public interface IAttributeSet : IJavaObject, IJavaPeerable
     {
@@ -21,7 +21,7 @@ namespace Android.Util
         public int Data { get; set; }
 
         public static float ApplyDimension([GeneratedEnum] ComplexUnitType unit, float value, DisplayMetrics metrics) =>
-            unit == ComplexUnitType.Px ? value : value * metrics.Density;
+            value * metrics.Density;
     }
 
     public class Log : Java.Lang.Object

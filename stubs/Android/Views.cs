@@ -16,10 +16,10 @@ using Java.Interop;
 
 namespace Android.Views
 {
-    public enum MeasureSpecMode { AtMost = -2147483648, Exactly = 1073741824, Unspecified = 0 }
+    public enum MeasureSpecMode { Exactly = 1073741824, Unspecified = 0 }
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
-    public enum ImportantForAccessibility { Auto = 0, Yes = 1, No = 2 }
-    public enum AccessibilityLiveRegion { None = 0, Polite = 1, Assertive = 2 }
+    public enum ImportantForAccessibility { Yes = 1, No = 2 }
+    public enum AccessibilityLiveRegion { Polite = 1, Assertive = 2 }
     public enum SoftInput { AdjustPan = 32 }
     public enum WindowFeatures { NoTitle = 1 }
 
@@ -67,6 +67,8 @@ namespace Android.Views
         public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
         public virtual int Width { get; set; }
         public virtual int Height { get; set; }
+        public virtual int Left { get; set; }
+        public virtual int Top { get; set; }
         public virtual int Right { get; set; }
         public virtual int Bottom { get; set; }
         public int MeasuredHeight { get; private set; }
@@ -129,19 +131,19 @@ namespace Android.Views
 
         protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) => MeasuredHeight = MeasureSpec.GetSize(heightMeasureSpec);
 
-        protected internal void AddChild(View child, int index)
+        internal void AddChild(View child, int index)
         {
             children.Insert(index < 0 ? children.Count : index, child);
             child.Parent = this as IViewParent;
         }
 
-        protected internal void RemoveChild(View child)
+        internal void RemoveChild(View child)
         {
             children.Remove(child);
             child.Parent = null;
         }
 
-        protected internal IList<View> Children => children;
+        internal IList<View> Children => children;
 
         public class MeasureSpec : Java.Lang.Object
         {
@@ -153,8 +155,7 @@ namespace Android.Views
 
         public class LongClickEventArgs : EventArgs
         {
-            public LongClickEventArgs(bool handled) => Handled = handled;
-            public bool Handled { get; set; }
+            public LongClickEventArgs(bool handled) { }
         }
 
         public interface IOnClickListener : IJavaObject, IJavaPeerable
@@ -188,7 +189,6 @@ namespace Android.Views
 
         public View GetChildAt(int index) => index >= 0 && index < Children.Count ? Children[index] : null;
         public virtual void AddView(View child) => AddChild(child, -1);
-        public virtual void AddView(View child, int index) => AddChild(child, index);
         public virtual void AddView(View child, LayoutParams @params) { child.LayoutParameters = @params; AddChild(child, -1); }
         public virtual void RemoveView(View view) => RemoveChild(view);
 
@@ -201,7 +201,6 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int WrapContent = -2;
 
             public LayoutParams(int width, int height)
             {
@@ -226,24 +225,36 @@ namespace Android.Views
     public class ViewPropertyAnimator : Java.Lang.Object
     {
         private readonly View view;
-        private float? alpha;
 
         internal ViewPropertyAnimator(View view) => this.view = view;
 
         public ViewPropertyAnimator Alpha(float value)
         {
-            alpha = value;
+            view.Alpha = value;
+            return this;
+        }
+
+        public ViewPropertyAnimator ScaleX(float value)
+        {
+            view.ScaleX = value;
+            return this;
+        }
+
+        public ViewPropertyAnimator ScaleY(float value)
+        {
+            view.ScaleY = value;
             return this;
         }
 
         public ViewPropertyAnimator SetDuration(long duration) => this;
 
-        public void Start()
+        public ViewPropertyAnimator SetListener(Animator.IAnimatorListener listener)
         {
-            if (alpha.HasValue)
-                view.Alpha = alpha.Value;
+            listener?.OnAnimationEnd(null);
+            return this;
         }
 
+        public void Start() { }
         public void Cancel() { }
     }
 
@@ -264,9 +275,9 @@ namespace Android.Views
 
     public class LayoutInflater : Java.Lang.Object
     {
-        protected LayoutInflater(Context context) => Context = context;
+        private readonly Context context;
 
-        public Context Context { get; }
+        protected LayoutInflater(Context context) => this.context = context;
 
         public static LayoutInflater From(Context context) => new LayoutInflater(context);
 
@@ -274,7 +285,7 @@ namespace Android.Views
 
         public virtual View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            var view = new ViewGroup(Context) { Id = resource };
+            var view = new ViewGroup(context) { Id = resource };
             if (attachToRoot)
             {
                 root.AddView(view);

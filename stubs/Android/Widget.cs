@@ -16,8 +16,8 @@ using Java.Lang;
 namespace Android.Widget
 {
     public enum ToastLength { Short = 0, Long = 1 }
-    public enum AutoSizeTextType { None = 0, Uniform = 1 }
-    public enum Orientation { Horizontal = 0, Vertical = 1 }
+    public enum AutoSizeTextType { Uniform = 1 }
+    public enum Orientation { Vertical = 1 }
 
     public interface IAdapter : IJavaObject, IJavaPeerable
     {
@@ -52,7 +52,7 @@ namespace Android.Widget
         public abstract T this[int position] { get; }
     }
 
-    public class ArrayAdapter<T> : BaseAdapter, IFilterable
+    public class ArrayAdapter<T> : BaseAdapter
     {
         private readonly List<T> objects;
         private readonly int resource;
@@ -68,7 +68,6 @@ namespace Android.Widget
 
         public Context Context { get; }
         public override int Count => objects.Count;
-        public virtual Filter Filter => null;
 
         public T GetItem(int position) => objects[position];
         public override long GetItemId(int position) => position;
@@ -156,7 +155,6 @@ namespace Android.Widget
         public IMovementMethod MovementMethod { get; set; }
         public TextPaint Paint { get; } = new TextPaint();
         public int CompoundDrawablePadding { get; set; }
-        public TextUtils.TruncateAt Ellipsize { get; set; }
         private Color textColor;
 
         public void SetText(string text, BufferType type) => Text = text;
@@ -260,6 +258,7 @@ namespace Android.Widget
         public virtual void SetImageResource(int resId) => drawable = new Drawable();
         public virtual void SetImageDrawable(Drawable drawable) => this.drawable = drawable;
         public void SetColorFilter(ColorFilter cf) => colorFilter = cf;
+        public void SetColorFilter(Color color) => colorFilter = new ColorFilter();
         public void ClearColorFilter() => colorFilter = null;
     }
 
@@ -335,38 +334,20 @@ namespace Android.Widget
             return ItemClick != null;
         }
 
-        protected void OnItemSelected(View view, int position, long id) => ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, view, position, id));
+        private protected void OnItemSelected(View view, int position, long id) => ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, view, position, id));
 
         public class ItemClickEventArgs : EventArgs
         {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
-            {
-                Parent = parent;
-                View = view;
-                Position = position;
-                Id = id;
-            }
+            public ItemClickEventArgs(AdapterView parent, View view, int position, long id) => Position = position;
 
-            public AdapterView Parent { get; }
-            public View View { get; }
             public int Position { get; }
-            public long Id { get; }
         }
 
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id)
-            {
-                Parent = parent;
-                View = view;
-                Position = position;
-                Id = id;
-            }
+            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) => Position = position;
 
-            public AdapterView Parent { get; }
-            public View View { get; }
             public int Position { get; }
-            public long Id { get; }
         }
     }
 
@@ -426,6 +407,7 @@ namespace Android.Widget
 
         public static Toast MakeText(Context context, string text, [GeneratedEnum] ToastLength duration) => new Toast(context) { Duration = duration, text = text };
         public static Toast MakeText(Context context, int resId, [GeneratedEnum] ToastLength duration) => MakeText(context, context.GetString(resId), duration);
+        public static Toast MakeText(Context context, ICharSequence text, [GeneratedEnum] ToastLength duration) => MakeText(context, text?.ToString(), duration);
 
         public void SetGravity([GeneratedEnum] GravityFlags gravity, int xOffset, int yOffset) { }
         public virtual void Show() { }
