@@ -40,7 +40,7 @@ namespace AndroidX.Fragment.App
         public bool HasOptionsMenu { get; set; }
         public Lifecycle.Lifecycle Lifecycle => lifecycle;
         public ILifecycleOwner ViewLifecycleOwner => this;
-        public FragmentManager ChildFragmentManager => childFragmentManager ??= new FragmentManager(Activity, this);
+        public FragmentManager ChildFragmentManager => childFragmentManager ??= new FragmentManager(null, this);
         internal int ContainerId { get; set; }
 
         public virtual void OnCreate(Bundle savedInstanceState) => lifecycle.Current = LifecycleState.Created;
@@ -99,20 +99,22 @@ namespace AndroidX.Fragment.App
 
     public class FragmentManager : Java.Lang.Object
     {
-        private readonly FragmentActivity host;
+        private readonly FragmentActivity activity;
         private readonly Fragment parent;
         private readonly List<Fragment> fragments = new();
         private readonly Stack<(string Name, List<Fragment> Fragments)> backStack = new();
         private int commits;
 
-        internal FragmentManager(FragmentActivity host, Fragment parent)
+        internal FragmentManager(FragmentActivity activity, Fragment parent)
         {
-            this.host = host;
+            this.activity = activity;
             this.parent = parent;
         }
 
+        private FragmentActivity Host => parent?.Activity ?? activity;
+
         public IList<Fragment> Fragments => fragments.ToList();
-        public bool IsDestroyed => host?.IsDestroyed ?? false;
+        public bool IsDestroyed => Host?.IsDestroyed ?? false;
         public bool IsStateSaved => false;
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
@@ -166,6 +168,7 @@ namespace AndroidX.Fragment.App
 
         private void Attach(Fragment fragment, int containerId, string tag)
         {
+            var host = Host;
             fragment.Activity = host;
             fragment.ContainerId = containerId;
             fragment.Tag = tag;
@@ -173,7 +176,7 @@ namespace AndroidX.Fragment.App
             fragments.Add(fragment);
             if (host == null)
                 return;
-            var container = (parent?.View ?? host.Window.DecorView).FindViewById(containerId) as ViewGroup;
+            var container = containerId == 0 ? null : (parent?.View ?? host.Window.DecorView).FindViewById(containerId) as ViewGroup;
             fragment.OnCreate(null);
             fragment.View = fragment.OnCreateView(LayoutInflater.From(host), container, null);
             if (fragment.View != null)
