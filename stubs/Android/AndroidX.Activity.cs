@@ -26,7 +26,7 @@ namespace AndroidX.Activity
         public Lifecycle.Lifecycle Lifecycle => lifecycle;
         public OnBackPressedDispatcher OnBackPressedDispatcher { get; }
 
-        protected override void OnCreate(Bundle savedInstanceState) => lifecycle.Current = LifecycleState.Created;
+        protected override void OnCreate(Bundle? savedInstanceState) => lifecycle.Current = LifecycleState.Created;
         protected override void OnStart() => lifecycle.Current = LifecycleState.Started;
         protected override void OnResume() => lifecycle.Current = LifecycleState.Resumed;
         protected override void OnPause() => lifecycle.Current = LifecycleState.Started;

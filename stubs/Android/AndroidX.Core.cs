@@ -128,7 +128,7 @@ namespace AndroidX.Core.View
     public class AccessibilityDelegateCompat : Java.Lang.Object
     {
         public virtual void OnInitializeAccessibilityNodeInfo(Android.Views.View host, AccessibilityNodeInfoCompat info) { }
-        public virtual bool PerformAccessibilityAction(Android.Views.View host, int action, Bundle args) => false;
+        public virtual bool PerformAccessibilityAction(Android.Views.View host, int action, Bundle? args) => false;
     }
 
     public class ViewCompat : Java.Lang.Object

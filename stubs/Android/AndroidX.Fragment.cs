@@ -43,9 +43,9 @@ namespace AndroidX.Fragment.App
         public FragmentManager ChildFragmentManager => childFragmentManager ??= new FragmentManager(null, this);
         internal int ContainerId { get; set; }
 
-        public virtual void OnCreate(Bundle savedInstanceState) => lifecycle.Current = LifecycleState.Created;
-        public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
-        public virtual void OnViewCreated(View view, Bundle savedInstanceState) { }
+        public virtual void OnCreate(Bundle? savedInstanceState) => lifecycle.Current = LifecycleState.Created;
+        public virtual View? OnCreateView(LayoutInflater inflater, ViewGroup? container, Bundle? savedInstanceState) => null;
+        public virtual void OnViewCreated(View view, Bundle? savedInstanceState) { }
         public virtual void OnStart() => lifecycle.Current = LifecycleState.Started;
         public virtual void OnResume() => lifecycle.Current = LifecycleState.Resumed;
         public virtual void OnPause() => lifecycle.Current = LifecycleState.Started;
@@ -68,7 +68,7 @@ namespace AndroidX.Fragment.App
     {
         private Dialog dialog;
 
-        public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(RequireContext());
+        public virtual Dialog OnCreateDialog(Bundle? savedInstanceState) => new Dialog(RequireContext());
         public virtual void OnDismiss(Android.Content.IDialogInterface dialog) { }
 
         public virtual void Show(FragmentManager manager, string tag)

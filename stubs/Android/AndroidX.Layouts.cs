@@ -74,7 +74,9 @@ namespace AndroidX.SwipeRefreshLayout.Widget
         public SwipeRefreshLayout(Context context) : base(context) { }
         public SwipeRefreshLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
+#pragma warning disable CS0067
         public event EventHandler Refresh;
+#pragma warning restore CS0067
 
         public bool Refreshing { get; set; }
     }

@@ -59,13 +59,13 @@ namespace Android.App
         private Result resultCode = Result.Canceled;
         private Intent resultData;
 
-        protected virtual void OnCreate(Bundle savedInstanceState) { }
+        protected virtual void OnCreate(Bundle? savedInstanceState) { }
         protected virtual void OnStart() { }
         protected virtual void OnResume() { }
         protected virtual void OnPause() { }
         protected virtual void OnDestroy() => IsDestroyed = true;
         protected virtual void OnSaveInstanceState(Bundle outState) { }
-        protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
+        protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent? data) { }
         public virtual void OnBackPressed() => Finish();
         public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
         public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;

@@ -157,7 +157,7 @@ namespace Android.Content
 
     public abstract class BroadcastReceiver : Java.Lang.Object
     {
-        public abstract void OnReceive(Context context, Intent intent);
+        public abstract void OnReceive(Context? context, Intent? intent);
     }
 
     [AttributeUsage(AttributeTargets.Class)]

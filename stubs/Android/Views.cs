@@ -114,6 +114,12 @@ namespace Android.Views
             return true;
         }
 
+        public virtual bool PerformLongClick()
+        {
+            LongClick?.Invoke(this, new LongClickEventArgs(true));
+            return (longClickListener?.OnLongClick(this) ?? false) || LongClick != null;
+        }
+
         public virtual void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
         public virtual void SetBackgroundResource(int resid) { }
         public virtual void SetPadding(int left, int top, int right, int bottom) { }
@@ -175,7 +181,7 @@ namespace Android.Views
 
         public class AccessibilityDelegate : Java.Lang.Object
         {
-            public virtual void OnInitializeAccessibilityNodeInfo(View host, AccessibilityNodeInfo info) { }
+            public virtual void OnInitializeAccessibilityNodeInfo(View? host, AccessibilityNodeInfo? info) { }
         }
     }
 

@@ -42,7 +42,7 @@ namespace Android.Widget
     {
         public abstract int Count { get; }
         public abstract long GetItemId(int position);
-        public abstract View GetView(int position, View convertView, ViewGroup parent);
+        public abstract View? GetView(int position, View? convertView, ViewGroup? parent);
         public virtual bool IsEnabled(int position) => true;
         public virtual void NotifyDataSetChanged() { }
     }
@@ -76,14 +76,14 @@ namespace Android.Widget
         public void Clear() => objects.Clear();
         public void SetDropDownViewResource(int resource) { }
 
-        public override View GetView(int position, View convertView, ViewGroup parent)
+        public override View GetView(int position, View? convertView, ViewGroup parent)
         {
             var view = convertView as TextView ?? new TextView(Context) { Id = resource };
             view.Text = objects[position]?.ToString();
             return view;
         }
 
-        public virtual View GetDropDownView(int position, View convertView, ViewGroup parent) => GetView(position, convertView, parent);
+        public virtual View GetDropDownView(int position, View? convertView, ViewGroup parent) => GetView(position, convertView, parent);
     }
 
     public abstract class BaseExpandableListAdapter : Java.Lang.Object
@@ -102,8 +102,8 @@ namespace Android.Widget
 
     public abstract class Filter : Java.Lang.Object
     {
-        protected abstract FilterResults PerformFiltering(ICharSequence constraint);
-        protected abstract void PublishResults(ICharSequence constraint, FilterResults results);
+        protected abstract FilterResults PerformFiltering(ICharSequence? constraint);
+        protected abstract void PublishResults(ICharSequence? constraint, FilterResults? results);
 
         public void InvokeFilter(string constraint)
         {
@@ -191,8 +191,10 @@ namespace Android.Widget
         public AutoCompleteTextView(Context context) : base(context) { }
         public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
+#pragma warning disable CS0067
         public event EventHandler<AdapterView.ItemClickEventArgs> ItemClick;
         public event EventHandler<AdapterView.ItemSelectedEventArgs> ItemSelected;
+#pragma warning restore CS0067
 
         public IListAdapter Adapter { get; set; }
 
