@@ -63,7 +63,7 @@ namespace AndroidX.CardView.Widget
 
         public float Radius { get; set; }
 
-        public void SetCardBackgroundColor(Color color) => Background = new Android.Graphics.Drawables.ColorDrawable(color);
+        public void SetCardBackgroundColor(int color) => Background = new Android.Graphics.Drawables.ColorDrawable(new Color(color));
     }
 }
 

@@ -39,6 +39,7 @@ namespace Android.Views
         public View(Context context) => Context = context;
         public View(Context context, IAttributeSet attrs) : this(context) { }
         public View(Context context, IAttributeSet attrs, int defStyleAttr) : this(context) { }
+        public static View Inflate(Context context, int resource, ViewGroup? root) => LayoutInflater.From(context).Inflate(resource, root);
 
         public event EventHandler Click;
         public event EventHandler<LongClickEventArgs> LongClick;

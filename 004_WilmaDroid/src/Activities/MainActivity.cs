@@ -29,7 +29,6 @@ using Wilma.Droid.Fragments.FrontPage;
 using Wilma.Droid.Fragments.Message;
 using Wilma.Droid.Fragments.Message.V2;
 using Wilma.Droid.Fragments.Navigation;
-using Wilma.Droid.Managers;
 using Wilma.Droid.Services;
 using static Wilma.Lib.V2.Constants.Enumerators;
 using Wilma.Lib.V2.Helpers;
@@ -383,7 +382,7 @@ namespace Wilma.Droid.Activities
                     methodName = "HandleNotification";
                     await HandleNotification();
                 }
-                else if (ViewModel.SessionService.SelectedServer?.LoginStatus == LoginStatus.LoggedInSuccessfully
+                else if (ViewModel.SessionService.SelectedServer?.LoginStatus == LoginStatus.LoggedIn
                          || !ConnectivityHelper.Instance.IsConnected)
                 {
                     methodName = "OpenComingUpFragment";
@@ -493,9 +492,9 @@ namespace Wilma.Droid.Activities
                 // Fallback to English if no matching language is found
                 string sLanguage = LocalizationHelper.SelectedLanguage switch
                 {
-                    (int)Languages.Finnish => "fi",
-                    (int)Languages.Swedish => "sv",
-                    (int)Languages.English => "en",
+                    (int)Languages.fi => "fi",
+                    (int)Languages.sv => "sv",
+                    (int)Languages.en => "en",
                     _ => "en"                                                   // Fallback language
                 };
                 _wootric.SetLanguageCode(sLanguage);

@@ -6,7 +6,6 @@ using Android.Widget;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using Wilma.Droid.Common;
 using Wilma.Core.Helpers;
 using Wilma.Core.ViewModels;
 using Wilma.Core.ViewModels.Contracts;

@@ -9,7 +9,6 @@ using Android.Webkit;
 using Android.Widget;
 using System;
 using System.Text;
-using Wilma.Droid.Common;
 using Wilma.Core.Helpers;
 using Wilma.Core.ViewModels;
 using Wilma.Core.ViewModels.Contracts;

@@ -13,7 +13,6 @@ using Newtonsoft.Json;
 using Wilma.Core.Helpers;
 using Wilma.Core.ViewModels;
 using Wilma.Core.ViewModels.Contracts;
-using Wilma.Droid.Activities.LessonNotes;
 using Wilma.Droid.Fragments;
 using Wilma.Lib.V2.Helpers;
 using Wilma.Lib.V2.Models;

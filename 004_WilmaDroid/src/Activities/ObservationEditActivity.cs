@@ -38,7 +38,7 @@ namespace Wilma.Droid.Activities
         private SwipeRefreshLayout _swipeRefreshLayout;
         private ObservationTypeSpinnerAdapter _typeSpinnerAdapter;
         private ObservationOtherTypeSpinnerAdapter _otherTypeSpinnerAdapter;
-        private ObservationStudentSelectionDataModel _selectedEvents;
+        private StudentObservationEventsModel _selectedEvents;
 
         protected override void OnCreate(Android.OS.Bundle savedInstanceState)
         {
@@ -59,7 +59,7 @@ namespace Wilma.Droid.Activities
             else
             {
                 ToolbarText = LocalizationHelper.GetLocalizedText("ObservationAdd");
-                _selectedEvents = Intent?.Extras?.GetSerializable<ObservationStudentSelectionDataModel>(PARAM_STUDENTSELECTION);
+                _selectedEvents = Intent?.Extras?.GetSerializable<StudentObservationEventsModel>(PARAM_STUDENTSELECTION);
             }
 
             _timestampTextView = FindViewById<TextView>(Resource.Id.lessonnote_task_view_timestamp);

@@ -12,9 +12,7 @@ using Android.Widget;
 using Google.Android.Material.TextField;
 
 using Wilma.Core.ViewModels.Contracts;
-using Wilma.Core.Enums;
 using Wilma.Core.ViewModels;
-using Wilma.Droid.Handlers;
 using Wilma.Droid.Adapters;
 using Android.Runtime;
 using Wilma.Lib.V2.Helpers;

@@ -12,9 +12,7 @@ using global::Android.Views;
 using global::Android.Widget;
 using Wilma.Core.ViewModels;
 using Wilma.Core.ViewModels.Contracts;
-using Wilma.Droid.Handlers;
 using Wilma.Droid.Helpers;
-using Wilma.Lib.V2.Handlers;
 using Wilma.Lib.V2.Helpers;
 using WilmaToolkit.Droid.V2;
 

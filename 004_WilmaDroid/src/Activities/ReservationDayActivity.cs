@@ -4,7 +4,6 @@ using Android.OS;
 
 using Wilma.Core.ViewModels.Contracts;
 using Wilma.Droid.Helpers;
-using Wilma.Droid.ViewModels;
 
 namespace Wilma.Droid.Activities
 {

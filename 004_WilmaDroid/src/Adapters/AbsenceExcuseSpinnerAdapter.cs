@@ -3,6 +3,7 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using Wilma.Lib.V2.Models;
+using Wilma.Lib.V2.Models.Observation;
 
 namespace Wilma.Droid.Adapters
 {

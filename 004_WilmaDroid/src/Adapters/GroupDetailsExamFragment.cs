@@ -11,7 +11,6 @@ using Wilma.Droid.Adapters.Exam;
 using AdaptersItemSelectedEventArgs = Wilma.Droid.Adapters.Exam.ItemSelectedEventArgs;
 
 using Wilma.Droid.Fragments;
-using Wilma.Droid.Fragments.Contracts;
 using Wilma.Droid.Helpers;
 using Wilma.Lib.V2.Models;
 using Wilma.Lib.V2.Models.Exams;

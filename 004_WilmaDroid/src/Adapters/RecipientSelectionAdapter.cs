@@ -147,7 +147,7 @@ namespace Wilma.Droid.Adapters
                 }
                 // Class and class-guardian rows use plural handlers that select the whole group,
                 // and the third toggle selects the teacher instead of being hidden.
-                if (contactItem.ContactType == UserLevel.CLASS || contactItem.ContactType == UserLevel.CLASS_GUARDIAN)
+                if (contactItem.ContactType == UserLevel.Class || contactItem.ContactType == UserLevel.ClassGuardian)
                 {
                     var view = ((Context as Android.App.Activity).LayoutInflater.Inflate
                                                    (Resource.Layout.RecipientStudentGuardianRow, parent, false));

@@ -95,7 +95,7 @@ namespace Wilma.Droid.Adapters
             foreach (var child in dataSource)
             {
 
-                var contactitem = child.FirstOrDefault(p => p.Id == e.TeacherID && p.ContactType == UserLevel.TEACHER);
+                var contactitem = child.FirstOrDefault(p => p.Id == e.TeacherID && p.ContactType == UserLevel.Teacher);
                 if (contactitem != null)
                 {
                     contactitem.IsSelected = e.Selected;
@@ -179,7 +179,7 @@ namespace Wilma.Droid.Adapters
                 return view;
             }
 
-            if (item.ContactType == UserLevel.CLASS || item.ContactType == UserLevel.CLASS_GUARDIAN)
+            if (item.ContactType == UserLevel.Class || item.ContactType == UserLevel.ClassGuardian)
             {
 
                 var view = ((mContext as Android.App.Activity).LayoutInflater.Inflate
@@ -212,7 +212,7 @@ namespace Wilma.Droid.Adapters
 
                 // The teacher toggle appears only on CLASS rows whose class or course has a
                 // supervisor.
-                if (item.ContactType == UserLevel.CLASS_GUARDIAN || !hasSupervisor)
+                if (item.ContactType == UserLevel.ClassGuardian || !hasSupervisor)
                 {
                     btnTeacher.Visibility = ViewStates.Gone;
                     return view;

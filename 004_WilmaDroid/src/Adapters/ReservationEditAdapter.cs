@@ -13,7 +13,6 @@ using Android.Graphics.Drawables;
 using Wilma.Lib.V2.DataSources.Json;
 using AndroidX.Fragment.App;
 using Resource = Wilma.Droid.Resource;
-using Wilma.Lib.V2.Models.Webtools;
 
 namespace Wilma.Droid.Adapters
 {

@@ -64,7 +64,7 @@ namespace Wilma.Droid.Adapters
 
 			// Time text is taken from the period service, not straight from the model, so the
 			// displayed time and the spoken description match.
-			var tbuffer = WilmaCoreModule.PeriodService.Time(schedule);
+			var tbuffer = ScheduleViewModel.Time(schedule);
 
 			var statusChange = ScheduleViewModel.IsOnGoing(schedule);
 

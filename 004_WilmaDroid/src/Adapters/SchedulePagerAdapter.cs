@@ -1,6 +1,7 @@
 using System;
 using AndroidX.ViewPager2.Adapter;
 using Android.Content.Res;
+using Orientation = Android.Content.Res.Orientation;
 using AndroidX.Fragment.App;
 using Wilma.Droid.Fragments;
 using Java.Lang;

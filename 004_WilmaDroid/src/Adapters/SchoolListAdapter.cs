@@ -3,7 +3,6 @@ using Android.App;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using Wilma.Droid.Utilities;
 using Wilma.Lib.V2.Models;
 
 namespace Wilma.Droid.Adapters

@@ -12,7 +12,6 @@ using Wilma.Droid.Helpers;
 using Wilma.Lib.V2.Exceptions;
 using Wilma.Lib.V2.Models.Messaging.V1;
 using Wilma.Core.ViewModels.Contracts;
-using Wilma.Lib.V2.Models.Responses;
 using Wilma.Utils.Crashlytics.Crashes;
 
 namespace Wilma.Droid.Fragments

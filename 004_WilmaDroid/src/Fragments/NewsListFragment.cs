@@ -100,7 +100,7 @@ public class NewsListFragment : WilmaFragment<IAnnouncementViewModel>
             mAdapter = new NewsListAdapter(Activity, localNews);
             mListView.Adapter = mAdapter;
 
-            if (ViewModel.SessionService.SelectedServer.LoginStatus == Wilma.Lib.V2.Constants.Enumerators.LoginStatus.OnLine)
+            if (ViewModel.SessionService.SelectedServer.LoginStatus == Wilma.Lib.V2.Constants.Enumerators.LoginStatus.LoggedIn)
             {
                 // If the server call fails, the cached list is passed as the fallback and shown
                 // again.

@@ -6,7 +6,6 @@ using Android.Widget;
 using AndroidX.Activity;
 using Wilma.Lib.V2.Helpers;
 using Wilma.Lib.V2.ViewModels.Contracts;
-using Wilma.Droid.Factories;
 using Java.Lang;
 using Android.OS;
 using Android.Content;

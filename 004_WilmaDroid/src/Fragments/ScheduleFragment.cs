@@ -1,6 +1,7 @@
 using Android.App;
 using Android.Content;
 using Android.Content.Res;
+using Orientation = Android.Content.Res.Orientation;
 using Android.OS;
 using Android.Runtime;
 using Android.Util;
@@ -25,7 +26,7 @@ using Wilma.Droid.Widgets.ScheduleView;
 using Wilma.Lib.V2.Exceptions;
 using Wilma.Lib.V2.Helpers;
 using Wilma.Lib.V2.Models;
-using Wilma.Utils.Crashlytics.Crashes.Crashes;
+using Wilma.Utils.Crashlytics.Crashes;
 using WilmaToolkit.Droid.V2;
 using static Android.Widget.AdapterView;
 using static WilmaToolkit.Droid.V2.WilmaDatePickerDialog;

@@ -156,7 +156,7 @@ public partial class UserAccountFragment :
                 Intent intent;
                 // Accounts whose second factor is not trusted go to the second-factor screen
                 // instead of a plain re-login.
-                if (conn.LoginStatus == Lib.V2.Constants.Enumerators.LoginStatus.MFAUntrusted)
+                if (conn.LoginStatus == Lib.V2.Constants.Enumerators.LoginStatus.LoginFailedMfa)
                 {
                     intent = MfaActivity.NewIntent(WilmaActivity, conn, false);
                 }

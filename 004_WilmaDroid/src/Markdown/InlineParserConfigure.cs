@@ -1,5 +1,6 @@
 using Java.Interop;
 using Java.Lang;
+using Object = Java.Lang.Object;
 using Org.Commonmark.Node;
 using Org.Commonmark.Parser.Delimiter;
 using IO.Norvinia.Markwon.Inlineparser;

@@ -1,5 +1,6 @@
 using IO.Norvinia.Markwon;
 using Java.Lang;
+using Object = Java.Lang.Object;
 using Org.Commonmark.Node;
 
 namespace Wilma.Droid.Markdown

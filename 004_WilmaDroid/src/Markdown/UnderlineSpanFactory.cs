@@ -1,5 +1,6 @@
 using Android.Text.Style;
 using Java.Lang;
+using Object = Java.Lang.Object;
 using IO.Norvinia.Markwon;
 
 namespace Wilma.Droid.Markdown

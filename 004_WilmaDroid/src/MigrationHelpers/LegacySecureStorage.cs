@@ -8,10 +8,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Java.Security;
-using Java.Security.Spec;
-using Javax.Crypto;
-using Javax.Crypto.Spec;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Storage;
 

@@ -50,21 +50,21 @@ namespace Wilma.Droid.Services
                 // Compares three-letter ISO codes, so regional variants like fi-FI still match.
                 if (locale.Equals("fin"))
                 {
-                    return (int)Enumerators.Languages.Finnish;
+                    return (int)Enumerators.Languages.fi;
                 }
 
                 if (locale.Equals("swe"))
                 {
-                    return (int)Enumerators.Languages.Swedish;
+                    return (int)Enumerators.Languages.sv;
                 }
 
-                return (int)Enumerators.Languages.English;
+                return (int)Enumerators.Languages.en;
             }
             catch (Exception e)
             {
                 Crashes.TrackError(e);
 
-                return (int)Enumerators.Languages.English;
+                return (int)Enumerators.Languages.en;
             }
         }
 
@@ -96,15 +96,15 @@ namespace Wilma.Droid.Services
             var isoLanguage = locale.ISO3Language;
             if (isoLanguage.Equals("fin"))
             {
-                return Enumerators.Languages.Finnish;
+                return Enumerators.Languages.fi;
             }
 
             if (isoLanguage.Equals("swe"))
             {
-                return Enumerators.Languages.Swedish;
+                return Enumerators.Languages.sv;
             }
 
-            return Enumerators.Languages.English;
+            return Enumerators.Languages.en;
         }
 
         public string GetLocalizedDated(DateTime date, string format)
@@ -147,13 +147,13 @@ namespace Wilma.Droid.Services
             string localeString;
             switch (languageCode)
             {
-                case Enumerators.Languages.Finnish:
+                case Enumerators.Languages.fi:
                     localeString = "fi";
                     break;
-                case Enumerators.Languages.English:
+                case Enumerators.Languages.en:
                     localeString = "en";
                     break;
-                case Enumerators.Languages.Swedish:
+                case Enumerators.Languages.sv:
                     localeString = "sv";
                     break;
                 default:

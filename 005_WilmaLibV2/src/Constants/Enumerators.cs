@@ -95,6 +95,7 @@ namespace Wilma.Lib.V2.Constants
             Class = 100,
             Course = 101,
             ContactGroup = 102,
+            ClassGuardian = 103,
             UnKnown = 1000,
         }
 

@@ -8,4 +8,5 @@ public class Announcement
     public string Creator { get; set; }
     public string Content { get; set; }
     public DateTime SentTime { get; set; }
+    public string SentDateText => SentTime.ToString("dd.MM.yyyy");
 }

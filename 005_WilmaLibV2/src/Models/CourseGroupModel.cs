@@ -35,6 +35,7 @@ public class HomeworkModel
     public string Homework { get; set; }
     public string GroupName { get; set; }
     public string Teachers { get; set; }
+    public string DateText => Date.ToString("dd.MM.yyyy");
 }
 
 public class CourseGroupDiaryModel

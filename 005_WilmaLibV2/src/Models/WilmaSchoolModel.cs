@@ -24,4 +24,7 @@ public class WilmaStudentModel
     public int ClassId { get; set; }
     public List<ObservationEventModel> Events { get; set; }
     public AwayEventModel AwayEvent { get; set; }
+    public string AwayTypeColor => AwayEvent?.Type?.Background;
+    public string AwayTypeText => AwayEvent?.Type?.Title;
+    public string AwayTypeGuardianNote => AwayEvent?.Note;
 }

@@ -8,10 +8,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Wilma.Core.ViewModels;
-using Wilma.Droid.Adapters.Mvx;
 using Wilma.Lib.V2.Helpers;
 using Wilma.Lib.V2.Models.Exams;
-using Wilma.Utils.Crashlytics;
+using Wilma.Utils.Crashlytics.Crashes;
 
 namespace Wilma.Droid.Adapters.Exam
 {

@@ -9,7 +9,6 @@ using Android.Views;
 using AndroidX.RecyclerView.Widget;
 using System;
 using Wilma.Lib.V2.Models.Messaging.V2;
-using Wilma.Lib.V2.Models.FrontPage.V2;
 
 namespace Wilma.Droid.Adapters.FrontPage;
 

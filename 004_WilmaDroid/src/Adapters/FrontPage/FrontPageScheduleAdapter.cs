@@ -39,7 +39,7 @@ public class FrontPageScheduleAdapter : FrontPageAdapter<ScheduleFrontpageModel>
         var ongoingStatus = ScheduleViewModel.IsOnGoing(scheduleModel);
         // One of three backgrounds, for in-progress, ended or any other status. It is always set
         // so a recycled card drops the previous one.
-        if(ongoingStatus == Enumerators.OnGoingStatus.InProgress)
+        if(ongoingStatus == Enumerators.OnGoingStatus.OnGoing)
         {
             viewHolder.ContentContainer.SetBackgroundResource(Resource.Drawable.frontpage_schedule_item_selector_current);
         }

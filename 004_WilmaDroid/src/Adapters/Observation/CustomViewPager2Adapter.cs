@@ -2,7 +2,6 @@ using AndroidX.Fragment.App;
 using AndroidX.Lifecycle;
 using AndroidX.ViewPager2.Adapter;
 using Wilma.Droid.Fragments;
-using Wilma.Lib.V2.Repository;
 
 namespace Wilma.Droid.Adapters.Observation
 {

@@ -8,7 +8,6 @@ namespace Wilma.Droid.Fragments.FrontPage
     using Utils.Crashlytics.Crashes;
     using Core;
     using Core.Helpers;
-    using Core.Helpers.FeatureDiscovery;
     using Core.ViewModels.Contracts;
     using Core.ViewModels.Filters;
     using Helpers.FeatureDiscovery;
@@ -28,7 +27,7 @@ namespace Wilma.Droid.Fragments.FrontPage
     using Google.Android.Material.AppBar;
     using Google.Android.Material.Snackbar;
     using JetBrains.Annotations;
-    using Lib.V2.Constants.Enumerators;
+    using static Lib.V2.Constants.Enumerators;
     using Lib.V2.Helpers;
     using Lib.V2.Models;
     using Lib.V2.Models.EarlyEdu;

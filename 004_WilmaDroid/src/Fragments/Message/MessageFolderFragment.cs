@@ -17,7 +17,6 @@ using Wilma.Droid.Activities.Message.V1;
 using Wilma.Droid.Adapters.Message;
 using Wilma.Droid.Fragments.Message;
 using static Wilma.Lib.V2.Constants.Enumerators;
-using Wilma.Lib.V2.Enums;
 using Wilma.Lib.V2.Exceptions;
 using Wilma.Lib.V2.Helpers;
 using Wilma.Lib.V2.Models.Messaging.V1;

@@ -13,10 +13,7 @@ using Wilma.Core.Helpers;
 using Wilma.Core.ViewModels.Contracts.Messaging.V1;
 using Wilma.Droid.Activities;
 using Wilma.Droid.Adapters.Message;
-using Wilma.Droid.Interfaces;
-using Wilma.Lib.V2.Client;
 using Wilma.Lib.V2.Models.Messaging.V1;
-using Wilma.Lib.V2.Models.Messaging.V1.DTOs;
 namespace Wilma.Droid.Fragments.Message;
 
 public class MessageViewPagerFragment : WilmaFragment

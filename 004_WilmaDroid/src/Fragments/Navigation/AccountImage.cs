@@ -5,7 +5,6 @@ using Android.Views;
 using Android.Content;
 using Android.Graphics.Drawables;
 using Wilma.Lib.V2.Models;
-using Android.Graphics.Drawables.Shapes;
 
 namespace Wilma.Droid.Fragments.Navigation
 {

@@ -1,6 +1,7 @@
 using Wilma.Core.ViewModels.Contracts;
 using Wilma.Lib.V2.Helpers;
 using Wilma.Lib.V2.Models;
+using static Wilma.Lib.V2.Constants.Enumerators;
 
 namespace Wilma.Droid.Fragments.Navigation;
 
@@ -88,7 +89,7 @@ internal class ProfilePictureCarousel : IAccountSelectedListener
 
 		// A missing server for the role counts as not logged in, so that account is greyed out
 		// too.
-		var status = (_viewModel.SessionService.ServerForRole(person)?.LoginStatus ?? StudentActivityResult.NOT_LOGGED_IN) == StudentActivityResult.OK;
+		var status = (_viewModel.SessionService.ServerForRole(person)?.LoginStatus ?? LoginStatus.NotLoggedIn) == LoginStatus.LoggedIn;
 
 		if (status == false)
 		{

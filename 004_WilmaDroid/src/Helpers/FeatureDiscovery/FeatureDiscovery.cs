@@ -3,6 +3,7 @@ using Android.App;
 using Android.Content;
 using Android.Views;
 using AndroidX.AppCompat.Widget;
+using Wilma.Core;
 using Wilma.Core.Helpers;
 using Wilma.Lib.V2;
 using Wilma.Lib.V2.Services.Contracts;

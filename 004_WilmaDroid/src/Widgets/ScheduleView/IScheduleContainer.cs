@@ -1,4 +1,5 @@
 using Android.Content.Res;
+using Orientation = Android.Content.Res.Orientation;
 using Android.Views;
 using Android.Widget;
 using Wilma.Lib.V2.Models;

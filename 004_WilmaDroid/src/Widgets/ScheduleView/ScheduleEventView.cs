@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Graphics;
 using Android.Widget;
-using Wilma.Droid.sv.dorrolor.wilma;
 using Wilma.Lib.V2.Models;
 using Color = Android.Graphics.Color;
 

@@ -6,7 +6,6 @@ using Android.Widget;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using Wilma.Droid.sv.dorrolor.wilma;
 using Wilma.Lib.V2.Helpers;
 using Wilma.Lib.V2.Models;
 using static Android.Graphics.Color;

@@ -16,6 +16,7 @@ public class ObservationEventModel
     public ObservationTypeModel ObservationType { get; set; }
     public OtherTypeModel OtherType { get; set; }
     public string Data { get; set; }
+    public string TimeHeader => $"{Startat:H.mm} - {Startat.AddMinutes(Length):H.mm}";
 }
 
 public class ObservationTypeModel

@@ -22,5 +22,15 @@ public enum RecipientNodeType {
     TrainingCoordinatorGroup,
     WorkplaceInstructorGroup,
     Error,
-    None
+    None,
+    Applicant,
+    Person,
+    CoursePeriod,
+    CourseParticipantGroups,
+    Courses,
+    CourseParticipants,
+    Contacts,
+    Income,
+    Associated,
+    Housemates
 }

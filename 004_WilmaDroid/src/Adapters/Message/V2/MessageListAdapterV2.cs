@@ -4,7 +4,6 @@ using Android.Graphics;
 using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using Google.Android.Material.Card;
 using Microsoft.Maui.ApplicationModel;
 using Wilma.Lib.V2.Models.Messaging.V1;
 using Wilma.Lib.V2.Models.Messaging.V2;

@@ -9,7 +9,6 @@ using Android.Widget;
 using AndroidX.Core.Content;
 using AndroidX.RecyclerView.Widget;
 using Microsoft.Maui.ApplicationModel;
-using Wilma.Core.Handlers.Messaging.V2;
 using Wilma.Droid.Extensions;
 using Wilma.Core.Helpers;
 using Wilma.Core.ViewModels.Contracts.Messaging.V2;

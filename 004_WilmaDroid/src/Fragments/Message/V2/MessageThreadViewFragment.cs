@@ -1,4 +1,7 @@
 using System.Linq;
+using Android.Animation;
+using Android.Text;
+using Android.Views;
 using AndroidX.ConstraintLayout.Widget;
 using AndroidX.Core.App;
 using AndroidX.Core.Content;
@@ -7,12 +10,10 @@ using AndroidX.Core.View;
 using AndroidX.Lifecycle;
 using AndroidX.RecyclerView.Widget;
 using Google.Android.Material.AppBar;
-using Google.Android.Material.Card;
 using Google.Android.Material.Dialog;
 using Google.Android.Material.TextField;
 using Google.Android.Material.TextView;
 using Org.Commonmark.Renderer.Html;
-using Wilma.Core.Extensions;
 using Wilma.Core.Helpers;
 using Wilma.Core.ViewModels.Contracts.Messaging.V2;
 using Wilma.Core.ViewModels.Messaging.V2;
@@ -24,7 +25,6 @@ using Wilma.Droid.Helpers;
 using Wilma.Droid.Markdown;
 using Wilma.Lib.V2.DataSources.Json.Messaging;
 using Wilma.Lib.V2.Helpers;
-using Wilma.Lib.V2.Interfaces.Messaging;
 using Wilma.Lib.V2.Models.Messaging.V2;
 using Wilma.Utils.Crashlytics.Analytics;
 using Wilma.Utils.Crashlytics.Crashes;
@@ -594,7 +594,7 @@ public class MessageThreadViewFragment : WilmaFragment<IMessageThreadViewModelV2
                 var html = renderer.Render(document);
                 _replyText.TextFormatted = HtmlCompat.FromHtml(html, HtmlCompat.FromHtmlModeLegacy);
             }
-            else if (message.ContentType == ContentType.Plaintext)
+            else if (message.ContentType == ContentType.Text)
                 _replyText.Text = string.IsNullOrEmpty(message.PlainTextMessage) ? message.Message : message.PlainTextMessage;
 
             SetupReplyPreviewA11y(message);

@@ -19,10 +19,6 @@ using Wilma.Droid.Activities.Message.V2;
 using Wilma.Droid.Adapters.Message;
 using Wilma.Droid.Adapters.Message.V2;
 using Wilma.Droid.Helpers;
-using Wilma.Droid.Widgets.Helpers;
-using Wilma.Lib.V2.Enums.EventLogger;
-using Wilma.Lib.V2.Services.EventLog;
-using Wilma.Lib.V2.Services.Messaging.Base;
 
 namespace Wilma.Droid.Fragments.Message.V2;
 

@@ -16,7 +16,6 @@ using Android.Graphics;
 using Android.Util;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
-using AndroidX.Core.Content.Res;
 using Math = System.Math;
 
 

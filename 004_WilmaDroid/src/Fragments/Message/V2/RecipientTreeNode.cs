@@ -48,7 +48,7 @@ public class RecipientTreeNode
             IsSelectable = node.AllowSendingMessage && node.IsRecipient,
             IsLoaded = node.IsLoaded,
             IsNavigable =
-                node.NodeType == RecipientNodeType.GroupStudent ||
+                node.NodeType == RecipientNodeType.Class ||
                 NodeIsNavigationNode(node.NodeType) && currentLevel == maxLevel
         };
 
@@ -72,8 +72,8 @@ public class RecipientTreeNode
     private static bool NodeIsNavigationNode(RecipientNodeType nodeType)
     {
         return nodeType is
-                RecipientNodeType.GroupStudent or
-                RecipientNodeType.TeachingGroup or
+                RecipientNodeType.Class or
+                RecipientNodeType.Course or
                 RecipientNodeType.CourseParticipantGroups or
                 RecipientNodeType.Courses or
                 RecipientNodeType.CoursePeriod or
@@ -94,12 +94,12 @@ public class RecipientTreeNode
     /// </summary>
     public static bool NodeMustBeLoaded(RecipientTreeNode node)
     {
-        return node.NodeType == RecipientNodeType.GroupStudent && !node.IsLoaded;
+        return node.NodeType == RecipientNodeType.Class && !node.IsLoaded;
     }
 
     public static bool IsTreeNodeStudentGroup(RecipientTreeNode treeNode)
     {
-        return treeNode.NodeType == RecipientNodeType.TeachingGroup ||
+        return treeNode.NodeType == RecipientNodeType.Course ||
                treeNode.NodeType == RecipientNodeType.CoursePeriod ||
                treeNode.NodeType == RecipientNodeType.CourseParticipantGroups;
     }

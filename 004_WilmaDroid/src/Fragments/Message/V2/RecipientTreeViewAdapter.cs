@@ -1,7 +1,5 @@
 using AndroidX.AppCompat.Widget;
 using AndroidX.RecyclerView.Widget;
-using Wilma.Core.Enums;
-using Wilma.Droid.Widgets.Helpers;
 using Wilma.Lib.V2.Services.Messaging;
 
 namespace Wilma.Droid.Fragments.Message.V2;
@@ -81,9 +79,9 @@ public class RecipientTreeViewAdapter : RecyclerView.Adapter
                    nodeNodeType != RecipientNodeType.Teacher &&
                    nodeNodeType != RecipientNodeType.Guardian &&
                    nodeNodeType != RecipientNodeType.Personnel &&
-                   nodeNodeType != RecipientNodeType.Instructor &&
+                   nodeNodeType != RecipientNodeType.WorkplaceInstructor &&
                    nodeNodeType != RecipientNodeType.Applicant &&
-                   nodeNodeType != RecipientNodeType.Role &&
+                   nodeNodeType != RecipientNodeType.OldStyleGuardian &&
                    nodeNodeType != RecipientNodeType.Error
                 ;
         }

@@ -431,13 +431,13 @@ public class RecipientTreeViewFragment : WilmaFragment<IRecipientViewModel>, IMe
             if (!groups)
             {
                 groups = RecipientTreeNode.DoesTreeNodeExist(node,
-                    node1 => node1.IsSelectable && node1.NodeType == RecipientNodeType.STUDENT);
+                    node1 => node1.IsSelectable && node1.NodeType == RecipientNodeType.Student);
             }
 
             if (!people)
             {
                 people = RecipientTreeNode.DoesTreeNodeExist(node, node1 => node1.IsSelectable &&
-                    (node1.NodeType == RecipientNodeType.GUARDIAN || node1.NodeType == RecipientNodeType.ROLE));
+                    (node1.NodeType == RecipientNodeType.Guardian || node1.NodeType == RecipientNodeType.OldStyleGuardian));
             }
 
             if (all && groups && people)
@@ -780,7 +780,7 @@ public class RecipientTreeViewFragment : WilmaFragment<IRecipientViewModel>, IMe
                 {
                     // Going back from the top level (no parent and type NONE) closes the screen;
                     // otherwise it moves up one level.
-                    if (_currentRoot.Parent == null && _currentRoot.NodeType == RecipientNodeType.NONE)
+                    if (_currentRoot.Parent == null && _currentRoot.NodeType == RecipientNodeType.None)
                     {
                         _cancellationTokenSource.Cancel();
                         Activity?.Finish();
@@ -858,12 +858,12 @@ public class RecipientTreeViewFragment : WilmaFragment<IRecipientViewModel>, IMe
                 SetSelectionByFilter(true, x => x.IsSelectable);
                 break;
             case Resource.Id.chipStudents:
-                SetSelectionByFilter(true, x => x.IsSelectable && x.NodeType == RecipientNodeType.STUDENT);
+                SetSelectionByFilter(true, x => x.IsSelectable && x.NodeType == RecipientNodeType.Student);
                 break;
             case Resource.Id.chipGuardians:
                 SetSelectionByFilter(true, x =>
-                    x.IsSelectable && (x.NodeType == RecipientNodeType.GUARDIAN ||
-                                       x.NodeType == RecipientNodeType.ROLE));
+                    x.IsSelectable && (x.NodeType == RecipientNodeType.Guardian ||
+                                       x.NodeType == RecipientNodeType.OldStyleGuardian));
 
                 break;
             case Resource.Id.chipClear:

@@ -8,7 +8,6 @@ using AndroidX.RecyclerView.Widget;
 using Google.Android.Material.BottomSheet;
 using Google.Android.Material.Button;
 using Wilma.Lib.V2.Helpers;
-using Wilma.Lib.V2.Enums;
 using Wilma.Lib.V2.Models.Messaging.V2;
 using Wilma.Lib.V2.Services.Messaging;
 using MaterialButton = Google.Android.Material.Button.MaterialButton;

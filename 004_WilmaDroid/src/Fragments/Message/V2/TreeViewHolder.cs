@@ -5,7 +5,6 @@ using Android.Widget;
 using AndroidX.Core.View;
 using AndroidX.Core.View.Accessibility;
 using AndroidX.RecyclerView.Widget;
-using Wilma.Droid.Activities.Messages;
 using Wilma.Lib.V2.Helpers;
 using Wilma.Lib.V2.Services.Messaging;
 using Wilma.Utils;

@@ -18,6 +18,7 @@ public class MinimalRecipientModel
 {
     public string FirstName { get; set; }
     public string LastName { get; set; }
+    public string Label => $"{LastName} {FirstName}";
     public string NameAbbreviation { get; set; }
     public RoleType RoleType { get; set; }
 }

@@ -1,0 +1,7 @@
+namespace Wilma.Droid.Adapters;
+
+public class DayCareAbsenceTypeItem : IGenericSpinnerItem
+{
+    public string Caption { get; set; }
+    public int ItemID { get; set; }
+}

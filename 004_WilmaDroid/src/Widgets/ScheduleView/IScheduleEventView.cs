@@ -1,0 +1,5 @@
+namespace Wilma.Droid.Widgets.ScheduleView;
+
+public interface IScheduleEventView
+{
+}
