@@ -43,6 +43,7 @@ namespace AndroidX.RecyclerView.Widget
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
             public virtual long GetItemId(int position) => NoPosition;
             public virtual int GetItemViewType(int position) => 0;
+            public bool HasStableIds { get; set; }
             public virtual void OnViewRecycled(Java.Lang.Object holder) { }
             public void NotifyDataSetChanged() { }
             public void NotifyItemChanged(int position) { }

@@ -78,6 +78,7 @@ namespace Android.Animation
         private Animator[] items = Array.Empty<Animator>();
 
         public void PlayTogether(params Animator[] items) => this.items = items;
+        public void PlayTogether(ICollection<Animator> items) => this.items = items.ToArray();
 
         public override void Start()
         {

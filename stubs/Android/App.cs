@@ -52,6 +52,7 @@ namespace Android.App
         public Intent Intent { get; set; }
         public Window Window { get; }
         public virtual LayoutInflater LayoutInflater => LayoutInflater.From(this);
+        public virtual MenuInflater MenuInflater => new MenuInflater(this);
         public View CurrentFocus { get; set; }
         public string LocalClassName => GetType().Name;
         public bool IsFinishing { get; private set; }

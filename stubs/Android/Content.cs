@@ -135,6 +135,7 @@ namespace Android.Content
         public Intent PutExtra(string name, int value) => Put(b => b.PutInt(name, value));
         public Intent PutExtra(string name, long value) => Put(b => b.PutLong(name, value));
         public Intent PutExtra(string name, bool value) => Put(b => b.PutBoolean(name, value));
+        public Intent PutExtra(string name, int[] value) => Put(b => b.PutIntArray(name, value));
         public Intent PutExtras(Bundle extras) => Put(b => b.PutAll(extras));
         public Intent PutStringArrayListExtra(string name, IList<string> value) => Put(b => b.PutStringArrayList(name, value));
         public string GetStringExtra(string name) => Extras?.GetString(name);
@@ -241,7 +242,7 @@ namespace Android.Content.Res
         public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics();
 
         internal string GetString(int id) => string.Empty;
-        public Java.Lang.ICharSequence GetText(int id) => new Java.Lang.String(GetString(id));
+        public string GetText(int id) => GetString(id);
         public int GetColor(int id, Theme theme) => 0;
         public int GetIdentifier(string name, string defType, string defPackage) => 0;
         internal Theme NewTheme() => new Theme();

@@ -95,6 +95,13 @@ namespace Microsoft.Maui.Devices
         DevicePlatform IDeviceInfo.Platform => DevicePlatform.Android;
         DeviceIdiom IDeviceInfo.Idiom => DeviceIdiom.Phone;
     }
+
+    public readonly record struct DisplayInfo(double Width, double Height, double Density);
+
+    public static class DeviceDisplay
+    {
+        public static DisplayInfo MainDisplayInfo { get; set; } = new(1080, 1920, 2.75);
+    }
 }
 
 namespace Microsoft.Maui.ApplicationModel

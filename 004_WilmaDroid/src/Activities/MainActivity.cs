@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using MigrationHelpers;
 using System.Net.Mail;
 using System.Threading.Tasks;
 using Android.App;
@@ -553,7 +554,7 @@ namespace Wilma.Droid.Activities
                 {
                     try
                     {
-                        if (FeatureVisibilityHelper.IsFeatureVisible(ViewModel.SessionService.SelectedUserRole, Features.MaLegacyMessage))
+                        if (FeatureVisibilityHelper.IsFeatureVisible(ViewModel.SessionService.SelectedUserRole, Features.MessageV2))
                         {
                             NavigateToMessageActivityV2(mNotificationData.MessageID);
                         }
@@ -721,7 +722,7 @@ namespace Wilma.Droid.Activities
                     case Resource.Id.mnuMessageViewPager:
                         // The same flag decides the version in HandleNotification, so menu and
                         // notification open the same message screen.
-                        SelectMainFragment(FeatureVisibilityHelper.IsFeatureVisible(ViewModel.SessionService.SelectedUserRole, Features.MaLegacyMessage) ? 
+                        SelectMainFragment(FeatureVisibilityHelper.IsFeatureVisible(ViewModel.SessionService.SelectedUserRole, Features.MessageV2) ? 
                             "MessageViewPagerFragmentV2": 
                             "MessageViewPagerFragment");
                         break;

@@ -18,6 +18,7 @@ using Wilma.Lib.V2.Models.EarlyEdu;
 using Newtonsoft.Json;
 using Microsoft.Maui.ApplicationModel;
 using WilmaToolkit.Droid.V2;
+using ExceptionHelper = WilmaToolkit.Droid.V2.ExceptionHelper;
 using Wilma.Utils.Crashlytics.Crashes;
 using Google.Android.Material.Dialog;
 using AndroidX.AppCompat.App;

@@ -120,8 +120,8 @@ await ViewModel.GetFutureExamsFromCache(mCourseID) : await ViewModel.GetPastExam
             }
             // The cached list is passed as the fallback, so a failed fetch keeps the cached exams.
             exams = this.mTab == ExamListFragment.Tab.Future
-? await this.FetchDataWithErrorHandling(() => ViewModel.GetFutureExamsFromServer(mCourseID), exams, methodName: "UpdatePage")
-  : await this.FetchDataWithErrorHandling(() => ViewModel.GetPastExamsFromServer(mCourseID), exams, methodName: "UpdatePage");
+? await this.FetchDataWithErrorHandling(() => ViewModel.GetFutureExamsFromServer(mCourseID), exams, caller: "UpdatePage")
+  : await this.FetchDataWithErrorHandling(() => ViewModel.GetPastExamsFromServer(mCourseID), exams, caller: "UpdatePage");
             // An empty server result does not clear the list, so stale cached items may remain.
             if (exams?.Any() == true)
             {

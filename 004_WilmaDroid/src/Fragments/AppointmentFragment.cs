@@ -236,7 +236,7 @@ namespace Wilma.Droid.Fragments
         {
             var apptId = 0;
             var participantCount = 0;
-            var actionType = WilmaApi.AppointmentAction.None;
+            var actionType = WilmaApi.AppointmentAction.Undefined;
 
             switch (selectedItem.Type)
             {
@@ -249,7 +249,7 @@ namespace Wilma.Droid.Fragments
                 case AppointmentEnrollmentItemType.DontParticipate:
                     apptId = 0;
                     participantCount = 0;
-                    actionType = WilmaApi.AppointmentAction.DismissEvent;
+                    actionType = WilmaApi.AppointmentAction.Dismiss;
                     break;
 
                 // DUMMY ADDED TO DENY PARTICIANTS REQUESTS, HANDLED ABOVE
@@ -271,7 +271,7 @@ namespace Wilma.Droid.Fragments
                 default:
                     participantCount = selectedItem.NumberValue;
                     apptId = _appointment.ApptID;
-                    actionType = appointment.IsParticipating ? WilmaApi.AppointmentAction.Update : WilmaApi.AppointmentAction.Enroll;
+                    actionType = appointment.IsParticipating ? WilmaApi.AppointmentAction.Modify : WilmaApi.AppointmentAction.Apply;
                     break;
             }
             var response = await ViewModel.SaveAppointment(messageId, apptId, participantCount, actionType);

@@ -4,6 +4,7 @@ using Adapters.Observation;
 using AndroidX.RecyclerView.Widget;
 using Android.OS;
 using Android.Views;
+using AndroidX.Activity;
 using AndroidX.Lifecycle;
 using static Wilma.Lib.V2.Constants.Enumerators;
 using Core.Helpers;

@@ -9,6 +9,7 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.Activity.Result;
 using AndroidX.Activity.Result.Contract;
+using static AndroidX.Activity.Result.Contract.ActivityResultContracts;
 using AndroidX.Core.View;
 using AndroidX.Lifecycle;
 using AndroidX.RecyclerView.Widget;

@@ -288,7 +288,7 @@ namespace Wilma.Droid.Fragments
                 }
                 catch (ApiErrorException apiException)
                 {
-                    Toast.MakeText(Activity, apiException.MakeErrorText(), ToastLength.Long).Show();
+                    Toast.MakeText(Activity, ExceptionHelper.MakeErrorText(apiException), ToastLength.Long).Show();
                 }
                 catch
                 {

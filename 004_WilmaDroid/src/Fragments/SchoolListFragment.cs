@@ -41,7 +41,7 @@ namespace Wilma.Droid.Fragments
         /// </summary>
         private bool HasAccess()
         {
-            return FeatureVisibilityHelper.IsFeatureVisible(ViewModel.SessionService.SelectedUserRole, Enumerators.Features.TimeTable);
+            return FeatureVisibilityHelper.IsFeatureVisible(ViewModel.SessionService.SelectedUserRole, Enumerators.Features.Schedule);
         }
 
         public override View? OnCreateView(LayoutInflater inflater, ViewGroup? container, Bundle? savedInstanceState)

@@ -106,7 +106,7 @@ public static class LocalizationHelper
         return int.Parse(selectedValue);
     }
 
-    public static string GetLocalizedDate(DateTime date, string format)
+    public static string GetLocalizedDate(this DateTime date, string format)
     {
         try
         {

@@ -14,7 +14,7 @@ public static class Crashes
         Microsoft.AppCenter.Crashes.Crashes.TrackError(exception,dictionary);
     }
     
-    public static void TrackError(Exception exception)
+    public static void TrackError(this Exception exception)
     {
         // Passes null so the error is reported without extra details.
         Microsoft.AppCenter.Crashes.Crashes.TrackError(exception,null);

@@ -198,7 +198,7 @@ namespace Wilma.Droid.Fragments.FrontPage
             // Opens the V2 message pager when the selected role has the new messaging feature, and
             // the old one otherwise.
             mainActivity.SelectMainFragment(
-                FeatureVisibilityHelper.IsFeatureVisible(ViewModel.SessionService.SelectedUserRole, Features.MESSAGES_V2)
+                FeatureVisibilityHelper.IsFeatureVisible(ViewModel.SessionService.SelectedUserRole, Features.MessageV2)
                     ? "MessageViewPagerFragmentV2"
                     : "MessageViewPagerFragment",
                 false);
@@ -208,7 +208,7 @@ namespace Wilma.Droid.Fragments.FrontPage
         {
             // Daycare users get the daycare absence form instead of the school one.
             Intent intent;
-            if (IsFeatureVisible(Features.DAYCARE))
+            if (IsFeatureVisible(Features.DaycareDiary))
             {
                 intent = NavigatorHelper.NewIntent(WilmaActivity, ViewModel.SessionService.SelectedUserRole, typeof(ReportDaycareAbsenceActivity));
             }
@@ -234,7 +234,7 @@ namespace Wilma.Droid.Fragments.FrontPage
             var empty = true;
 
             // Sections that do not qualify keep their previous adapter. Only the label is hidden.
-            if (ViewModel?.LessonNotes?.Observations?.Any() == true && IsFeatureVisible(Features.CLEAR_OBSERVATIONS))
+            if (ViewModel?.LessonNotes?.Observations?.Any() == true && IsFeatureVisible(Features.EditObservations))
             {
                 _observationsLabel.Visibility = ViewStates.Visible;
                 var observationAdapter = new FrontPageObservationAdapter(Activity, ViewModel.LessonNotes.Observations);
@@ -246,7 +246,7 @@ namespace Wilma.Droid.Fragments.FrontPage
                 _observationsLabel.Visibility = ViewStates.Gone;
             }
 
-            if (ViewModel?.Schedule?.Any() == true && IsFeatureVisible(Features.SCHEDULE))
+            if (ViewModel?.Schedule?.Any() == true && IsFeatureVisible(Features.Schedule))
             {
                 _scheduleLabel.Visibility = ViewStates.Visible;
                 var scheduleAdapter = new FrontPageScheduleAdapter(Activity, ViewModel.Schedule);
@@ -258,7 +258,7 @@ namespace Wilma.Droid.Fragments.FrontPage
                 _scheduleLabel.Visibility = ViewStates.Gone;
             }
 
-            if (ViewModel?.Homework?.Any() == true && IsFeatureVisible(Features.HOMEWORK))
+            if (ViewModel?.Homework?.Any() == true && IsFeatureVisible(Features.Courses))
             {
                 _homeworkLabel.Visibility = ViewStates.Visible;
                 var homeworkAdapter = new FrontPageHomeworkAdapter(Activity, ViewModel.GetHomework());
@@ -272,7 +272,7 @@ namespace Wilma.Droid.Fragments.FrontPage
 
             // Messages appear under either the old or the new messaging feature.
             if (ViewModel?.MessageStatus?.Messages?.Any() == true &&
-                (IsFeatureVisible(Features.MESSAGES) || IsFeatureVisible(Features.MESSAGES_V2)))
+                (IsFeatureVisible(Features.Messages) || IsFeatureVisible(Features.MessageV2)))
             {
                 _messagesLabel.Visibility = ViewStates.Visible;
                 var messagesAdapter = new FrontPageMessagesAdapter(Activity, ViewModel.MessageStatus.Messages);
@@ -284,7 +284,7 @@ namespace Wilma.Droid.Fragments.FrontPage
                 _messagesLabel.Visibility = ViewStates.Gone;
             }
 
-            if (ViewModel?.EarlyEduReservationDays?.Any() == true && IsFeatureVisible(Features.DAYCARE))
+            if (ViewModel?.EarlyEduReservationDays?.Any() == true && IsFeatureVisible(Features.DaycareDiary))
             {
                 _reservationLabel.Visibility = ViewStates.Visible;
                 var reservationAdapter = new FrontPageReservationsAdapter(Activity, ViewModel.EarlyEduReservationDays);
@@ -296,7 +296,7 @@ namespace Wilma.Droid.Fragments.FrontPage
                 _reservationLabel.Visibility = ViewStates.Gone;
             }
 
-            if (ViewModel?.Exams?.Any() == true && IsFeatureVisible(Features.EXAME))
+            if (ViewModel?.Exams?.Any() == true && IsFeatureVisible(Features.UpcomingExams))
             {
                 _examsLabel.Visibility = ViewStates.Visible;
                 var examAdapter = new FrontPageExamsAdapter(Activity, ViewModel.Exams);
@@ -308,7 +308,7 @@ namespace Wilma.Droid.Fragments.FrontPage
                 _examsLabel.Visibility = ViewStates.Gone;
             }
 
-            if (ViewModel?.Announcements?.Any() == true && IsFeatureVisible(Features.INFO))
+            if (ViewModel?.Announcements?.Any() == true && IsFeatureVisible(Features.Announcements))
             {
                 _announcementLabel.Visibility = ViewStates.Visible;
                 var announcementAdapter = new FrontPageAnnouncementsAdapter(Activity, ViewModel.Announcements);
@@ -406,7 +406,7 @@ namespace Wilma.Droid.Fragments.FrontPage
             if (adapter.IsMoreItem(pos))
             {
                 (Activity as MainActivity)?.SelectMainFragment(
-                    FeatureVisibilityHelper.IsFeatureVisible(ViewModel.SessionService.SelectedUserRole, Features.MESSAGES_V2)
+                    FeatureVisibilityHelper.IsFeatureVisible(ViewModel.SessionService.SelectedUserRole, Features.MessageV2)
                         ? "MessageViewPagerFragmentV2"
                         : "MessageViewPagerFragment",
                     false);
@@ -424,7 +424,7 @@ namespace Wilma.Droid.Fragments.FrontPage
                 return;
             }
 
-            var hasMessaging2Feature = IsFeatureVisible(Features.MESSAGES_V2);
+            var hasMessaging2Feature = IsFeatureVisible(Features.MessageV2);
             if (hasMessaging2Feature)
             {
                 NavigateToMessageActivityV2(message);
@@ -727,7 +727,7 @@ namespace Wilma.Droid.Fragments.FrontPage
         /// Absence reporting is offered for daycare users, or when lesson notes allow saving an
         /// excuse. ViewModel.LessonNotes must already be loaded.
         /// </summary>
-        public bool ShowAbsenceButton() => IsFeatureVisible(Features.DAYCARE) || ViewModel.LessonNotes.AllowSaveExcuse;
+        public bool ShowAbsenceButton() => IsFeatureVisible(Features.DaycareDiary) || ViewModel.LessonNotes.AllowSaveExcuse == true;
 
         /// <summary>
         /// Cancels any refresh still running, then detaches the handlers attached in OnResume. The
@@ -853,22 +853,22 @@ namespace Wilma.Droid.Fragments.FrontPage
                     ViewModel.LoadGroups(useCache)
                 };
 
-                if (IsFeatureVisible(Features.SCHEDULE))
+                if (IsFeatureVisible(Features.Schedule))
                 {
                     taskList.Add(ViewModel.LoadSchedule(useCache));
                 }
 
-                if (IsFeatureVisible(Features.EXAME))
+                if (IsFeatureVisible(Features.UpcomingExams))
                 {
                     taskList.Add(ViewModel.LoadExams(useCache));
                 }
 
-                if (IsFeatureVisible(Features.CLEAR_OBSERVATIONS))
+                if (IsFeatureVisible(Features.EditObservations))
                 {
                     taskList.Add(ViewModel.LoadLessonNotes(useCache));
                 }
 
-                if (IsFeatureVisible(Features.DAYCARE))
+                if (IsFeatureVisible(Features.DaycareDiary))
                 {
                     taskList.Add(ViewModel.LoadReservationDays(useCache));
                 }

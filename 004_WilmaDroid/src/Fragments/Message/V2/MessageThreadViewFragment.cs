@@ -1,7 +1,10 @@
 using System.Linq;
 using Android.Animation;
+using Android.Content;
+using Android.Content.Res;
 using Android.Text;
 using Android.Views;
+using AndroidX.AppCompat.App;
 using AndroidX.ConstraintLayout.Widget;
 using AndroidX.Core.App;
 using AndroidX.Core.Content;
@@ -13,6 +16,7 @@ using Google.Android.Material.AppBar;
 using Google.Android.Material.Dialog;
 using Google.Android.Material.TextField;
 using Google.Android.Material.TextView;
+using Microsoft.Maui.ApplicationModel;
 using Org.Commonmark.Renderer.Html;
 using Wilma.Core.Helpers;
 using Wilma.Core.ViewModels.Contracts.Messaging.V2;
@@ -249,7 +253,7 @@ public class MessageThreadViewFragment : WilmaFragment<IMessageThreadViewModelV2
                 }
 
                 // -1 is Android's RESULT_OK; the caller uses it to know it should refresh.
-                RequireActivity().SetResult((Result)-1);
+                RequireActivity().SetResult((Result)(-1));
                 RequireActivity().Finish();
             }
         };
@@ -1247,7 +1251,7 @@ public class MessageThreadViewFragment : WilmaFragment<IMessageThreadViewModelV2
         {
             MainThread.BeginInvokeOnMainThread(() => { _progressBar.Visibility = ViewStates.Visible; });
             await RunTaskWithErrorHandling(ViewModel.MarkThreadAsUnread(), default, nameof(MarkThreadAsUnread));
-            Activity?.SetResult((Result)-1);
+            Activity?.SetResult((Result)(-1));
             Activity?.Finish();
         }
         catch (Exception e)
@@ -1289,7 +1293,7 @@ public class MessageThreadViewFragment : WilmaFragment<IMessageThreadViewModelV2
             {
                 var textKey = _isTrashed ? "conversation_deleted_full" : "thread_trashed";
                 Toast.MakeText(RequireContext(), LocalizationHelper.GetLocalizedText(textKey), ToastLength.Short)?.Show();
-                Activity?.SetResult((Result)-1);
+                Activity?.SetResult((Result)(-1));
                 Activity?.Finish();
             });
         }
@@ -1334,7 +1338,7 @@ public class MessageThreadViewFragment : WilmaFragment<IMessageThreadViewModelV2
                 if (!IsFragmentActive(token))
                     return;
                 Toast.MakeText(RequireContext(), LocalizationHelper.GetLocalizedText("thread_recovered"), ToastLength.Short)?.Show();
-                Activity?.SetResult((Result)-1);
+                Activity?.SetResult((Result)(-1));
                 Activity?.Finish();
             });
         }
@@ -1380,7 +1384,7 @@ public class MessageThreadViewFragment : WilmaFragment<IMessageThreadViewModelV2
                 Toast.MakeText(RequireContext(), LocalizationHelper.GetLocalizedText("thread_cancelled"),
                         ToastLength.Short)
                     ?.Show();
-                Activity?.SetResult((Result)-1);
+                Activity?.SetResult((Result)(-1));
                 Activity?.Finish();
             });
         }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading;
 using Android.Content;
 using Android.Content.Res;
+using Orientation = Android.Content.Res.Orientation;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
@@ -41,7 +42,7 @@ public class MessageViewPagerFragmentV2 : WilmaFragment, IMenuProvider
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            LogScreen(nameof(MessageListFragmentV2));
+            LogScreen("MessageListFragmentV2");
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -345,9 +345,9 @@ public class RecipientTreeViewFragment : WilmaFragment<IRecipientViewModel>, IMe
             });
 
             _mainNode = await FetchDataWithErrorHandling<MainNode>(
-                () => ViewModel.LoadRecipientsAsync(),
-                cancellationToken: cancellationToken,
-                context: nameof(RefreshRecipientsAsync));
+                () => ViewModel.LoadRecipientsAsync(), null,
+                ctx: cancellationToken,
+                caller: nameof(RefreshRecipientsAsync));
 
             // The fragment may have paused or the token been cancelled while awaiting, so the view
             // is left alone in that case.
