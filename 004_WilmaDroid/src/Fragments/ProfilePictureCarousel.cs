@@ -107,7 +107,7 @@ internal class ProfilePictureCarousel : IAccountSelectedListener
 
         // Any login status other than OK, including no server for the role, shows the picture
         // desaturated.
-        if (_viewModel.SessionService.ServerForRole(person) is not { LoginStatus: LoginStatus.LoggedIn })
+        if (_viewModel.SessionService.ServerForRole(person) is not { LoginStatus: LoginStatus.OK })
         {
             // Set B/W filter
             using (var filter = new ColorMatrix())

@@ -212,7 +212,7 @@ namespace Wilma.Droid.Fragments
             }
 
             if (_navigationDrawerFragment == null)
-                _navigationDrawerFragment = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.navigationDrawerFragment) as NavigationDrawerFragment;
+                _navigationDrawerFragment = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.NavigationDrawerFragment) as NavigationDrawerFragment;
 
             _navigationDrawerFragment?.Update();
         }
@@ -220,7 +220,7 @@ namespace Wilma.Droid.Fragments
         public void InitNavigationFragment()
         {
             if (_navigationDrawerFragment == null)
-                _navigationDrawerFragment = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.navigationDrawerFragment) as NavigationDrawerFragment;
+                _navigationDrawerFragment = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.NavigationDrawerFragment) as NavigationDrawerFragment;
 
             _navigationDrawerFragment?.InitHeader();
             _navigationDrawerFragment?.Update();
