@@ -117,18 +117,25 @@ public class AccountJobTests
     }
 
     [Fact]
-    public async Task PushRegistrationAndRemoval()
+    public async Task PushRegistrationAtStartAndRemoval()
     {
+        using (var first = TestHost.BuildContainer())
+        {
+            await first.Resolve<ITokenHandler>().SaveToken("device-token");
+            await first.Resolve<IAddAccountViewModel>().Login(TestHost.Url, "teacher", "teacher123");
+        }
+
+        // The next start signs the stored accounts in again and registers the device with each.
         using var container = TestHost.BuildContainer();
         container.Resolve<IPushNotificationService>().Init(Wilma.Lib.V2.Constants.WilmaApi.PushDeviceType.Android);
-        await container.Resolve<ITokenHandler>().SaveToken("device-token");
-        var account = await container.Resolve<IAddAccountViewModel>().Login(TestHost.Url, "teacher", "teacher123");
-        var settings = container.Resolve<ISettingsViewModel>();
-
-        await settings.SubscribeNotificationChannels();
+        var main = container.Resolve<IMainViewModel>();
+        await main.InitializeSessionsAsync();
+        Assert.False(main.HasSignedInUserAccount());
+        await main.SetUpUserAccounts();
+        Assert.True(main.HasSignedInUserAccount());
         Assert.Contains(Web.Store.PushRegistrations, p => p.Channel == "device-token" && p.DeviceType == "4");
 
-        await settings.UnsubscribePushNotifications();
+        await container.Resolve<ISettingsViewModel>().UnsubscribePushNotifications();
         Assert.DoesNotContain(Web.Store.PushRegistrations, p => p.Channel == "device-token");
     }
 }

@@ -138,12 +138,14 @@ namespace Wilma.Lib.V2.Constants
             MissingPassword = 2,
             MFARequired = 3,
             Other,
-            LoggedIn,
-            NotLoggedIn,
-            OfflineNotAvailable,
-            Ok,
-            LoginFailedMfa,
-            LoginFailedPassword,
+            // The session code names the same states again: signed in, not yet signed in since the
+            // start, and refused.
+            LoggedIn = Active,
+            Ok = Active,
+            OfflineNotAvailable = Other,
+            LoginFailedMfa = MFARequired,
+            LoginFailedPassword = InvalidCredentials,
+            NotLoggedIn = 5,
             PasswordSignIn,
             ServerNotResponding
         }
