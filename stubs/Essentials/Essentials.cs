@@ -143,10 +143,6 @@ namespace Microsoft.Maui.ApplicationModel
         public static Task<bool> OpenAsync(string uri, BrowserLaunchMode launchMode) => OpenAsync(new Uri(uri), launchMode);
         public static Task<bool> OpenAsync(Uri uri, BrowserLaunchMode launchMode) { Opened.Enqueue(uri); return Task.FromResult(true); }
     }
-
-    public static class Permissions
-    {
-    }
 }
 
 namespace Microsoft.Maui.Networking

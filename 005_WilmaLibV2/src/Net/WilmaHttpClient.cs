@@ -15,18 +15,16 @@ public class WilmaHttpClient : IHttpClient
     private readonly CookieContainer _cookieContainer = new();
     private readonly HttpClient _httpClient;
 
-    private WilmaHttpClient(string id)
+    private WilmaHttpClient()
     {
-        Id = id;
         _httpClient = new HttpClient(new HttpClientHandler { CookieContainer = _cookieContainer, UseCookies = true });
         _httpClient.DefaultRequestHeaders.TryAddWithoutValidation("User-Agent", PlatformInfoHelper.HttpUserAgent());
     }
 
-    public static WilmaHttpClient New() => New(string.Empty);
-
-    public static WilmaHttpClient New(string id) => new(id);
-
-    public string Id { get; }
+    /// <summary>
+    /// Each client has its own cookie jar; the caller keeps one per account id.
+    /// </summary>
+    public static WilmaHttpClient New(string id = "") => new();
 
     public HttpRequestHeaders DefaultRequestHeaders => _httpClient.DefaultRequestHeaders;
 
