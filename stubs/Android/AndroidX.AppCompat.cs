@@ -103,6 +103,8 @@ namespace AndroidX.AppCompat.Widget
     {
         public Toolbar(Context context) : base(context) { }
         public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public string Title { get; set; }
     }
 
     public class SwitchCompat : CompoundButton

@@ -36,9 +36,17 @@ namespace Android.App
         public IntentFilterAttribute(string[] actions) { }
     }
 
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ApplicationAttribute : Attribute
+    {
+        public string Label { get; set; }
+    }
+
     public class Application : Context
     {
         public Application() => Context = this;
+
+        public virtual void OnCreate() { }
 
         public static Context Context { get; private set; }
     }
@@ -147,9 +155,28 @@ namespace Android.App
     {
     }
 
+    public enum NotificationImportance { Default = 3 }
+
+    public class NotificationChannel : Java.Lang.Object
+    {
+        public NotificationChannel(string id, string name, [GeneratedEnum] NotificationImportance importance)
+        {
+            Id = id;
+            Name = name;
+        }
+
+        public string Id { get; }
+        public string Name { get; }
+        public string Description { get; set; }
+    }
+
     public class NotificationManager : Java.Lang.Object
     {
         private readonly Dictionary<int, Notification> notifications = new();
+        private static readonly Dictionary<string, NotificationChannel> channels = new();
+
+        public void CreateNotificationChannel(NotificationChannel channel) => channels[channel.Id] = channel;
+        public NotificationChannel GetNotificationChannel(string channelId) => channels.GetValueOrDefault(channelId);
 
         public bool AreNotificationsEnabled() => true;
         public void Notify(int id, Notification notification) => notifications[id] = notification;

@@ -34,6 +34,7 @@ namespace Android
         public class Layout
         {
             public const int SimpleDropDownItem1Line = 17367050;
+            public const int SimpleListItem1 = 17367043;
             public const int SimpleSpinnerItem = 17367048;
         }
     }

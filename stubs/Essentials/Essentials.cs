@@ -109,6 +109,7 @@ namespace Microsoft.Maui.ApplicationModel
     public interface IAppInfo
     {
         string PackageName { get; }
+        string BuildString { get; }
     }
 
     public class AppInfo : IAppInfo
@@ -121,6 +122,7 @@ namespace Microsoft.Maui.ApplicationModel
         public static string VersionString => entry.Version?.ToString();
 
         string IAppInfo.PackageName => PackageName;
+        string IAppInfo.BuildString => entry.Version?.Build.ToString();
     }
 
     /// <summary>There is no UI thread on the stand-in host: work runs on the caller's thread.</summary>

@@ -11,7 +11,7 @@ using Core.Helpers;
 using Wilma.Lib.V2.Helpers;
 using Google.Android.Material.Tabs;
 using AndroidX.Core.App;
-using WilmaMainActivity = Activities.WilmaMainActivity;
+using WilmaMainActivity = Activities.MainActivity;
 using AndroidX.ViewPager2.Widget;
 
 public class LessonNotePagerFragment : WilmaFragment

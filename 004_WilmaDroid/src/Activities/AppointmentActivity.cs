@@ -1,0 +1,7 @@
+namespace Wilma.Droid.Activities;
+
+// SKELETON: to be written (step 7).
+public class AppointmentActivity : WilmaActivity
+{
+
+}
