@@ -1,6 +1,7 @@
 // Stand-in for AndroidX Activity and Lifecycle (AndroidX.Activity, AndroidX.Activity.Result,
 // AndroidX.Lifecycle): the activity's lifecycle state follows the lifecycle methods it runs; a
-// result launcher starts the intent on its context and hands the callback what the host reports.
+// result launcher starts the intent for a result on its activity and hands the callback what the
+// host reports for that request code (Instrumentation.CallActivityOnActivityResult).
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -30,6 +31,7 @@ namespace AndroidX.Activity
         protected override void OnStart() => lifecycle.Current = LifecycleState.Started;
         protected override void OnResume() => lifecycle.Current = LifecycleState.Resumed;
         protected override void OnPause() => lifecycle.Current = LifecycleState.Started;
+        protected override void OnStop() => lifecycle.Current = LifecycleState.Created;
 
         protected override void OnDestroy()
         {
@@ -103,7 +105,13 @@ namespace AndroidX.Activity.Result
             this.callback = callback;
         }
 
-        public void Launch(Java.Lang.Object input) => context().StartActivity((Intent)input);
+        public void Launch(Java.Lang.Object input)
+        {
+            if (context() is Android.App.Activity activity)
+                activity.StartActivityForResult((Intent)input, activity.AddResultCallback((code, data) => callback.OnActivityResult(new ActivityResult((int)code, data))));
+            else
+                context().StartActivity((Intent)input);
+        }
     }
 }
 

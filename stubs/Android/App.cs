@@ -1,5 +1,6 @@
-// Stand-in for Android.App of Mono.Android: activities with the lifecycle methods a host calls,
-// a content view that is looked up by id, results and permission requests that are recorded;
+// Stand-in for Android.App of Mono.Android: activities with the lifecycle methods a host calls
+// through Instrumentation, a content view inflated from the layout and looked up by id, results
+// and permission requests that are recorded (a result reaches the launcher that asked for it);
 // dialogs and notifications are never shown.
 using Android.Content;
 using Android.Content.PM;
@@ -24,6 +25,15 @@ namespace Android.App
     }
 
     [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ApplicationAttribute : Attribute
+    {
+        public string Label { get; set; }
+        public string Name { get; set; }
+        public string Icon { get; set; }
+        public string Theme { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
     public sealed class ServiceAttribute : Attribute
     {
         public string Name { get; set; }
@@ -39,8 +49,34 @@ namespace Android.App
     public class Application : Context
     {
         public Application() => Context = this;
+        protected Application(IntPtr javaReference, JniHandleOwnership transfer) : this() { }
 
         public static Context Context { get; private set; }
+
+        public virtual void OnCreate() { }
+    }
+
+    // The host's side of the lifecycle: a program playing Android calls these to run an application
+    // and its activities, hands a finished activity's result to the activity that asked for it.
+    public class Instrumentation : Java.Lang.Object
+    {
+        public virtual void CallApplicationOnCreate(Application app) => app.OnCreate();
+        public virtual void CallActivityOnCreate(Activity activity, Bundle? icicle) => activity.PerformCreate(icicle);
+        public virtual void CallActivityOnNewIntent(Activity activity, Intent intent) => activity.PerformNewIntent(intent);
+        public virtual void CallActivityOnStart(Activity activity) => activity.PerformStart();
+        public virtual void CallActivityOnResume(Activity activity) => activity.PerformResume();
+        public virtual void CallActivityOnPause(Activity activity) => activity.PerformPause();
+        public virtual void CallActivityOnStop(Activity activity) => activity.PerformStop();
+        public virtual void CallActivityOnDestroy(Activity activity) => activity.PerformDestroy();
+
+        public virtual void CallActivityOnActivityResult(Activity caller, int requestCode, [GeneratedEnum] Result resultCode, Intent data) =>
+            caller.DispatchActivityResult(requestCode, resultCode, data);
+
+        // What the activity set with SetResult (Canceled and no data when it set nothing).
+        public (Result ResultCode, Intent Data) GetResult(Activity activity) => (activity.ResultCode, activity.ResultData);
+
+        // The request code the intent was started for with StartActivityForResult, -1 for StartActivity.
+        public int GetRequestCode(Intent intent) => intent.RequestCode;
     }
 
     public class Activity : Context
@@ -57,14 +93,18 @@ namespace Android.App
         public string LocalClassName => GetType().Name;
         public bool IsFinishing { get; private set; }
         public bool IsDestroyed { get; private set; }
-        private Result resultCode = Result.Canceled;
-        private Intent resultData;
+        internal Result ResultCode { get; private set; } = Result.Canceled;
+        internal Intent ResultData { get; private set; }
+        private readonly Dictionary<int, Action<Result, Intent>> resultCallbacks = new();
+        private int nextRequestCode = 0x10000;
 
         protected virtual void OnCreate(Bundle? savedInstanceState) { }
         protected virtual void OnStart() { }
         protected virtual void OnResume() { }
         protected virtual void OnPause() { }
+        protected virtual void OnStop() { }
         protected virtual void OnDestroy() => IsDestroyed = true;
+        protected virtual void OnNewIntent(Intent? intent) { }
         protected virtual void OnSaveInstanceState(Bundle outState) { }
         protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent? data) { }
         public virtual void OnBackPressed() => Finish();
@@ -91,11 +131,38 @@ namespace Android.App
 
         public void SetResult([GeneratedEnum] Result resultCode, Intent data)
         {
-            this.resultCode = resultCode;
-            resultData = data;
+            ResultCode = resultCode;
+            ResultData = data;
         }
 
-        public virtual void StartActivityForResult(Intent intent, int requestCode) => StartActivity(intent);
+        public virtual void StartActivityForResult(Intent intent, int requestCode)
+        {
+            intent.RequestCode = requestCode;
+            StartActivity(intent);
+        }
+
+        internal void PerformCreate(Bundle? savedInstanceState) => OnCreate(savedInstanceState);
+        internal void PerformNewIntent(Intent intent) => OnNewIntent(intent);
+        internal void PerformStart() => OnStart();
+        internal void PerformResume() => OnResume();
+        internal void PerformPause() => OnPause();
+        internal void PerformStop() => OnStop();
+        internal void PerformDestroy() => OnDestroy();
+
+        // A result launcher's callback, reached by the request code it started its intent with.
+        internal int AddResultCallback(Action<Result, Intent> callback)
+        {
+            resultCallbacks[nextRequestCode] = callback;
+            return nextRequestCode++;
+        }
+
+        internal void DispatchActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            if (resultCallbacks.Remove(requestCode, out var callback))
+                callback(resultCode, data);
+            else
+                OnActivityResult(requestCode, resultCode, data);
+        }
 
         public void RequestPermissions(string[] permissions, int requestCode) { }
         public bool ShouldShowRequestPermissionRationale(string permission) => false;

@@ -1,6 +1,8 @@
 // Stand-in for Android.Content, Android.Content.Res and Android.Content.PM of Mono.Android. A
-// context records the intents it is asked to start and the broadcasts it sends, and hands
-// broadcasts to the receivers registered for their action.
+// context records the intents it is asked to start (and the request code of one started for a
+// result) and the broadcasts it sends, and hands broadcasts to the receivers registered for their
+// action. Resources reads the app's resource table: the designer constants and the XML resources
+// of each assembly registered with Resources.RegisterPackage (the generated designer does it).
 using Android.App;
 using Android.Content.Res;
 using Android.OS;
@@ -9,6 +11,9 @@ using Android.Util;
 using Java.Interop;
 using Java.Util;
 using LocaleList = Android.OS.LocaleList;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
 
 namespace Android.Content
 {
@@ -111,6 +116,7 @@ namespace Android.Content
         public Type Component { get; }
         public Bundle Extras { get; private set; }
         internal string Action { get; }
+        internal int RequestCode { get; set; } = -1;
 
         public Intent AddFlags([GeneratedEnum] ActivityFlags flags)
         {
@@ -241,10 +247,83 @@ namespace Android.Content.Res
         public Configuration Configuration { get; private set; } = new Configuration();
         public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics();
 
-        internal string GetString(int id) => string.Empty;
+        private static readonly List<Assembly> packages = new();
+        private static readonly Dictionary<int, (string Type, string Name, Assembly Package)> entries = new();
+        private static readonly Dictionary<string, int> identifiers = new(StringComparer.OrdinalIgnoreCase);
+        private static readonly Dictionary<string, string> strings = new(StringComparer.OrdinalIgnoreCase);
+
+        internal static IReadOnlyList<Assembly> Packages => packages;
+
+        // Adds an assembly's designer constants (_Microsoft.Android.Resource.Designer.ResourceConstant)
+        // and its embedded values/*.xml strings to the resource table.
+        public static void RegisterPackage(Assembly assembly)
+        {
+            lock (packages)
+            {
+                if (packages.Contains(assembly))
+                    return;
+                packages.Add(assembly);
+                foreach (var kind in assembly.GetType("_Microsoft.Android.Resource.Designer.ResourceConstant")?.GetNestedTypes() ?? Type.EmptyTypes)
+                {
+                    var type = kind.Name switch { "Animation" => "anim", "Attribute" => "attr", "Boolean" => "bool", "Dimension" => "dimen", var n => n.ToLowerInvariant() };
+                    foreach (var field in kind.GetFields().Where(f => f.IsLiteral && f.FieldType == typeof(int)))
+                    {
+                        entries[(int)field.GetRawConstantValue()] = (type, field.Name, assembly);
+                        identifiers[type + "/" + field.Name] = (int)field.GetRawConstantValue();
+                    }
+                }
+                foreach (var name in assembly.GetManifestResourceNames().Where(n => n.StartsWith("res/values/")))
+                {
+                    using var stream = assembly.GetManifestResourceStream(name);
+                    foreach (var element in XDocument.Load(stream).Root.Elements("string"))
+                        strings[((string)element.Attribute("name")).Replace('.', '_')] = Unescape(element.Value);
+                }
+            }
+        }
+
+        // "@+id/name", "@string/name", "@android:id/text1" -> the resource id, 0 when there is none.
+        internal static int Identifier(string reference)
+        {
+            var match = Regex.Match(reference ?? string.Empty, @"^@\+?(?:(\w+):)?(\w+)/(.+)$");
+            return match.Success ? Identifier(match.Groups[3].Value, match.Groups[2].Value, match.Groups[1].Value) : 0;
+        }
+
+        private static int Identifier(string name, string type, string package) => package == "android"
+            ? typeof(Android.Resource).GetNestedType(type, BindingFlags.Public | BindingFlags.IgnoreCase)?.GetFields()
+                .FirstOrDefault(f => f.Name.Equals(name.Replace("_", string.Empty), StringComparison.OrdinalIgnoreCase))?.GetRawConstantValue() as int? ?? 0
+            : identifiers.GetValueOrDefault(type + "/" + name.Replace('.', '_'));
+
+        // The root element of an XML resource (layout, menu) shipped in its package, or null.
+        internal static XElement Xml(int id)
+        {
+            if (!entries.TryGetValue(id, out var entry))
+                return null;
+            using var stream = entry.Package.GetManifestResourceStream($"res/{entry.Type}/{entry.Name}.xml");
+            return stream == null ? null : XDocument.Load(stream).Root;
+        }
+
+        // Android's string rules: quotes keep the spaces, otherwise runs of white space become one; backslash escapes.
+        private static string Unescape(string value)
+        {
+            value = value.Length > 1 && value[0] == '"' && value[^1] == '"' ? value[1..^1] : Regex.Replace(value, @"\s+", " ").Trim();
+            return Regex.Replace(value, @"\\(u[0-9a-fA-F]{4}|.)", m => m.Groups[1].Value switch
+            {
+                "n" => "\n",
+                "t" => "\t",
+                var c when c.Length == 5 => ((char)Convert.ToInt32(c[1..], 16)).ToString(),
+                var c => c,
+            });
+        }
+
+        internal string GetString(int id)
+        {
+            var value = entries.TryGetValue(id, out var entry) && entry.Type == "string" ? strings.GetValueOrDefault(entry.Name) : null;
+            return value?.StartsWith("@string/") == true ? GetString(Identifier(value)) : value ?? string.Empty;
+        }
+
         public string GetText(int id) => GetString(id);
         public int GetColor(int id, Theme theme) => 0;
-        public int GetIdentifier(string name, string defType, string defPackage) => 0;
+        public int GetIdentifier(string name, string defType, string defPackage) => Identifier(name, defType, defPackage);
         internal Theme NewTheme() => new Theme();
 
         public void UpdateConfiguration(Configuration config, DisplayMetrics metrics) => Configuration = config;

@@ -1,6 +1,9 @@
 // Stand-in for Android.Views (and Android.Views.Animations, .Accessibility, .InputMethods) of
 // Mono.Android: views keep their properties and children, events can be raised, posted actions
-// run at once; measuring only does the arithmetic of the measure specs, nothing is drawn.
+// run at once; measuring only does the arithmetic of the measure specs, nothing is drawn. The
+// layout inflater builds the view tree a layout resource declares (element -> the view class of
+// that simple name in the stand-in or a registered app assembly), the menu inflater adds a menu
+// resource's items to a MenuBuilder.
 using Android.Animation;
 using Action = System.Action;
 using Android.Content;
@@ -13,6 +16,8 @@ using Android.Util;
 using Android.Views.Accessibility;
 using Android.Views.Animations;
 using Java.Interop;
+using System.Reflection;
+using System.Xml.Linq;
 
 namespace Android.Views
 {
@@ -282,6 +287,8 @@ namespace Android.Views
 
     public class LayoutInflater : Java.Lang.Object
     {
+        internal static readonly XNamespace Android = "http://schemas.android.com/apk/res/android";
+        private static readonly Dictionary<string, ConstructorInfo> constructors = new(StringComparer.OrdinalIgnoreCase);
         private readonly Context context;
 
         protected LayoutInflater(Context context) => this.context = context;
@@ -292,7 +299,13 @@ namespace Android.Views
 
         public virtual View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            var view = new ViewGroup(context) { Id = resource };
+            var layout = Resources.Xml(resource);
+            if (layout?.Name.LocalName == "merge")
+            {
+                AddChildren(layout, root);
+                return root;
+            }
+            var view = layout == null ? new ViewGroup(context) { Id = resource } : Create(layout);
             if (attachToRoot)
             {
                 root.AddView(view);
@@ -300,17 +313,106 @@ namespace Android.Views
             }
             return view;
         }
+
+        internal View Create(XElement element)
+        {
+            var name = element.Name.LocalName;
+            var constructor = name == "fragment" ? null : Constructor(name);
+            var view = constructor != null
+                ? (View)constructor.Invoke(constructor.GetParameters().Length == 2 ? new object[] { context, null } : new object[] { context })
+                : element.HasElements || name == "fragment" ? new ViewGroup(context) : new View(context);
+            Apply(view, element);
+            if (view is ViewGroup group)
+                AddChildren(element, group);
+            return view;
+        }
+
+        private void AddChildren(XElement element, ViewGroup parent)
+        {
+            foreach (var child in element.Elements())
+            {
+                if (child.Name.LocalName != "include")
+                {
+                    parent.AddView(Create(child));
+                    continue;
+                }
+                var layout = Resources.Xml(Resources.Identifier((string)child.Attribute("layout")));
+                if (layout?.Name.LocalName == "merge")
+                    AddChildren(layout, parent);
+                else if (layout != null)
+                {
+                    var view = Create(layout);
+                    Apply(view, child);
+                    parent.AddView(view);
+                }
+            }
+        }
+
+        private void Apply(View view, XElement element)
+        {
+            string Attribute(string name) => (string)element.Attribute(Android + name);
+            if (Attribute("id") is { } id)
+                view.Id = Resources.Identifier(id);
+            if (Attribute("visibility") is { } visibility)
+                view.Visibility = Enum.Parse<ViewStates>(visibility, true);
+            if (Attribute("contentDescription") is { } description)
+                view.ContentDescription = Text(context, description);
+            if (view is not Android.Widget.TextView textView)
+                return;
+            if (Attribute("text") is { } text)
+                textView.Text = Text(context, text);
+            if (Attribute("hint") is { } hint)
+                textView.Hint = Text(context, hint);
+        }
+
+        internal static string Text(Context context, string value) => value.StartsWith('@') ? context.Resources.GetString(Resources.Identifier(value)) : value;
+
+        // The view class an element names: same simple name (case ignored) in the stand-in or a registered
+        // app assembly, the one whose full name the element spells if there are several; (Context, IAttributeSet)
+        // constructor first, else (Context).
+        private static ConstructorInfo Constructor(string name)
+        {
+            lock (constructors)
+            {
+                if (constructors.TryGetValue(name, out var known))
+                    return known;
+                var simple = name[(name.LastIndexOf('.') + 1)..];
+                var found = Resources.Packages.Prepend(typeof(View).Assembly).SelectMany(a => a.GetTypes())
+                    .Where(t => !t.IsAbstract && typeof(View).IsAssignableFrom(t) && t.Name.Equals(simple, StringComparison.OrdinalIgnoreCase))
+                    .Select(t => (Type: t, Constructor: t.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) }) ?? t.GetConstructor(new[] { typeof(Context) })))
+                    .Where(c => c.Constructor != null)
+                    .OrderByDescending(c => name.Equals(c.Type.FullName, StringComparison.OrdinalIgnoreCase) || name.EndsWith("." + c.Type.FullName, StringComparison.OrdinalIgnoreCase))
+                    .FirstOrDefault().Constructor;
+                if (found != null)
+                    constructors[name] = found;
+                return found;
+            }
+        }
     }
 
     public class MenuInflater : Java.Lang.Object
     {
-        public MenuInflater(Context context) { }
+        private readonly Context context;
 
-        public virtual void Inflate(int menuRes, IMenu menu) { }
+        public MenuInflater(Context context) => this.context = context;
+
+        public virtual void Inflate(int menuRes, IMenu menu)
+        {
+            foreach (var element in Resources.Xml(menuRes)?.Descendants("item") ?? Enumerable.Empty<XElement>())
+            {
+                string Attribute(string name) => (string)element.Attribute(LayoutInflater.Android + name);
+                var item = menu.Add(0, Resources.Identifier(Attribute("id")), menu.Size(), LayoutInflater.Text(context, Attribute("title") ?? string.Empty))
+                    .SetVisible(Attribute("visible") != "false")
+                    .SetEnabled(Attribute("enabled") != "false");
+                if (Attribute("actionViewClass") is { } actionView)
+                    item.SetActionView(LayoutInflater.From(context).Create(new XElement(actionView)));
+            }
+        }
     }
 
     public interface IMenu : IJavaObject, IJavaPeerable
     {
+        IMenuItem Add(int groupId, int itemId, int order, string title);
         void Clear();
         IMenuItem FindItem(int id);
         IMenuItem GetItem(int index);
@@ -320,10 +422,66 @@ namespace Android.Views
     public interface IMenuItem : IJavaObject, IJavaPeerable
     {
         int ItemId { get; }
+        Java.Lang.ICharSequence TitleFormatted { get; }
+        bool IsVisible { get; }
+        bool IsEnabled { get; }
         View ActionView { get; }
         bool CollapseActionView();
+        IMenuItem SetActionView(View view);
         IMenuItem SetEnabled(bool enabled);
         IMenuItem SetVisible(bool visible);
+    }
+
+    // A plain menu for a host to hand to OnCreateOptionsMenu (Android's own is internal too).
+    public class MenuBuilder : Java.Lang.Object, IMenu
+    {
+        private readonly List<IMenuItem> items = new();
+
+        public IMenuItem Add(int groupId, int itemId, int order, string title)
+        {
+            var item = new MenuItemImpl(itemId, title);
+            items.Add(item);
+            return item;
+        }
+
+        public void Clear() => items.Clear();
+        public IMenuItem FindItem(int id) => items.FirstOrDefault(i => i.ItemId == id);
+        public IMenuItem GetItem(int index) => items[index];
+        public int Size() => items.Count;
+    }
+
+    public class MenuItemImpl : Java.Lang.Object, IMenuItem
+    {
+        internal MenuItemImpl(int itemId, string title)
+        {
+            ItemId = itemId;
+            TitleFormatted = new Java.Lang.String(title);
+        }
+
+        public int ItemId { get; }
+        public Java.Lang.ICharSequence TitleFormatted { get; }
+        public bool IsVisible { get; private set; } = true;
+        public bool IsEnabled { get; private set; } = true;
+        public View ActionView { get; private set; }
+        public bool CollapseActionView() => ActionView != null;
+
+        public IMenuItem SetActionView(View view)
+        {
+            ActionView = view;
+            return this;
+        }
+
+        public IMenuItem SetEnabled(bool enabled)
+        {
+            IsEnabled = enabled;
+            return this;
+        }
+
+        public IMenuItem SetVisible(bool visible)
+        {
+            IsVisible = visible;
+            return this;
+        }
     }
 
     public class Window : Java.Lang.Object

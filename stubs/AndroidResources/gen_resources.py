@@ -1,7 +1,8 @@
 #!/usr/bin/env python3
 # Stands in for the Android SDK build's resource step (aapt2 + the .NET for Android designer generator):
 # aapt compiles Resources/ and AndroidManifest.xml to R.java, and this script turns R.java into the C#
-# designer classes _Microsoft.Android.Resource.Designer.ResourceConstant/Resource and <namespace>.Resource.
+# designer classes _Microsoft.Android.Resource.Designer.ResourceConstant/Resource and <namespace>.Resource,
+# plus a module initializer that registers the assembly (which carries the XML resources) with the stand-in.
 # apt packages: aapt android-framework-res python3
 # usage: gen_resources.py <Resources dir> <AndroidManifest.xml> <namespace> <output dir>
 import os, re, shutil, subprocess, sys
@@ -47,6 +48,9 @@ for name, values in sorted(fields.items()):
 cs += ['    }', '', '    public partial class Resource : ResourceConstant', '    {', '    }', '}']
 if fields:
     cs += ['', 'namespace ' + namespace, '{',
-           '    public partial class Resource : global::_Microsoft.Android.Resource.Designer.Resource', '    {', '    }', '}']
+           '    public partial class Resource : global::_Microsoft.Android.Resource.Designer.Resource', '    {', '    }', '',
+           '    internal static class ResourcePackage', '    {', '        [global::System.Runtime.CompilerServices.ModuleInitializer]',
+           '        internal static void Register() => global::Android.Content.Res.Resources.RegisterPackage(typeof(Resource).Assembly);',
+           '    }', '}']
 os.makedirs(out, exist_ok=True)
 open(os.path.join(out, 'Resource.designer.g.cs'), 'w', encoding='utf-8').write('\n'.join(cs) + '\n')
