@@ -46,12 +46,6 @@ namespace Android.App
         public IntentFilterAttribute(string[] actions) { }
     }
 
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ApplicationAttribute : Attribute
-    {
-        public string Label { get; set; }
-    }
-
     public class Application : Context
     {
         public Application() => Context = this;
@@ -60,8 +54,6 @@ namespace Android.App
         public virtual void OnCreate() { }
 
         public static Context Context { get; private set; }
-
-        public virtual void OnCreate() { }
     }
 
     // The host's side of the lifecycle: a program playing Android calls these to run an application
