@@ -13,7 +13,9 @@ public static class SentryCrashInitializer
         });
         SentrySdk.Init(option =>
         {
-            option.Dsn = dsn;
+            // A release build fills in the DSN the source holds a placeholder for; the SENTRY_DSN
+            // setting gives it elsewhere (empty turns reporting off).
+            option.Dsn = Environment.GetEnvironmentVariable("SENTRY_DSN") ?? dsn;
             option.Debug = debug;
             option.AutoSessionTracking = autoSessionTracking;
             option.IsGlobalModeEnabled = isGlobalModeEnabled;

@@ -43,6 +43,22 @@ namespace AndroidX.Activity
 
         public void AddMenuProvider(Core.View.IMenuProvider provider, ILifecycleOwner owner, Lifecycle.Lifecycle.State state) => menuProviders.Add(provider);
 
+        public override bool OnCreateOptionsMenu(Android.Views.IMenu menu)
+        {
+            foreach (var provider in menuProviders.ToList())
+                provider.OnCreateMenu(menu, MenuInflater);
+            return true;
+        }
+
+        public override bool OnPrepareOptionsMenu(Android.Views.IMenu menu)
+        {
+            foreach (var provider in menuProviders.ToList())
+                provider.OnPrepareMenu(menu);
+            return true;
+        }
+
+        public override bool OnOptionsItemSelected(Android.Views.IMenuItem item) => menuProviders.ToList().Any(p => p.OnMenuItemSelected(item));
+
         public virtual void InvalidateMenu() => InvalidateOptionsMenu();
     }
 

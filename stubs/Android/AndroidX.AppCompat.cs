@@ -75,6 +75,12 @@ namespace AndroidX.AppCompat.App
             public AlertDialog Create()
             {
                 var dialog = new AlertDialog(context);
+                if (title != null)
+                    dialog.SetContentView(new TextView(context) { Text = title });
+                if (message != null)
+                    dialog.SetContentView(new TextView(context) { Text = message });
+                if (view != null)
+                    dialog.SetContentView(view);
                 foreach (var (which, (text, handler)) in buttons)
                 {
                     var button = new Button(context) { Text = text };
@@ -84,6 +90,7 @@ namespace AndroidX.AppCompat.App
                         dialog.Dismiss();
                     };
                     dialog.buttons[which] = button;
+                    dialog.SetContentView(button);
                 }
                 return dialog;
             }

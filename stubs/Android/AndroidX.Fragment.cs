@@ -20,6 +20,35 @@ namespace AndroidX.Fragment.App
         private FragmentManager supportFragmentManager;
 
         public FragmentManager SupportFragmentManager => supportFragmentManager ??= new FragmentManager(this, null);
+
+        protected override void OnStart()
+        {
+            base.OnStart();
+            SupportFragmentManager.Dispatch(LifecycleState.Started);
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+            SupportFragmentManager.Dispatch(LifecycleState.Resumed);
+        }
+
+        protected override void OnPause()
+        {
+            SupportFragmentManager.Dispatch(LifecycleState.Started);
+            base.OnPause();
+        }
+
+        public override bool OnCreateOptionsMenu(IMenu menu)
+        {
+            base.OnCreateOptionsMenu(menu);
+            foreach (var fragment in SupportFragmentManager.AllFragments().Where(f => f.HasOptionsMenu))
+                fragment.OnCreateOptionsMenu(menu, MenuInflater);
+            return true;
+        }
+
+        public override bool OnOptionsItemSelected(IMenuItem item) =>
+            base.OnOptionsItemSelected(item) || SupportFragmentManager.AllFragments().Any(f => f.HasOptionsMenu && f.OnOptionsItemSelected(item));
     }
 
     public class Fragment : Java.Lang.Object, ILifecycleOwner
@@ -53,6 +82,7 @@ namespace AndroidX.Fragment.App
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() => lifecycle.Current = LifecycleState.Destroyed;
         public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
+        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
         public string GetString(int resId) => RequireContext().GetString(resId);
         public FragmentActivity RequireActivity() => Activity ?? throw new Java.Lang.IllegalStateException();
@@ -68,20 +98,23 @@ namespace AndroidX.Fragment.App
     {
         private Dialog dialog;
 
+        public Dialog Dialog => dialog;
+
         public virtual Dialog OnCreateDialog(Bundle? savedInstanceState) => new Dialog(RequireContext());
         public virtual void OnDismiss(Android.Content.IDialogInterface dialog) { }
 
         public virtual void Show(FragmentManager manager, string tag)
         {
-            manager.BeginTransaction().Add(0, this, tag).Commit();
-            dialog = OnCreateDialog(null);
-            dialog?.Show();
+            Show(manager.BeginTransaction(), tag);
         }
 
         public virtual int Show(FragmentTransaction transaction, string tag)
         {
             var id = transaction.Add(0, this, tag).Commit();
             dialog = OnCreateDialog(null);
+            // The fragment's own view is the dialog's content, as on Android.
+            if (View != null && View.Parent == null)
+                dialog?.SetContentView(View);
             dialog?.Show();
             return id;
         }
@@ -166,7 +199,35 @@ namespace AndroidX.Fragment.App
             return commits++;
         }
 
-        private void Attach(Fragment fragment, int containerId, string tag)
+        // The activity's lifecycle reaches its fragments and theirs: each is moved up to Started or
+        // Resumed, or back from Resumed to Started, once.
+        internal void Dispatch(LifecycleState state)
+        {
+            foreach (var fragment in fragments.ToList())
+            {
+                var current = fragment.Lifecycle.CurrentState;
+                if (state == LifecycleState.Started && current.IsAtLeast(LifecycleState.Resumed))
+                    fragment.OnPause();
+                else if (!current.IsAtLeast(LifecycleState.Started))
+                    fragment.OnStart();
+                if (state == LifecycleState.Resumed && !fragment.Lifecycle.CurrentState.IsAtLeast(LifecycleState.Resumed))
+                    fragment.OnResume();
+                fragment.ChildFragmentManager.Dispatch(state);
+            }
+        }
+
+        internal IEnumerable<Fragment> AllFragments() => fragments.ToList().SelectMany(f => f.ChildFragmentManager.AllFragments().Prepend(f));
+
+        // A pager shows one page: the fragment is placed in the pager itself, the page shown before
+        // is taken out.
+        internal void ShowPage(Fragment page, Fragment previous, ViewGroup pager)
+        {
+            if (previous != null)
+                Detach(previous);
+            Attach(page, pager.Id, "f" + pager.Id, pager);
+        }
+
+        private void Attach(Fragment fragment, int containerId, string tag, ViewGroup pager = null)
         {
             var host = Host;
             fragment.Activity = host;
@@ -176,7 +237,7 @@ namespace AndroidX.Fragment.App
             fragments.Add(fragment);
             if (host == null)
                 return;
-            var container = containerId == 0 ? null : (parent?.View ?? host.Window.DecorView).FindViewById(containerId) as ViewGroup;
+            var container = pager ?? (containerId == 0 ? null : (parent?.View ?? host.Window.DecorView).FindViewById(containerId) as ViewGroup);
             fragment.OnCreate(null);
             fragment.View = fragment.OnCreateView(LayoutInflater.From(host), container, null);
             if (fragment.View != null)

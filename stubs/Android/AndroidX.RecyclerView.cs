@@ -23,8 +23,29 @@ namespace AndroidX.RecyclerView.Widget
         public RecyclerView(Context context) : base(context) { }
         public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
+        private readonly Dictionary<View, ViewHolder> holders = new();
+
         public Adapter GetAdapter() => adapter;
-        public void SetAdapter(Adapter adapter) => this.adapter = adapter;
+
+        public void SetAdapter(Adapter adapter)
+        {
+            this.adapter = adapter;
+            holders.Clear();
+        }
+
+        // No layout pass runs on the stand-in: the holder of a position is made and bound when it
+        // is asked for, as a layout pass would.
+        public ViewHolder FindViewHolderForAdapterPosition(int position)
+        {
+            if (adapter == null || position < 0 || position >= adapter.ItemCount)
+                return null;
+            var holder = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(position));
+            holder.BindingAdapterPosition = position;
+            adapter.OnBindViewHolder(holder, position);
+            holders[holder.ItemView] = holder;
+            return holder;
+        }
+
         public LayoutManager GetLayoutManager() => layoutManager;
         public void SetLayoutManager(LayoutManager layout) => layoutManager = layout;
         public void SetItemAnimator(ItemAnimator animator) => itemAnimator = animator;
@@ -34,7 +55,7 @@ namespace AndroidX.RecyclerView.Widget
         public void ScrollToPosition(int position) { }
         public void SmoothScrollToPosition(int position) { }
         public int GetChildAdapterPosition(View child) => GetChildViewHolder(child)?.BindingAdapterPosition ?? NoPosition;
-        public ViewHolder GetChildViewHolder(View child) => null;
+        public ViewHolder GetChildViewHolder(View child) => holders.GetValueOrDefault(child);
 
         public abstract class Adapter : Java.Lang.Object
         {
@@ -156,7 +177,18 @@ namespace AndroidX.ViewPager2.Widget
         public ViewPager2(Context context) : base(context) { }
         public ViewPager2(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        public RecyclerView.Widget.RecyclerView.Adapter Adapter { get; set; }
+        private RecyclerView.Widget.RecyclerView.Adapter adapter;
+
+        public RecyclerView.Widget.RecyclerView.Adapter Adapter
+        {
+            get => adapter;
+            set
+            {
+                adapter = value;
+                (adapter as Adapter.FragmentStateAdapter)?.Show(this, currentItem);
+            }
+        }
+
         public int Orientation { get; set; }
         public int OffscreenPageLimit { get; set; }
 
@@ -171,6 +203,7 @@ namespace AndroidX.ViewPager2.Widget
             if (currentItem == item)
                 return;
             currentItem = item;
+            (adapter as Adapter.FragmentStateAdapter)?.Show(this, item);
             foreach (var callback in callbacks.ToList())
                 callback.OnPageSelected(item);
         }
@@ -189,9 +222,27 @@ namespace AndroidX.ViewPager2.Adapter
 {
     public abstract class FragmentStateAdapter : RecyclerView.Widget.RecyclerView.Adapter
     {
-        protected FragmentStateAdapter(FragmentActivity fragmentActivity) { }
-        protected FragmentStateAdapter(Fragment.App.Fragment fragment) { }
-        protected FragmentStateAdapter(FragmentManager fragmentManager, Lifecycle.Lifecycle lifecycle) { }
+        private readonly FragmentManager manager;
+        private readonly Dictionary<long, Fragment.App.Fragment> pages = new();
+        private Fragment.App.Fragment shown;
+
+        protected FragmentStateAdapter(FragmentActivity fragmentActivity) => manager = fragmentActivity.SupportFragmentManager;
+        protected FragmentStateAdapter(Fragment.App.Fragment fragment) => manager = fragment.ChildFragmentManager;
+        protected FragmentStateAdapter(FragmentManager fragmentManager, Lifecycle.Lifecycle lifecycle) => manager = fragmentManager;
+
+        // The pager's current page: its fragment is made once per item id and placed in the pager.
+        internal void Show(Widget.ViewPager2 pager, int position)
+        {
+            if (position < 0 || position >= ItemCount)
+                return;
+            var id = GetItemId(position);
+            if (!pages.TryGetValue(id, out var page))
+                pages[id] = page = CreateFragment(position);
+            if (page == shown)
+                return;
+            manager.ShowPage(page, shown, pager);
+            shown = page;
+        }
 
         public abstract Fragment.App.Fragment CreateFragment(int position);
         public virtual bool ContainsItem(long itemId) => itemId >= 0 && itemId < ItemCount;

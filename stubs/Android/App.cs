@@ -170,9 +170,24 @@ namespace Android.App
 
     public class Dialog : Java.Lang.Object, IDialogInterface
     {
-        public Dialog(Context context) { }
-        public virtual void Show() { }
-        public virtual void Dismiss() { }
+        private static readonly List<Dialog> showing = new();
+
+        public Dialog(Context context) => Window = new Window(context);
+
+        // The dialogs on screen, oldest first: what a host shows above its activity.
+        public static IReadOnlyList<Dialog> Showing => showing.ToList();
+
+        public Window Window { get; }
+        public bool IsShowing => showing.Contains(this);
+
+        public virtual void Show()
+        {
+            if (!showing.Contains(this))
+                showing.Add(this);
+        }
+
+        public virtual void Dismiss() => showing.Remove(this);
+        public void SetContentView(View view) => ((ViewGroup)Window.DecorView).AddView(view);
         public bool RequestWindowFeature(int featureId) => true;
         public void SetCanceledOnTouchOutside(bool cancel) { }
     }

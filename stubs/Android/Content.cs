@@ -118,6 +118,8 @@ namespace Android.Content
         internal string Action { get; }
         internal int RequestCode { get; set; } = -1;
 
+        public ActivityFlags Flags => flags;
+
         public Intent AddFlags([GeneratedEnum] ActivityFlags flags)
         {
             this.flags |= flags;
@@ -321,7 +323,10 @@ namespace Android.Content.Res
             return value?.StartsWith("@string/") == true ? GetString(Identifier(value)) : value ?? string.Empty;
         }
 
+        public static Resources System { get; } = new Resources();
+
         public string GetText(int id) => GetString(id);
+        public string GetResourceEntryName(int resid) => entries.TryGetValue(resid, out var entry) ? entry.Name : null;
         public int GetColor(int id, Theme theme) => 0;
         public int GetIdentifier(string name, string defType, string defPackage) => Identifier(name, defType, defPackage);
         internal Theme NewTheme() => new Theme();

@@ -27,7 +27,10 @@ namespace Google.Android.Material.Tabs
         public int TabGravity { get; set; }
         public int TabMode { get; set; }
 
+        public int TabCount => tabs.Count;
+
         public Tab NewTab() => new Tab(this);
+        public Tab GetTabAt(int index) => tabs.ElementAtOrDefault(index);
 
         public void AddTab(Tab tab)
         {
@@ -48,6 +51,7 @@ namespace Google.Android.Material.Tabs
             private string text;
 
             public int Position { get; internal set; }
+            public string Text => text;
 
             public Tab SetText(string text)
             {

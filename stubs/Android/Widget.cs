@@ -1,5 +1,7 @@
 // Stand-in for Android.Widget of Mono.Android: widgets keep their text, state and adapters and
-// raise their events when their state is changed through them; toasts are never shown.
+// raise their events when their state is changed through them; a shown toast leaves its text for
+// a host to show.
+using System.Collections.Concurrent;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
@@ -326,6 +328,7 @@ namespace Android.Widget
         protected AdapterView(Context context) : base(context) { }
         protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected AdapterView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        public abstract IAdapter RawAdapter { get; }
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
@@ -360,6 +363,7 @@ namespace Android.Widget
         protected AdapterView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
         public virtual T Adapter { get; set; }
+        public override IAdapter RawAdapter => Adapter;
     }
 
     public abstract class AbsListView : AdapterView<IListAdapter>
@@ -411,7 +415,10 @@ namespace Android.Widget
         public static Toast MakeText(Context context, int resId, [GeneratedEnum] ToastLength duration) => MakeText(context, context.GetString(resId), duration);
         public static Toast MakeText(Context context, ICharSequence text, [GeneratedEnum] ToastLength duration) => MakeText(context, text?.ToString(), duration);
 
+        // The texts of the toasts shown since a host last took them.
+        public static ConcurrentQueue<string> Shown { get; } = new();
+
         public void SetGravity([GeneratedEnum] GravityFlags gravity, int xOffset, int yOffset) { }
-        public virtual void Show() { }
+        public virtual void Show() => Shown.Enqueue(text ?? (View as TextView)?.Text);
     }
 }
