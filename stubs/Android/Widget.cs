@@ -383,6 +383,15 @@ namespace Android.Widget
         public Drawable Divider { get; set; }
     }
 
+    public class ExpandableListView : ListView
+    {
+        public ExpandableListView(Context context) : base(context) { }
+        public ExpandableListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public BaseExpandableListAdapter ExpandableListAdapter { get; private set; }
+        public void SetAdapter(BaseExpandableListAdapter adapter) => ExpandableListAdapter = adapter;
+    }
+
     public class Spinner : AdapterView<ISpinnerAdapter>
     {
         public Spinner(Context context) : base(context) { }

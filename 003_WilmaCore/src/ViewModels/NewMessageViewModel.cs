@@ -99,7 +99,7 @@ namespace Wilma.Core.ViewModels
 								break;
 							cg.IsSelected = true;
 
-							return new ContactItemModel(cg) { GuardiansSelected = true };
+							return new ContactItemModel(cg);
 						}
 						// But if the passwd id is a negative value or null, match on the id. Then select the contact as a guardian
 						else
@@ -110,7 +110,7 @@ namespace Wilma.Core.ViewModels
 							var cst = foundContact.FirstOrDefault(x => x.Id == message.SenderId) as ContactGuardian;
 							cst.IsSelected = true;
 
-							return new ContactItemModel(cst) { GuardiansSelected = true };
+							return new ContactItemModel(cst);
 						}
 					}
 				}

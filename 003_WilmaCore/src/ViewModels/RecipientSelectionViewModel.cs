@@ -78,10 +78,10 @@ public class RecipientSelectionViewModel : IRecipientSelectionViewModel
                            await SessionService.ApiCallTryReloginIfRequiredAsync(async () =>
                                await _contactService.GetContactsForClass(currentUser, classId));
 
-        // The caption comes from the first ClassGuardians contact whose ClassId matches; if none
+        // The caption comes from the first class contact whose ClassId matches; if none
         // matches, null is returned even when contacts were fetched.
         var group = (await _recipientProcessor.GetBasicContacts(currentUser))
-            ?.ContactGroups?.Where(x => x.Type == ContactGroupType.ClassGuardians).SelectMany(x => x.Contacts)
+            ?.ContactGroups?.Where(x => x.Type == ContactGroupType.Classes).SelectMany(x => x.Contacts)
             .FirstOrDefault(x => x.ClassId == classId);
 
         if (group != null)
