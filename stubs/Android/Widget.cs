@@ -295,6 +295,13 @@ namespace Android.Widget
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public Orientation Orientation { get; set; }
+
+        public new class LayoutParams : MarginLayoutParams
+        {
+            public LayoutParams(int w, int h, float weight) : base(w, h) => Weight = weight;
+
+            public float Weight { get; set; }
+        }
     }
 
     public class RelativeLayout : ViewGroup
