@@ -345,7 +345,7 @@ public static class SchoolRoutes
 
     static object Excuses(Store s, int selected = 0) => new
     {
-        Excuses = s.Excuses.Select(e => new { e.Id, Caption = e.Text, RequireText = false, ExplanationAllowed = true, Selected = e.Id == selected })
+        Excuses = s.Excuses.Select(e => new { e.Id, Caption = e.Text, RequireText = "", ExplanationAllowed = true, Selected = e.Id == selected })
     };
 
     // One editable event a pupil has in a lesson on a day; "event-n" numbers are kept for the commit.
@@ -417,7 +417,7 @@ public static class SchoolRoutes
             {
                 ReportDate = today, CurrentReportText = r?.Text ?? "", DateMessage = DateTime.Today.ToString("dd.MM.yyyy", Inv),
                 ReportHeading = $"Absence of {c.S.PersonOf("student", c.Role.PrimusId)?.Name}",
-                Excuses = c.S.Excuses.Select(e => new { e.Id, Caption = e.Text, RequireText = false, ExplanationAllowed = true, Selected = e.Id == r?.Type })
+                Excuses = c.S.Excuses.Select(e => new { e.Id, Caption = e.Text, RequireText = "", ExplanationAllowed = true, Selected = e.Id == r?.Type })
             });
         }));
         app.MapPost("/attendance/savereport", Web.Api(c =>

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Wilma.Core.Helpers;
 using Wilma.Core.Services.Contracts;
 using Wilma.Core.ViewModels.Contracts;
@@ -5,30 +6,43 @@ using Wilma.Lib.V2.Constants;
 using Wilma.Lib.V2.Helpers;
 using Wilma.Lib.V2.Models;
 using Wilma.Lib.V2.Models.EarlyEdu;
+using Wilma.Lib.V2.Models.Observation;
 using Wilma.Lib.V2.Services.Contracts;
 
 namespace Wilma.Core.ViewModels;
 
 /// <summary>
-/// Daycare absence of the selected role: what is reported for a day, the reasons, and reporting a
-/// new one.
+/// Absence of the selected role: the school absence report, and the daycare absence
+/// of a day with its reasons.
 /// </summary>
-public class AbsenceViewModel(IDaycareAbsenceService daycareAbsenceService, ISessionService sessionService) : IAbsenceViewModel
+public class AbsenceViewModel(IDaycareAbsenceService daycareAbsenceService, ILessonNotesService lessonNotesService, ISessionService sessionService) : IAbsenceViewModel
 {
     private readonly IDaycareAbsenceService _daycareAbsenceService = daycareAbsenceService;
+    private readonly ILessonNotesService _lessonNotesService = lessonNotesService;
 
     public ISessionService SessionService { get; } = sessionService;
 
     private UserModel CurrentUser => SessionService.SelectedUserRole;
 
-    public Task<AbsenceReport> GetAbsenceReportAsync()
+    public async Task<AbsenceReportModel> GetAbsenceReportAsync()
     {
-        throw new NotSupportedException("No service reads a school absence report.");
+        return await SessionService.ApiCallTryReloginIfRequiredAsync(() =>
+            _lessonNotesService.GetReportingAbsenceAsync(CurrentUser)).ConfigureAwait(false);
     }
 
-    public Task SaveAbsenceReport(AbsenceReport absenceReport)
+    /// <summary>
+    /// Sends the report's date, its CurrentReportText and the excuse marked Selected.
+    /// </summary>
+    public async Task SaveAbsenceReport(AbsenceReportModel absenceReport)
     {
-        throw new NotSupportedException("No service saves a school absence report.");
+        var report = new LessonNoteReport
+        {
+            ReportDate = int.Parse(absenceReport.ReportDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture)),
+            ReportText = absenceReport.CurrentReportText,
+        };
+        var excuse = absenceReport.Excuses.First(e => e.Selected);
+        await SessionService.ApiCallTryReloginIfRequiredAsync(() =>
+            _lessonNotesService.SaveLessonNoteReportAsync(CurrentUser, report, excuse)).ConfigureAwait(false);
     }
 
     public async Task<List<DaycareAbsenceModel>> GetDaycareAbasencesAsync(DateTime date)

@@ -12,6 +12,21 @@ public class StudentListFragment : WilmaFragment
     private ListView mListView;
     private Adapters.StudentListAdapter mAdapter;
 
+    /// <summary>
+    /// Set by the host activity once the students have loaded.
+    /// </summary>
+    public Adapters.StudentListAdapter Adapter
+    {
+        get => mAdapter;
+        set
+        {
+            mAdapter = value;
+            if (mListView != null) mListView.Adapter = value;
+        }
+    }
+
+    public event EventHandler<AdapterView.ItemClickEventArgs> ItemClick;
+
     public override void OnCreate(Bundle savedInstanceState)
     {
         base.OnCreate(savedInstanceState);
@@ -25,6 +40,7 @@ public class StudentListFragment : WilmaFragment
         mListView = view.FindViewById<ListView>(Resource.Id.listView);
         // The adapter is assigned as it stands; the list stays empty until one is set.
         mListView.Adapter = mAdapter;
+        mListView.ItemClick += (sender, e) => ItemClick?.Invoke(this, e);
 
         return view;
     }

@@ -47,7 +47,3 @@ public class AbsenceReportModel
     public string ReportHeading { get; set; }
     public List<ExcuseModel> Excuses { get; set; } = [];
 }
-
-public class AbsenceReport
-{
-}

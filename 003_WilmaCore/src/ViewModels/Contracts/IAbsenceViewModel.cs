@@ -15,14 +15,14 @@ namespace Wilma.Core.ViewModels.Contracts
         /// Gets the absence report.
         /// </summary>
         /// <returns>A task and the absence report.</returns>
-        Task<AbsenceReport> GetAbsenceReportAsync();
+        Task<AbsenceReportModel> GetAbsenceReportAsync();
 
         /// <summary>
-        /// Saves specified absence report.
+        /// Saves specified absence report: its date, text and the excuse marked selected.
         /// </summary>
         /// <param name="absenceReport">The absence report to save.</param>
         /// <returns>Task.</returns>
-        Task SaveAbsenceReport(AbsenceReport absenceReport);
+        Task SaveAbsenceReport(AbsenceReportModel absenceReport);
 
         /// <summary>
         /// Gets entries about daycare observation.
