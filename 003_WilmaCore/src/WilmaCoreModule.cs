@@ -24,6 +24,9 @@ public class WilmaCoreModule : Module
             .AsImplementedInterfaces();
 
         builder.RegisterGeneric(typeof(GenericCache<>)).As(typeof(IGenericCache<>));
+        // The thread screen and its details fragment each resolve it and must share the loaded thread.
+        builder.RegisterType<ViewModels.Messaging.V2.MessageThreadViewModelV2>()
+            .As<ViewModels.Contracts.Messaging.V2.IMessageThreadViewModelV2>().SingleInstance();
         builder.RegisterType<RestClientProvider>().As<IRestClientProvider>().SingleInstance();
         builder.RegisterType<UserAccountManager>().As<IUserAccountManager>().SingleInstance();
         builder.RegisterType<Services.PushNotificationService>().As<IPushNotificationService>().SingleInstance();

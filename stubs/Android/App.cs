@@ -104,6 +104,7 @@ namespace Android.App
         }
 
         public virtual void StartActivityForResult(Intent intent, int requestCode) => StartActivity(intent);
+        public ActionMode StartActionMode(ActionMode.ICallback callback) => null;
 
         public void RequestPermissions(string[] permissions, int requestCode) { }
         public bool ShouldShowRequestPermissionRationale(string permission) => false;

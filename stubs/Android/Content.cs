@@ -141,6 +141,7 @@ namespace Android.Content
         public string GetStringExtra(string name) => Extras?.GetString(name);
         public int GetIntExtra(string name, int defaultValue) => Extras?.GetInt(name, defaultValue) ?? defaultValue;
         public long GetLongExtra(string name, long defaultValue) => Extras?.GetLong(name, defaultValue) ?? defaultValue;
+        public IList<string> GetStringArrayListExtra(string name) => Extras?.GetStringArrayList(name);
 
         private Intent Put(Action<Bundle> put)
         {

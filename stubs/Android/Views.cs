@@ -24,7 +24,7 @@ namespace Android.Views
     public enum WindowFeatures { NoTitle = 1 }
 
     [Flags]
-    public enum GravityFlags { CenterVertical = 16, Bottom = 80, CenterHorizontal = 1 }
+    public enum GravityFlags { CenterVertical = 16, Bottom = 80, CenterHorizontal = 1, Start = 8388611, End = 8388613 }
 
     public interface IViewParent : IJavaObject, IJavaPeerable
     {
@@ -333,6 +333,21 @@ namespace Android.Views
         public View DecorView { get; }
 
         public void SetSoftInputMode([GeneratedEnum] SoftInput mode) { }
+    }
+
+    public abstract class ActionMode : Java.Lang.Object
+    {
+        public string Title { get; set; }
+        public abstract MenuInflater MenuInflater { get; }
+        public abstract void Finish();
+
+        public interface ICallback : IJavaObject, IJavaPeerable
+        {
+            bool OnActionItemClicked(ActionMode mode, IMenuItem item);
+            bool OnCreateActionMode(ActionMode mode, IMenu menu);
+            void OnDestroyActionMode(ActionMode mode);
+            bool OnPrepareActionMode(ActionMode mode, IMenu menu);
+        }
     }
 }
 
