@@ -163,6 +163,7 @@ namespace Android.App
             else
                 OnActivityResult(requestCode, resultCode, data);
         }
+        public ActionMode StartActionMode(ActionMode.ICallback callback) => null;
 
         public void RequestPermissions(string[] permissions, int requestCode) { }
         public bool ShouldShowRequestPermissionRationale(string permission) => false;
