@@ -12,6 +12,18 @@ namespace AndroidX.AppCompat.App
 {
     public class AppCompatActivity : FragmentActivity
     {
+        public ActionBar SupportActionBar { get; private set; }
+
+        public void SetSupportActionBar(AndroidX.AppCompat.Widget.Toolbar toolbar) => SupportActionBar = toolbar == null ? null : new ActionBar();
+    }
+
+    public class ActionBar : Java.Lang.Object
+    {
+        public bool DisplayHomeAsUpEnabled { get; private set; }
+        public bool DisplayShowHomeEnabled { get; private set; }
+
+        public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) => DisplayHomeAsUpEnabled = showHomeAsUp;
+        public void SetDisplayShowHomeEnabled(bool showHome) => DisplayShowHomeEnabled = showHome;
     }
 
     public class AppCompatDelegate : Java.Lang.Object

@@ -83,7 +83,11 @@ public class WilmaActivity : AppCompatActivity, IWilmaActivity, IOnApplyWindowIn
     protected virtual void InitToolbar(int resource, bool setDisplayHomeAsUpEnabled = true, bool setDisplayShowHomeEnabled = true)
     {
         mToolbar = FindViewById<MaterialToolbar>(resource);
-        if (mToolbar != null && _toolbarText != null) mToolbar.Title = _toolbarText;
+        if (mToolbar == null) return;
+        if (_toolbarText != null) mToolbar.Title = _toolbarText;
+        SetSupportActionBar(mToolbar);
+        SupportActionBar.SetDisplayHomeAsUpEnabled(setDisplayHomeAsUpEnabled);
+        SupportActionBar.SetDisplayShowHomeEnabled(setDisplayShowHomeEnabled);
     }
 
     protected void setToolbarTransparent(bool transparent)

@@ -1,0 +1,264 @@
+// The Android host's part on the stand-in: see Program.cs.
+using System.Collections.Concurrent;
+using Android.App;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+using AndroidX.Fragment.App;
+using AndroidX.RecyclerView.Widget;
+using Google.Android.Material.Tabs;
+using Wilma.Droid;
+using Wilma.Droid.Activities;
+
+namespace ConsoleHost;
+
+/// <summary>The UI thread's queue: continuations the app posts run when the host pumps them.</summary>
+public class UiThread : SynchronizationContext
+{
+    private readonly BlockingCollection<(SendOrPostCallback, object)> queue = new();
+    private int running;
+
+    /// <summary>The app's async void methods (lifecycle, handlers) that have not finished yet.</summary>
+    public int Running => running;
+
+    public override void OperationStarted() => Interlocked.Increment(ref running);
+    public override void OperationCompleted() => Interlocked.Decrement(ref running);
+
+    public override void Post(SendOrPostCallback d, object state) => queue.Add((d, state));
+    public override void Send(SendOrPostCallback d, object state) => d(state);
+
+    public bool RunOne(int timeoutMs)
+    {
+        if (!queue.TryTake(out var work, timeoutMs)) return false;
+        work.Item1(work.Item2);
+        return true;
+    }
+}
+
+/// <summary>
+/// Plays Android for the app: one UI thread, the activity stack, intents, results and back; prints
+/// the screen to Output and takes the user's commands.
+/// </summary>
+public class Host
+{
+    private readonly Instrumentation instrumentation = new();
+    private readonly List<Activity> stack = [];
+    private readonly Dictionary<Activity, (Activity Caller, int RequestCode)> callers = [];
+    private readonly Dictionary<Activity, int> handled = [];
+    private WilmaApp app;
+
+    public UiThread UiThread { get; } = new();
+    public TextWriter Output { get; init; } = Console.Out;
+    public bool Closed { get; private set; }
+    private Activity Top => stack.LastOrDefault();
+
+    public void Start()
+    {
+        app = new WilmaApp();
+        instrumentation.CallApplicationOnCreate(app);
+        Launch(new Intent(app, typeof(MainActivity)), null);
+    }
+
+    private void Launch(Intent intent, Activity caller)
+    {
+        if ((intent.Flags & ActivityFlags.ClearTop) != 0 && stack.FirstOrDefault(a => a.GetType() == intent.Component) is { } existing)
+        {
+            while (Top != existing) Close(Top, deliver: false);
+            instrumentation.CallActivityOnNewIntent(existing, intent);
+            instrumentation.CallActivityOnResume(existing);
+            return;
+        }
+        var activity = (Activity)Activator.CreateInstance(intent.Component)!;
+        activity.Intent = intent;
+        if (Top != null) instrumentation.CallActivityOnPause(Top);
+        stack.Add(activity);
+        handled[activity] = 0;
+        if (caller != null) callers[activity] = (caller, instrumentation.GetRequestCode(intent));
+        instrumentation.CallActivityOnCreate(activity, null);
+        instrumentation.CallActivityOnStart(activity);
+        instrumentation.CallActivityOnResume(activity);
+    }
+
+    private void Close(Activity activity, bool deliver = true)
+    {
+        instrumentation.CallActivityOnPause(activity);
+        instrumentation.CallActivityOnStop(activity);
+        instrumentation.CallActivityOnDestroy(activity);
+        stack.Remove(activity);
+        if (deliver && callers.TryGetValue(activity, out var from) && from.RequestCode >= 0 && stack.Contains(from.Caller))
+        {
+            var (code, data) = instrumentation.GetResult(activity);
+            instrumentation.CallActivityOnActivityResult(from.Caller, from.RequestCode, code, data);
+        }
+        if (Top != null) instrumentation.CallActivityOnResume(Top);
+    }
+
+    /// <summary>Runs the UI thread until it is idle, starting and closing activities as the app asks.</summary>
+    public void Settle()
+    {
+        var deadline = DateTime.Now.AddSeconds(20);
+        while (DateTime.Now < deadline)
+        {
+            if (UiThread.RunOne(100) || UiThread.Running > 0) continue;
+            if (Top == null) { Output.WriteLine("(the app has closed)"); Closed = true; return; }
+            if (Top.IsFinishing) { Close(Top); continue; }
+            var started = Top.StartedActivities;
+            if (started.Count > handled[Top])
+            {
+                var intent = started[handled[Top]++];
+                if (intent.Component != null) Launch(intent, stack[^1]);
+                else Output.WriteLine($"(intent {intent} left to the system)");
+                continue;
+            }
+            if (stack.FirstOrDefault(a => a.IsFinishing) is { } finished) { Close(finished); continue; }
+            return;
+        }
+    }
+
+    public void Run(string line)
+    {
+        var words = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+        string Arg(int i) => words.Length > i ? words[i] : null;
+        switch (words[0])
+        {
+            case "back":
+                if (Dialog.Showing.LastOrDefault() is { } open) open.Dismiss();
+                else Top.OnBackPressed();
+                break;
+            case "tap":
+                var target = line[4..].Trim();
+                var view = Find(v => Name(v.Id) == target) ?? Find(v => v is TextView t && t.Text == target)
+                    ?? throw new ArgumentException($"no view '{target}'");
+                view.PerformClick();
+                break;
+            case "type":
+                var field = Find(v => Name(v.Id) == Arg(1)) as TextView ?? throw new ArgumentException($"no field '{Arg(1)}'");
+                field.Text = Arg(2) ?? "";
+                break;
+            case "check":
+                var box = Find(v => Name(v.Id) == Arg(1)) as CompoundButton ?? throw new ArgumentException($"no switch '{Arg(1)}'");
+                box.Checked = !box.Checked;
+                break;
+            case "pick":
+                (Find(v => Name(v.Id) == Arg(1)) as Spinner ?? throw new ArgumentException($"no spinner '{Arg(1)}'")).SetSelection(int.Parse(Arg(2)));
+                break;
+            case "item":
+                var position = int.Parse(Arg(1));
+                var list = Find(v => (Arg(2) == null || Name(v.Id) == Arg(2)) && v is AdapterView or RecyclerView)
+                    ?? throw new ArgumentException("no list");
+                if (list is RecyclerView recycler) recycler.FindViewHolderForAdapterPosition(position).ItemView.PerformClick();
+                else if (list is AdapterView adapterView) adapterView.PerformItemClick(null, position, position);
+                break;
+            case "tab":
+                var tabs = (TabLayout)Find(v => v is TabLayout) ?? throw new ArgumentException("no tabs");
+                tabs.GetTabAt(int.Parse(Arg(1)))?.Select();
+                break;
+            case "menu":
+                var item = Menu().FirstOrDefault(i => Name(i.ItemId) == Arg(1) || i.TitleFormatted?.ToString() == line[5..].Trim())
+                    ?? throw new ArgumentException($"no menu item '{Arg(1)}'");
+                Top.OnOptionsItemSelected(item);
+                break;
+            case "dialog":
+                var text = line[7..].Trim();
+                var button = Dialog.Showing.Reverse().Select(d => Find(d.Window.DecorView, v => v is Button b && b.Text == text)).FirstOrDefault(b => b != null)
+                    ?? throw new ArgumentException($"no dialog button '{text}'");
+                button.PerformClick();
+                break;
+            default:
+                throw new ArgumentException($"unknown command '{words[0]}'");
+        }
+    }
+
+    private List<IMenuItem> Menu()
+    {
+        var menu = new MenuBuilder();
+        Top.OnCreateOptionsMenu(menu);
+        Top.OnPrepareOptionsMenu(menu);
+        return Enumerable.Range(0, menu.Size()).Select(menu.GetItem).Where(i => i.IsVisible).ToList();
+    }
+
+    private View Find(Func<View, bool> match) =>
+        Dialog.Showing.Reverse().Select(d => Find(d.Window.DecorView, match)).FirstOrDefault(v => v != null) ?? Find(Top.Window.DecorView, match);
+
+    private static View Find(View view, Func<View, bool> match)
+    {
+        if (view == null || view.Visibility != ViewStates.Visible) return null;
+        if (match(view)) return view;
+        return view is ViewGroup group ? Enumerable.Range(0, group.ChildCount).Select(i => Find(group.GetChildAt(i), match)).FirstOrDefault(v => v != null) : null;
+    }
+
+    private static string Name(int id) => id == 0 ? null : Android.Content.Res.Resources.System.GetResourceEntryName(id);
+
+    public void Print()
+    {
+        var top = Top;
+        var title = (top as WilmaActivity)?.ToolbarText;
+        Output.WriteLine($"=== {top.GetType().Name}{(string.IsNullOrWhiteSpace(title) ? "" : $" \"{title.Trim()}\"")}");
+        if (top is FragmentActivity fragmentActivity)
+        {
+            var fragments = Fragments(fragmentActivity.SupportFragmentManager).ToList();
+            if (fragments.Count > 0) Output.WriteLine("fragments: " + string.Join(", ", fragments));
+        }
+        Print(top.Window.DecorView, 0);
+        var menu = Menu();
+        if (menu.Count > 0) Output.WriteLine("menu: " + string.Join(", ", menu.Select(i => $"{Name(i.ItemId)} \"{i.TitleFormatted}\"")));
+        while (Toast.Shown.TryDequeue(out var toast)) Output.WriteLine($"--- toast: {toast}");
+        foreach (var dialog in Dialog.Showing)
+        {
+            Output.WriteLine("--- dialog");
+            Print(dialog.Window.DecorView, 1);
+        }
+    }
+
+    private static IEnumerable<string> Fragments(FragmentManager manager) =>
+        manager.Fragments.SelectMany(f => Fragments(f.ChildFragmentManager).Prepend(f.GetType().Name));
+
+    private void Print(View view, int depth)
+    {
+        if (view == null || view.Visibility != ViewStates.Visible) return;
+        var pad = new string(' ', depth * 2);
+        var id = Name(view.Id);
+        var label = id == null ? "" : $"[{id}] ";
+        switch (view)
+        {
+            case CompoundButton box:
+                Output.WriteLine($"{pad}{label}({(box.Checked ? "x" : " ")}) {box.Text}");
+                return;
+            case EditText edit:
+                Output.WriteLine($"{pad}{label}<{edit.Text}>{(string.IsNullOrEmpty(edit.Hint) ? "" : $" ({edit.Hint})")}");
+                return;
+            case Button or ImageButton when label != "":
+                Output.WriteLine($"{pad}{label}<{(view as TextView)?.Text?.Trim()}>");
+                return;
+            case TextView text when !string.IsNullOrWhiteSpace(text.Text):
+                Output.WriteLine($"{pad}{label}{(text is Button ? $"<{text.Text.Trim()}>" : text.Text.Trim())}");
+                return;
+            case TabLayout tabs:
+                Output.WriteLine($"{pad}{label}tabs: " + string.Join(" | ", Enumerable.Range(0, tabs.TabCount).Select(i => $"{i}: {tabs.GetTabAt(i).Text}")));
+                return;
+            case AdapterView list when list.RawAdapter is IAdapter adapter:
+                Output.WriteLine($"{pad}{label}list of {adapter.Count}:");
+                for (var i = 0; i < adapter.Count; i++) Output.WriteLine($"{pad}  {i}: {Texts(adapter.GetView(i, null, list))}");
+                return;
+            case RecyclerView recycler when recycler.GetAdapter() is { } items:
+                Output.WriteLine($"{pad}{label}list of {items.ItemCount}:");
+                for (var i = 0; i < items.ItemCount; i++) Output.WriteLine($"{pad}  {i}: {Texts(recycler.FindViewHolderForAdapterPosition(i).ItemView)}");
+                return;
+        }
+        if (view is ViewGroup group)
+            for (var i = 0; i < group.ChildCount; i++) Print(group.GetChildAt(i), depth + (id == null ? 0 : 1));
+    }
+
+    private static string Texts(View view)
+    {
+        var texts = new List<string>();
+        void Walk(View v)
+        {
+            if (v == null || v.Visibility != ViewStates.Visible) return;
+            if (v is TextView t && !string.IsNullOrWhiteSpace(t.Text)) texts.Add(t.Text.Trim().Replace('\n', ' '));
+            if (v is ViewGroup g) for (var i = 0; i < g.ChildCount; i++) Walk(g.GetChildAt(i));
+        }
+        Walk(view);
+        return string.Join(" | ", texts);
+    }
+}
