@@ -98,9 +98,157 @@ namespace AndroidX.Transitions
     }
 }
 
+// Preferences: a fragment's view is a vertical list with one row per preference (title and summary;
+// a SwitchCompat for a two-state one, whose taps go through the PreferenceChange event).
 namespace AndroidX.Preference
 {
+    using Android.OS;
+    using Android.Widget;
+    using AndroidX.AppCompat.Widget;
+
+    public class Preference : Java.Lang.Object
+    {
+        private string title, summary;
+        private bool enabled = true;
+        private protected TextView titleView;
+        private TextView summaryView;
+
+        public Preference(Context context) => Context = context;
+
+        public event EventHandler<PreferenceChangeEventArgs> PreferenceChange;
+
+        public Context Context { get; }
+        public string Key { get; set; }
+        public string Title { get => title; set { title = value; Bind(); } }
+        public string Summary { get => summary; set { summary = value; Bind(); } }
+        public bool Enabled { get => enabled; set { enabled = value; Bind(); } }
+
+        public bool CallChangeListener(Java.Lang.Object newValue)
+        {
+            var args = new PreferenceChangeEventArgs(true, this, newValue);
+            PreferenceChange?.Invoke(this, args);
+            return args.Handled;
+        }
+
+        private protected virtual TextView CreateTitleView() => new TextView(Context);
+
+        internal View CreateView()
+        {
+            var row = new LinearLayout(Context) { Orientation = Orientation.Vertical };
+            row.AddView(titleView = CreateTitleView());
+            row.AddView(summaryView = new TextView(Context));
+            Bind();
+            return row;
+        }
+
+        private protected virtual void Bind()
+        {
+            if (titleView == null)
+                return;
+            titleView.Text = title;
+            titleView.Enabled = enabled;
+            summaryView.Text = summary;
+            summaryView.Visibility = string.IsNullOrEmpty(summary) ? ViewStates.Gone : ViewStates.Visible;
+        }
+
+        public class PreferenceChangeEventArgs : EventArgs
+        {
+            public PreferenceChangeEventArgs(bool handled, Preference preference, Java.Lang.Object newValue)
+            {
+                Handled = handled;
+                Preference = preference;
+                NewValue = newValue;
+            }
+
+            public bool Handled { get; set; }
+            public Preference Preference { get; }
+            public Java.Lang.Object NewValue { get; }
+        }
+    }
+
+    public abstract class TwoStatePreference : Preference
+    {
+        private bool @checked;
+
+        protected TwoStatePreference(Context context) : base(context) { }
+
+        public bool Checked { get => @checked; set { @checked = value; Bind(); } }
+
+        private protected override TextView CreateTitleView()
+        {
+            var toggle = new SwitchCompat(Context);
+            // A tap the change listener refuses is turned back.
+            toggle.CheckedChange += (sender, e) =>
+            {
+                if (e.IsChecked == @checked)
+                    return;
+                if (CallChangeListener(e.IsChecked))
+                    Checked = e.IsChecked;
+                else
+                    toggle.Checked = @checked;
+            };
+            return toggle;
+        }
+
+        private protected override void Bind()
+        {
+            base.Bind();
+            if (titleView is CompoundButton toggle)
+                toggle.Checked = @checked;
+        }
+    }
+
+    public class SwitchPreferenceCompat : TwoStatePreference
+    {
+        public SwitchPreferenceCompat(Context context) : base(context) { }
+    }
+
+    public class PreferenceGroup : Preference
+    {
+        private readonly List<Preference> preferences = new();
+
+        public PreferenceGroup(Context context) : base(context) { }
+
+        public int PreferenceCount => preferences.Count;
+
+        public Preference GetPreference(int index) => preferences[index];
+
+        public bool AddPreference(Preference preference)
+        {
+            preferences.Add(preference);
+            return true;
+        }
+    }
+
+    public sealed class PreferenceScreen : PreferenceGroup
+    {
+        internal PreferenceScreen(Context context) : base(context) { }
+    }
+
+    public class PreferenceManager : Java.Lang.Object
+    {
+        public PreferenceScreen CreatePreferenceScreen(Context context) => new PreferenceScreen(context);
+    }
+
     public abstract class PreferenceFragmentCompat : Fragment.App.Fragment
     {
+        public PreferenceManager PreferenceManager { get; } = new PreferenceManager();
+        public PreferenceScreen PreferenceScreen { get; set; }
+
+        public abstract void OnCreatePreferences(Bundle? savedInstanceState, string? rootKey);
+
+        public override void OnCreate(Bundle? savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            OnCreatePreferences(savedInstanceState, null);
+        }
+
+        public override View? OnCreateView(LayoutInflater inflater, ViewGroup? container, Bundle? savedInstanceState)
+        {
+            var list = new LinearLayout(RequireContext()) { Orientation = Orientation.Vertical };
+            for (var i = 0; i < (PreferenceScreen?.PreferenceCount ?? 0); i++)
+                list.AddView(PreferenceScreen.GetPreference(i).CreateView());
+            return list;
+        }
     }
 }
