@@ -203,6 +203,8 @@ public class Host
         var menu = Menu();
         if (menu.Count > 0) Output.WriteLine("menu: " + string.Join(", ", menu.Select(i => $"{Name(i.ItemId)} \"{i.TitleFormatted}\"")));
         while (Toast.Shown.TryDequeue(out var toast)) Output.WriteLine($"--- toast: {toast}");
+        while (Environment.GetEnvironmentVariable("HOST_DEBUG") != null && Microsoft.AppCenter.Crashes.Crashes.Errors.TryDequeue(out var error))
+            Output.WriteLine($"--- tracked error: {error.Exception}");
         foreach (var dialog in Dialog.Showing)
         {
             Output.WriteLine("--- dialog");
