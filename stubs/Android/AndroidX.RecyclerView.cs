@@ -174,8 +174,14 @@ namespace AndroidX.ViewPager2.Widget
         private readonly List<OnPageChangeCallback> callbacks = new();
         private int currentItem;
 
-        public ViewPager2(Context context) : base(context) { }
-        public ViewPager2(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        // As on Android, the pages live in an inner RecyclerView, the pager's first child.
+        public ViewPager2(Context context) : base(context)
+        {
+            var pages = new RecyclerView.Widget.RecyclerView(context);
+            pages.SetLayoutManager(new RecyclerView.Widget.LinearLayoutManager(context));
+            AddView(pages);
+        }
+        public ViewPager2(Context context, IAttributeSet attrs) : this(context) { }
 
         private RecyclerView.Widget.RecyclerView.Adapter adapter;
 

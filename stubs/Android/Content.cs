@@ -252,8 +252,8 @@ namespace Android.Content.Res
 
         private static readonly List<Assembly> packages = new();
         private static readonly Dictionary<int, (string Type, string Name, Assembly Package)> entries = new();
-        private static readonly Dictionary<string, int> identifiers = new(StringComparer.OrdinalIgnoreCase);
-        private static readonly Dictionary<string, string> strings = new(StringComparer.OrdinalIgnoreCase);
+        private static readonly Dictionary<string, int> identifiers = new();
+        private static readonly Dictionary<string, string> strings = new();
 
         internal static IReadOnlyList<Assembly> Packages => packages;
 

@@ -195,9 +195,9 @@ namespace Wilma.Core.ViewModels
 
         public async Task LoadLatestMessages(bool cached)
         {
-            // The messaging feature flag for the selected role decides which API is used. Both
+            // The role's new-messaging feature decides which API is used. Both
             // paths replace MessageStatus as a whole.
-            if (FeatureVisibilityHelper.IsFeatureVisible(SessionService.SelectedUserRole, Features.Messaging))
+            if (FeatureVisibilityHelper.IsFeatureVisible(SessionService.SelectedUserRole, Features.MessageV2))
                 await UpdateMessagesV2(cached);
             else
                 await UpdateMessagesV1(cached);
