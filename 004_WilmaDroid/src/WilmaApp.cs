@@ -24,20 +24,22 @@ public class WilmaApp : Application
         base.OnCreate();
         Microsoft.Maui.ApplicationModel.Platform.Init(this);
 
-        long.TryParse(Microsoft.Maui.ApplicationModel.AppInfo.Current.BuildString, out var versionCode);
-        var localizationService = new LocalizationService();
-        var platformInfo = new AndroidPlatformInfo(versionCode);
-        LocalizationHelper.Init(localizationService);
-        PlatformInfoHelper.Init(platformInfo);
-
-        var builder = new ContainerBuilder();
-        builder.RegisterModule<WilmaCoreModule>();
-        builder.RegisterInstance(localizationService).As<ILocalizationService>();
-        builder.RegisterInstance(platformInfo).As<IPlatformInfo>();
-        builder.Register(_ => new ErrorDialogHandler(Microsoft.Maui.ApplicationModel.Platform.CurrentActivity ?? (Context)this)).As<IDialogHandler>();
-        IoC.Container = builder.Build();
+        IoC.Container = BuildContainer(this);
+        LocalizationHelper.Init(IoC.Resolve<ILocalizationService>());
+        PlatformInfoHelper.Init(IoC.Resolve<IPlatformInfo>());
 
         var channel = new NotificationChannel(AndroidNotificationListenerService.CHANNEL_ID, GetString(Resource.String.ApplicationName), NotificationImportance.Default);
         ((NotificationManager)GetSystemService(NotificationService)).CreateNotificationChannel(channel);
+    }
+
+    public static IContainer BuildContainer(Context context)
+    {
+        long.TryParse(Microsoft.Maui.ApplicationModel.AppInfo.Current.BuildString, out var versionCode);
+        var builder = new ContainerBuilder();
+        builder.RegisterModule<WilmaCoreModule>();
+        builder.RegisterType<LocalizationService>().As<ILocalizationService>().SingleInstance();
+        builder.RegisterInstance(new AndroidPlatformInfo(versionCode)).As<IPlatformInfo>();
+        builder.Register(_ => new ErrorDialogHandler(Microsoft.Maui.ApplicationModel.Platform.CurrentActivity ?? context)).As<IDialogHandler>();
+        return builder.Build();
     }
 }

@@ -2,14 +2,18 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using Autofac;
-using Wilma.Core;
+using Wilma.Droid;
+using Wilma.Droid.Services;
 using Wilma.Lib.V2.Helpers;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Wilma.Tests;
 
 /// <summary>
 /// What the tests share: settings pointed at this machine, the school-server replacement started
-/// once on loopback, and the app's container built from the core module.
+/// once on loopback, and the app's container as WilmaApp builds it. The tests run one at a time,
+/// since the app's start sets process-wide state.
 /// </summary>
 public static class TestHost
 {
@@ -22,7 +26,9 @@ public static class TestHost
     {
         Environment.SetEnvironmentVariable("WILMA_URL_LIST_DOMAIN", $"http://127.0.0.1:{ServerPort}");
         Environment.SetEnvironmentVariable("ESSENTIALS_STORAGE_DIR", Directory.CreateTempSubdirectory("wilma-tests").FullName);
-        LocalizationHelper.Init(new FixedLanguage());
+        Environment.SetEnvironmentVariable("SENTRY_DSN", "");
+        new Android.App.Application();
+        LocalizationHelper.Init(new LocalizationService());
     }
 
     private static readonly int ServerPort = FreePort();
@@ -36,12 +42,7 @@ public static class TestHost
         return port;
     }
 
-    public static IContainer BuildContainer()
-    {
-        var builder = new ContainerBuilder();
-        builder.RegisterModule<WilmaCoreModule>();
-        return builder.Build();
-    }
+    public static IContainer BuildContainer() => WilmaApp.BuildContainer(Android.App.Application.Context);
 
     private static string StartServer()
     {
@@ -60,11 +61,5 @@ public static class TestHost
             }
         }
         throw new TimeoutException("The school server did not start.");
-    }
-
-    private class FixedLanguage : ILocalizationService
-    {
-        public string GetLocalizedText(string key) => key;
-        public int SelectedLanguage() => 3;
     }
 }

@@ -1,0 +1,59 @@
+using ConsoleHost;
+using Wilma.Droid;
+
+namespace Wilma.Tests;
+
+/// <summary>
+/// The app started by the console host on a storage folder of its own, against the school-server
+/// replacement: a test types the user's commands and reads the screen the host prints.
+/// </summary>
+public sealed class AppRun : IDisposable
+{
+    private readonly string storage;
+    private readonly string previousStorage = Environment.GetEnvironmentVariable("ESSENTIALS_STORAGE_DIR");
+    private readonly SynchronizationContext previousContext = SynchronizationContext.Current;
+    private readonly StringWriter output = new();
+    private Host host;
+
+    public AppRun(string storage = null)
+    {
+        _ = TestHost.Url;
+        this.storage = storage ?? Directory.CreateTempSubdirectory("wilma-app").FullName;
+        Environment.SetEnvironmentVariable("ESSENTIALS_STORAGE_DIR", this.storage);
+        WilmaApp.IsInitialized = false;
+        host = new Host { Output = output };
+        SynchronizationContext.SetSynchronizationContext(host.UiThread);
+        host.Start();
+        Show();
+    }
+
+    /// <summary>The last screen the host printed.</summary>
+    public string Screen { get; private set; }
+
+    public string Do(string command)
+    {
+        host.Run(command);
+        return Show();
+    }
+
+    /// <summary>The app started again as a new process would, on the same stored settings.</summary>
+    public AppRun Restart()
+    {
+        Dispose();
+        return new AppRun(storage);
+    }
+
+    private string Show()
+    {
+        host.Settle();
+        output.GetStringBuilder().Clear();
+        host.Print();
+        return Screen = output.ToString();
+    }
+
+    public void Dispose()
+    {
+        SynchronizationContext.SetSynchronizationContext(previousContext);
+        Environment.SetEnvironmentVariable("ESSENTIALS_STORAGE_DIR", previousStorage);
+    }
+}

@@ -1,0 +1,28 @@
+namespace Wilma.Tests;
+
+/// <summary>The start's routing through MainActivity, from the console host.</summary>
+public class StartTests
+{
+    [Fact]
+    public void StartRoutesToAddAccountThenTheFrontPage()
+    {
+        using var app = new AppRun();
+        Assert.StartsWith("=== AddAccountActivity", app.Screen);
+
+        app.Do("tap btnSelectUrl");
+        Assert.StartsWith("=== AddAccountCredentialActivity", app.Do("item 0"));
+        app.Do("type etLoginUsername pupil");
+        app.Do("type etLoginPassword wrong");
+        Assert.Contains("[tvLoginError] Wrong username or password", app.Do("tap btnLogin"));
+
+        app.Do("type etLoginPassword pupil123");
+        var front = app.Do("tap btnLogin");
+        Assert.StartsWith("=== MainActivity", front);
+        Assert.Contains("fragments: NavigationDrawerFragment, ComingUpFragment", front);
+
+        using var again = app.Restart();
+        Assert.StartsWith("=== MainActivity", again.Screen);
+        Assert.Contains("ComingUpFragment", again.Screen);
+        Assert.Contains("[NavigationHeaderName] Emil Berg", again.Screen);
+    }
+}
