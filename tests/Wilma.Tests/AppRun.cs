@@ -27,6 +27,23 @@ public sealed class AppRun : IDisposable
         Show();
     }
 
+    /// <summary>A first start that adds the seed account and lands on the front page.</summary>
+    public static AppRun SignedIn(string username, string password, string mfaCode = null)
+    {
+        var app = new AppRun();
+        app.Do("tap btnSelectUrl");
+        app.Do("item 0");
+        app.Do($"type etLoginUsername {username}");
+        app.Do($"type etLoginPassword {password}");
+        app.Do("tap btnLogin");
+        if (mfaCode != null)
+        {
+            app.Do($"type MfaCodeEditText {mfaCode}");
+            app.Do("tap VerifyMfaLoginButton");
+        }
+        return app;
+    }
+
     /// <summary>The last screen the host printed.</summary>
     public string Screen { get; private set; }
 
