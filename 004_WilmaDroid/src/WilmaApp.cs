@@ -4,14 +4,16 @@ using Wilma.Core;
 using Wilma.Core.Utils;
 using Wilma.Droid.Helpers;
 using Wilma.Droid.Services;
+using Wilma.Lib.V2.Constants;
 using Wilma.Lib.V2.Helpers;
+using Wilma.Lib.V2.Services.Contracts;
 
 namespace Wilma.Droid;
 
 /// <summary>
 /// The Application Android creates first: builds the container from the core module and the
 /// Android platform services, initialises the localisation and platform helpers, and creates the
-/// notification channel that pushes are posted to. IsInitialized is the once-per-process flag of
+/// notification channel that pushes are posted to, and readies push for this device. IsInitialized is the once-per-process flag of
 /// MainActivity's start.
 /// </summary>
 [Application(Label = "@string/ApplicationName")]
@@ -28,8 +30,13 @@ public class WilmaApp : Application
         LocalizationHelper.Init(IoC.Resolve<ILocalizationService>());
         PlatformInfoHelper.Init(IoC.Resolve<IPlatformInfo>());
 
-        var channel = new NotificationChannel(AndroidNotificationListenerService.CHANNEL_ID, GetString(Resource.String.ApplicationName), NotificationImportance.Default);
-        ((NotificationManager)GetSystemService(NotificationService)).CreateNotificationChannel(channel);
+        var notificationManager = (NotificationManager)GetSystemService(NotificationService);
+        notificationManager.CreateNotificationChannel(new NotificationChannel(AndroidNotificationListenerService.CHANNEL_ID, GetString(Resource.String.ApplicationName), NotificationImportance.Default));
+
+        // Push registers this device as an Android one, usable while the app may notify.
+        var push = IoC.Resolve<IPushNotificationService>();
+        push.Init(WilmaApi.PushDeviceType.Android);
+        _ = push.SetCanEnablePushNotification(notificationManager.AreNotificationsEnabled());
     }
 
     public static IContainer BuildContainer(Context context)

@@ -46,6 +46,7 @@ public class Host
     private readonly Dictionary<Activity, (Activity Caller, int RequestCode)> callers = [];
     private readonly Dictionary<Activity, int> handled = [];
     private WilmaApp app;
+    private readonly Wilma.Droid.Services.AndroidNotificationListenerService messaging = new();
 
     public UiThread UiThread { get; } = new();
     public TextWriter Output { get; init; } = Console.Out;
@@ -64,9 +65,14 @@ public class Host
         if ((intent.Flags & ActivityFlags.ClearTop) != 0 && stack.FirstOrDefault(a => a.GetType() == intent.Component) is { } existing)
         {
             while (Top != existing) Close(Top, deliver: false);
-            instrumentation.CallActivityOnNewIntent(existing, intent);
-            instrumentation.CallActivityOnResume(existing);
-            return;
+            // Without SingleTop the activity is made anew for the intent, as Android does.
+            if ((intent.Flags & ActivityFlags.SingleTop) != 0)
+            {
+                instrumentation.CallActivityOnNewIntent(existing, intent);
+                instrumentation.CallActivityOnResume(existing);
+                return;
+            }
+            Close(existing, deliver: false);
         }
         var activity = (Activity)Activator.CreateInstance(intent.Component)!;
         activity.Intent = intent;
@@ -102,6 +108,12 @@ public class Host
             if (UiThread.RunOne(100) || UiThread.Running > 0) continue;
             if (Top == null) { Output.WriteLine("(the app has closed)"); Closed = true; return; }
             if (Top.IsFinishing) { Close(Top); continue; }
+            if (messaging.StartedActivities.Count > 0)
+            {
+                Launch(messaging.StartedActivities[0], null);
+                messaging.StartedActivities.RemoveAt(0);
+                continue;
+            }
             var started = Top.StartedActivities;
             if (started.Count > handled[Top])
             {
@@ -164,9 +176,29 @@ public class Host
                     ?? throw new ArgumentException($"no dialog button '{text}'");
                 button.PerformClick();
                 break;
+            case "token":
+                messaging.OnNewToken(Arg(1));
+                break;
+            case "push":
+                var data = line[5..].Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=', 2)).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : "");
+                messaging.OnMessageReceived(new Firebase.Messaging.RemoteMessage(data));
+                break;
+            case "notification":
+                var notification = Notifications()[int.Parse(Arg(1))];
+                Notifications(cancel: notification.Id);
+                notification.Notification.ContentIntent.Send();
+                break;
             default:
                 throw new ArgumentException($"unknown command '{words[0]}'");
         }
+    }
+
+    /// <summary>The notifications posted, as the status bar lists them; a tapped one is taken away.</summary>
+    private StatusBarNotification[] Notifications(int? cancel = null)
+    {
+        var manager = (NotificationManager)app.GetSystemService(Context.NotificationService);
+        if (cancel != null) manager.Cancel(cancel.Value);
+        return manager.GetActiveNotifications();
     }
 
     private List<IMenuItem> Menu()
@@ -202,6 +234,8 @@ public class Host
         Print(top.Window.DecorView, 0);
         var menu = Menu();
         if (menu.Count > 0) Output.WriteLine("menu: " + string.Join(", ", menu.Select(i => $"{Name(i.ItemId)} \"{i.TitleFormatted}\"")));
+        foreach (var (shown, i) in Notifications().Select((n, i) => (n.Notification, i)))
+            Output.WriteLine($"--- notification {i} ({shown.ChannelId}): {shown.Extras.GetString(Notification.ExtraTitle)} | {shown.Extras.GetString(Notification.ExtraText)}");
         while (Toast.Shown.TryDequeue(out var toast)) Output.WriteLine($"--- toast: {toast}");
         while (Environment.GetEnvironmentVariable("HOST_DEBUG") != null && Microsoft.AppCenter.Crashes.Crashes.Errors.TryDequeue(out var error))
             Output.WriteLine($"--- tracked error: {error.Exception}");

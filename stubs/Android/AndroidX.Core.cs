@@ -1,6 +1,6 @@
 // Stand-in for AndroidX Core (AndroidX.Core.App, .Content, .Content.Resources, .Graphics.Drawable,
 // .Text, .View, .View.Accessibility, .Widget): the compat helpers forward to the plain views and
-// resources; notifications are built, never shown.
+// resources; a notification keeps its channel, title, text and content intent.
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -36,17 +36,36 @@ namespace AndroidX.Core.App
 
         public class Builder : Java.Lang.Object
         {
-            public Builder(Context context, string channelId) { }
+            private readonly Notification notification = new Notification();
+
+            public Builder(Context context, string channelId) => notification.ChannelId = channelId;
 
             public Builder SetSmallIcon(int icon) => this;
-            public Builder SetContentTitle(string title) => this;
-            public Builder SetContentText(string text) => this;
+
+            public Builder SetContentTitle(string title)
+            {
+                notification.Extras.PutString(Notification.ExtraTitle, title);
+                return this;
+            }
+
+            public Builder SetContentText(string text)
+            {
+                notification.Extras.PutString(Notification.ExtraText, text);
+                return this;
+            }
+
             public Builder SetStyle(Style style) => this;
             public Builder SetAutoCancel(bool autoCancel) => this;
             public Builder SetColor(int argb) => this;
             public Builder SetSound(Android.Net.Uri sound) => this;
-            public Builder SetContentIntent(PendingIntent intent) => this;
-            public Notification Build() => new Notification();
+
+            public Builder SetContentIntent(PendingIntent intent)
+            {
+                notification.ContentIntent = intent;
+                return this;
+            }
+
+            public Notification Build() => notification;
         }
     }
 }

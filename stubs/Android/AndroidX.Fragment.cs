@@ -1,7 +1,8 @@
-// Stand-in for AndroidX Fragment (AndroidX.Fragment.App): a fragment manager that attaches the
-// fragments of a committed transaction at once and takes them through creation (OnCreate,
-// OnCreateView, OnViewCreated) and, when the host activity is started or resumed, through OnStart
-// and OnResume; later lifecycle methods are left to the host.
+// Stand-in for AndroidX Fragment (AndroidX.Fragment.App): a fragment manager that applies a
+// committed transaction on the main thread's next turn (at once where there is no main-thread
+// queue, or on CommitNow / ExecutePendingTransactions), takes its fragments through creation
+// (OnCreate, OnCreateView, OnViewCreated), and moves them with their activity through start,
+// resume and pause; their options menus join the activity's.
 using Android.App;
 using Android.Content;
 using Android.Content.Res;
@@ -24,6 +25,7 @@ namespace AndroidX.Fragment.App
         protected override void OnStart()
         {
             base.OnStart();
+            SupportFragmentManager.ExecutePendingTransactions();
             SupportFragmentManager.Dispatch(LifecycleState.Started);
         }
 
@@ -110,7 +112,7 @@ namespace AndroidX.Fragment.App
 
         public virtual int Show(FragmentTransaction transaction, string tag)
         {
-            var id = transaction.Add(0, this, tag).Commit();
+            var id = transaction.Add(0, this, tag).CommitNow();
             dialog = OnCreateDialog(null);
             // The fragment's own view is the dialog's content, as on Android.
             if (View != null && View.Parent == null)
@@ -153,7 +155,28 @@ namespace AndroidX.Fragment.App
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
         public Fragment FindFragmentById(int id) => fragments.LastOrDefault(f => f.ContainerId == id);
         public Fragment FindFragmentByTag(string tag) => fragments.LastOrDefault(f => f.Tag == tag);
-        public bool ExecutePendingTransactions() => false;
+        private readonly Queue<Action> pending = new();
+
+        // As on Android, a commit runs later on the main thread (the host's UI queue, where there
+        // is one), or at once when asked to.
+        internal int Schedule(Func<int> apply)
+        {
+            var id = commits++;
+            pending.Enqueue(() => apply());
+            if (SynchronizationContext.Current is { } mainThread)
+                mainThread.Post(_ => ExecutePendingTransactions(), null);
+            else
+                ExecutePendingTransactions();
+            return id;
+        }
+
+        public bool ExecutePendingTransactions()
+        {
+            var ran = pending.Count > 0;
+            while (pending.TryDequeue(out var apply))
+                apply();
+            return ran;
+        }
 
         public void PopBackStack()
         {
@@ -298,6 +321,7 @@ namespace AndroidX.Fragment.App
             return this;
         }
 
-        public int Commit() => manager.Apply(ops, backStackName, addToBackStack);
+        public int Commit() => manager.Schedule(CommitNow);
+        public int CommitNow() => manager.Apply(ops, backStackName, addToBackStack);
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for Android.App of Mono.Android: activities with the lifecycle methods a host calls
 // through Instrumentation, a content view inflated from the layout and looked up by id, results
 // and permission requests that are recorded (a result reaches the launcher that asked for it);
-// dialogs and notifications are never shown.
+// shown dialogs and posted notifications are kept for a host to show, a notification's pending
+// intent starts its activity when sent.
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
@@ -228,6 +229,24 @@ namespace Android.App
 
     public class Notification : Java.Lang.Object
     {
+        public const string ExtraTitle = "android.title";
+        public const string ExtraText = "android.text";
+
+        public Bundle Extras { get; } = new Bundle();
+        public string ChannelId { get; internal set; }
+        public PendingIntent ContentIntent { get; internal set; }
+    }
+
+    public class StatusBarNotification : Java.Lang.Object
+    {
+        internal StatusBarNotification(int id, Notification notification)
+        {
+            Id = id;
+            Notification = notification;
+        }
+
+        public int Id { get; }
+        public Notification Notification { get; }
     }
 
     public enum NotificationImportance { Default = 3 }
@@ -247,7 +266,7 @@ namespace Android.App
 
     public class NotificationManager : Java.Lang.Object
     {
-        private readonly Dictionary<int, Notification> notifications = new();
+        private static readonly Dictionary<int, Notification> notifications = new();
         private static readonly Dictionary<string, NotificationChannel> channels = new();
 
         public void CreateNotificationChannel(NotificationChannel channel) => channels[channel.Id] = channel;
@@ -255,14 +274,24 @@ namespace Android.App
 
         public bool AreNotificationsEnabled() => true;
         public void Notify(int id, Notification notification) => notifications[id] = notification;
+        public void Cancel(int id) => notifications.Remove(id);
+        public StatusBarNotification[] GetActiveNotifications() => notifications.Select(n => new StatusBarNotification(n.Key, n.Value)).ToArray();
     }
 
     public class PendingIntent : Java.Lang.Object
     {
-        private PendingIntent(Intent intent) => Intent = intent;
+        private readonly Context context;
+        private readonly Intent intent;
 
-        internal Intent Intent { get; }
+        private PendingIntent(Context context, Intent intent)
+        {
+            this.context = context;
+            this.intent = intent;
+        }
 
-        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, [GeneratedEnum] PendingIntentFlags flags) => new PendingIntent(intent);
+        // Starts the activity as its creator would have.
+        public void Send() => context.StartActivity(intent);
+
+        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, [GeneratedEnum] PendingIntentFlags flags) => new PendingIntent(context, intent);
     }
 }

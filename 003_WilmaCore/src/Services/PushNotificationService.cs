@@ -75,9 +75,10 @@ public class PushNotificationService : IPushNotificationService
 
         try
         {
+            // Usable on this device and not switched off (never chosen counts as on).
             if (await GetCanEnablePushNotification())
             {
-                return true;
+                return await _settingsService.ReadFromSettings<SubscriptionState>(PushNotificationsEnabledKey) != SubscriptionState.Unsubscribed;
             }
         }
         catch
