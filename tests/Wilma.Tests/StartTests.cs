@@ -25,4 +25,23 @@ public class StartTests
         Assert.Contains("ComingUpFragment", again.Screen);
         Assert.Contains("[NavigationHeaderName] Emil Berg", again.Screen);
     }
+
+    [Fact]
+    public void DrawerOpensEverySectionAndSwitchesRole()
+    {
+        using var app = AppRun.SignedIn("guardian", "guardian123", "123456");
+        string[] sections = ["ComingUpFragment", "MessageViewPagerFragment", "NewsListFragment", "ScheduleFragment", "ReservationsFragment",
+            "ExamPagerFragment", "GroupPagerFragment", "LessonNotePagerFragment", "SchoolListFragment", "UserAccountFragment", "SettingsFragment"];
+        for (var i = 0; i < sections.Length; i++)
+        {
+            var section = app.Do($"item {i} NavigationMenu");
+            Assert.Contains($"fragments: NavigationDrawerFragment, {sections[i]}", section);
+            Assert.DoesNotContain("Something went wrong", section);
+        }
+
+        Assert.Contains("1: Greta Berg (Guardian)", app.Do("tap NavigationHeaderName"));
+        var switched = app.Do("item 1 NavigationMenu");
+        Assert.Contains("[NavigationHeaderName] Greta Berg", switched);
+        Assert.Contains("[NavigationHeaderRole] Guardian", switched);
+    }
 }
