@@ -139,6 +139,10 @@ public class Host
                 var box = Find(v => Name(v.Id) == Arg(1)) as CompoundButton ?? throw new ArgumentException($"no switch '{Arg(1)}'");
                 box.Checked = !box.Checked;
                 break;
+            case "pick" when Find(v => Name(v.Id) == Arg(1)) is AutoCompleteTextView completion:
+                completion.ListSelection = int.Parse(Arg(2));
+                completion.PerformCompletion();
+                break;
             case "pick":
                 (Find(v => Name(v.Id) == Arg(1)) as Spinner ?? throw new ArgumentException($"no spinner '{Arg(1)}'")).SetSelection(int.Parse(Arg(2)));
                 break;
@@ -228,6 +232,8 @@ public class Host
                 return;
             case EditText edit:
                 Output.WriteLine($"{pad}{label}<{edit.Text}>{(string.IsNullOrEmpty(edit.Hint) ? "" : $" ({edit.Hint})")}");
+                if (edit is AutoCompleteTextView { Adapter: { } choices })
+                    for (var i = 0; i < choices.Count; i++) Output.WriteLine($"{pad}  {i}: {Texts(choices.GetView(i, null, null))}");
                 return;
             case Button or ImageButton when label != "":
                 Output.WriteLine($"{pad}{label}<{(view as TextView)?.Text?.Trim()}>");
@@ -257,6 +263,7 @@ public class Host
         void Walk(View v)
         {
             if (v == null || v.Visibility != ViewStates.Visible) return;
+            if (v is CompoundButton box) texts.Add(box.Checked ? "(x)" : "( )");
             if (v is TextView t && !string.IsNullOrWhiteSpace(t.Text)) texts.Add(t.Text.Trim().Replace('\n', ' '));
             if (v is ViewGroup g) for (var i = 0; i < g.ChildCount; i++) Walk(g.GetChildAt(i));
         }

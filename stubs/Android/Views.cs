@@ -357,6 +357,8 @@ namespace Android.Views
                 view.Visibility = Enum.Parse<ViewStates>(visibility, true);
             if (Attribute("contentDescription") is { } description)
                 view.ContentDescription = Text(context, description);
+            if (Attribute("background") is { } background && Resources.Xml(Resources.Identifier(background))?.Name.LocalName == "shape")
+                view.Background = new Graphics.Drawables.GradientDrawable();
             if (view is not Android.Widget.TextView textView)
                 return;
             if (Attribute("text") is { } text)

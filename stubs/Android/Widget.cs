@@ -199,8 +199,10 @@ namespace Android.Widget
 #pragma warning restore CS0067
 
         public IListAdapter Adapter { get; set; }
+        public int ListSelection { get; set; } = -1;
 
         public void SetText(string text, bool filter) => Text = text;
+        public void PerformCompletion() => ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(null, null, ListSelection, ListSelection));
         public void DismissDropDown() { }
     }
 

@@ -357,9 +357,9 @@ public static class SchoolRoutes
         var g = c.S.Groups.First(x => x.Id == l.GroupId);
         return new
         {
-            EventID = $"event-{slot.N}", StartAt = Minutes(l.Start), Length = Minutes(l.End) - Minutes(l.Start), Edit = 1, Recess = 0, Index = o?.Id ?? 0,
+            EventID = $"event-{slot.N}", StartAt = Minutes(l.Start), Length = Minutes(l.End) - Minutes(l.Start), Edit = g.TeacherIds.Contains(c.Role.PrimusId) && c.Role.Type == "teacher" ? 1 : 0, Recess = false, Index = o?.Id ?? 0,
             Caption1 = g.Name, Caption2 = string.Join(", ", l.Rooms), Type = o?.TypeId ?? 0, OtherType = o?.OtherTypeId ?? 0, Note = o?.Info ?? "",
-            NoteVisible = o?.InfoVisible ?? true, MadeBy = c.S.PersonOf("teacher", o?.TeacherId ?? 0)?.Code ?? "", UpdateID = 0, VisibleToGuardian = o?.InfoVisible ?? true
+            NoteVisible = o?.InfoVisible ?? true, MadeBy = c.S.PersonOf("teacher", o?.TeacherId ?? 0)?.Code ?? "", UpdateID = "", VisibleToGuardian = o?.InfoVisible ?? true
         };
     }
 
@@ -370,12 +370,12 @@ public static class SchoolRoutes
         var schools = c.S.Schools.Where(s => c.Role.Schools.Contains(s.Id)).ToList();
         return J(new
         {
-            AttendanceTypes = c.S.AttendanceTypes.Select(t => new { t.Id, t.Code, t.Caption, Description = t.Caption, Edit = true, Background = t.Background, Foreground = t.Foreground, Highlight = false, Shadow = false, t.Presence }),
+            AttendanceTypes = c.S.AttendanceTypes.Select(t => new { t.Id, t.Code, t.Caption, Description = t.Caption, Edit = true, Background = t.Background, Foreground = t.Foreground, Highlight = "", Shadow = "", t.Presence }),
             OtherTypes = c.S.OtherTypes.Select(t => new { t.Id, Caption = t.Text }),
             Students = students.Select(p => new
             {
                 p.Id, p.Name, p.SchoolId, p.ClassId,
-                Events = c.S.Lessons.Where(l => l.Day == dow).Where(l => c.S.Groups.Any(g => g.Id == l.GroupId && g.StudentIds.Contains(p.Id) && groupFilter(g)))
+                Events = c.S.Lessons.Where(l => l.Day == dow || c.S.Observations.Any(o => o.StudentId == p.Id && o.LessonId == l.Id && Day(o.Date) == day)).Where(l => c.S.Groups.Any(g => g.Id == l.GroupId && g.StudentIds.Contains(p.Id) && groupFilter(g) && Active(g, Dt(day), Dt(day))))
                     .OrderBy(l => l.Start).Select(l => EventJson(c, p.Id, l, day)).ToList(),
                 AwayData = new { AwayDataType = 0, Edit = true, NoteVisible = true, Notifier = "", Note = "", Note2 = "" }
             }),
@@ -448,8 +448,9 @@ public static class SchoolRoutes
                 var text = c.F($"data-{n}-huomautus");
                 var o = c.S.Observations.FirstOrDefault(x => x.StudentId == slot.StudentId && x.LessonId == slot.LessonId && Day(x.Date) == slot.Date);
                 if (status == 0 && other == 0 && text == "") { if (o != null) c.S.Observations.Remove(o); continue; }
-                if (o == null) c.S.Observations.Add(o = new Observation { Id = c.S.NextId(), StudentId = slot.StudentId, LessonId = slot.LessonId, Date = slot.Date });
                 var l = c.S.Lessons.First(x => x.Id == slot.LessonId);
+                if (length > Minutes(l.End) - Minutes(l.Start)) { errors.Add($"The duration {length} min is longer than the lesson"); continue; }
+                if (o == null) c.S.Observations.Add(o = new Observation { Id = c.S.NextId(), StudentId = slot.StudentId, LessonId = slot.LessonId, Date = slot.Date });
                 o.TypeId = status; o.OtherTypeId = other; o.Info = text; o.InfoVisible = c.F($"data-{n}-huomnakyvissa") != "false";
                 o.Duration = length > 0 ? length : Minutes(l.End) - Minutes(l.Start);
                 o.TeacherId = c.Role.Type == "teacher" ? c.Role.PrimusId : o.TeacherId;

@@ -67,7 +67,7 @@ namespace Wilma.Core.ViewModels
         public bool CanAddLessonNote()
         {
             // Lesson note adding depends only on the selected role's feature visibility.
-            return FeatureVisibilityHelper.IsFeatureVisible(SessionService.SelectedUserRole, Enumerators.Features.tblLessonNotes);
+            return FeatureVisibilityHelper.IsFeatureVisible(SessionService.SelectedUserRole, Enumerators.Features.LessonNote);
         }
     }
 }

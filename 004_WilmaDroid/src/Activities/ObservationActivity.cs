@@ -135,10 +135,10 @@ namespace Wilma.Droid.Activities
                 clearanceMenuItem?.SetVisible(false);
                 return base.OnCreateOptionsMenu(menu);
             }
-            // Only a student may edit or delete, and only when the editability check in OnStart
+            // Only a teacher may edit or delete, and only when the editability check in OnStart
             // returned true.
-            bool isStudent = ViewModel.SessionService.SelectedUserRole?.UserType == UserLevel.Student;
-            if (isStudent)
+            bool isTeacher = ViewModel.SessionService.SelectedUserRole?.UserType == UserLevel.Teacher;
+            if (isTeacher)
             {
                 editMenuItem?.SetVisible(_editable);
                 removeMenuItem?.SetVisible(_editable);
@@ -261,7 +261,7 @@ namespace Wilma.Droid.Activities
             {
                 var args = OpenClearObservationsArgs.Parse(Intent.Extras);
                 // Two ways in: with a non-zero student id only the first requested item id is
-                // shown, and editability is only asked for while online as a student; without one
+                // shown, and editability is only asked for while online as a teacher; without one
                 // the guardian/own lesson notes are filtered by every id in the arguments and
                 // nothing is editable.
                 if (args?.studentid is not null && args.studentid != 0)
@@ -277,7 +277,7 @@ namespace Wilma.Droid.Activities
                     _observations = _lessonNotes?.Observations?.Where(note => note.ItemID == id).ToList();
                     // Check if data is editable
                     _editable = ConnectivityHelper.Instance.IsConnected &&
-                                ViewModel.SessionService.SelectedUserRole?.UserType == UserLevel.Student ?
+                                ViewModel.SessionService.SelectedUserRole?.UserType == UserLevel.Teacher ?
                         await FetchDataWithErrorHandling(() => ViewModel.IsLessonNoteEditable(_studentId, _observations.FirstOrDefault()), false) :
                         false;
                 }

@@ -10,12 +10,12 @@ namespace Wilma.Droid.Fragments;
 public class StudentListFragment : WilmaFragment
 {
     private ListView mListView;
-    private Adapters.StudentListAdapter mAdapter;
+    private IListAdapter mAdapter;
 
     /// <summary>
-    /// Set by the host activity once the students have loaded.
+    /// Set by the host activity once the students have loaded, or to the lessons when adding notes.
     /// </summary>
-    public Adapters.StudentListAdapter Adapter
+    public IListAdapter Adapter
     {
         get => mAdapter;
         set
