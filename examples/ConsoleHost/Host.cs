@@ -76,7 +76,11 @@ public class Host
         }
         var activity = (Activity)Activator.CreateInstance(intent.Component)!;
         activity.Intent = intent;
-        if (Top != null) instrumentation.CallActivityOnPause(Top);
+        if (Top != null)
+        {
+            instrumentation.CallActivityOnPause(Top);
+            instrumentation.CallActivityOnStop(Top);
+        }
         stack.Add(activity);
         handled[activity] = 0;
         if (caller != null) callers[activity] = (caller, instrumentation.GetRequestCode(intent));
@@ -96,7 +100,11 @@ public class Host
             var (code, data) = instrumentation.GetResult(activity);
             instrumentation.CallActivityOnActivityResult(from.Caller, from.RequestCode, code, data);
         }
-        if (Top != null) instrumentation.CallActivityOnResume(Top);
+        if (Top != null)
+        {
+            instrumentation.CallActivityOnStart(Top);
+            instrumentation.CallActivityOnResume(Top);
+        }
     }
 
     /// <summary>Runs the UI thread until it is idle, starting and closing activities as the app asks.</summary>

@@ -41,6 +41,12 @@ namespace AndroidX.Fragment.App
             base.OnPause();
         }
 
+        protected override void OnStop()
+        {
+            SupportFragmentManager.Dispatch(LifecycleState.Created);
+            base.OnStop();
+        }
+
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
             base.OnCreateOptionsMenu(menu);
@@ -80,6 +86,7 @@ namespace AndroidX.Fragment.App
         public virtual void OnStart() => lifecycle.Current = LifecycleState.Started;
         public virtual void OnResume() => lifecycle.Current = LifecycleState.Resumed;
         public virtual void OnPause() => lifecycle.Current = LifecycleState.Started;
+        public virtual void OnStop() => lifecycle.Current = LifecycleState.Created;
         public virtual void OnSaveInstanceState(Bundle outState) { }
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() => lifecycle.Current = LifecycleState.Destroyed;
@@ -223,15 +230,17 @@ namespace AndroidX.Fragment.App
         }
 
         // The activity's lifecycle reaches its fragments and theirs: each is moved up to Started or
-        // Resumed, or back from Resumed to Started, once.
+        // Resumed, or back to Started or Created, once.
         internal void Dispatch(LifecycleState state)
         {
             foreach (var fragment in fragments.ToList())
             {
                 var current = fragment.Lifecycle.CurrentState;
-                if (state == LifecycleState.Started && current.IsAtLeast(LifecycleState.Resumed))
+                if (state != LifecycleState.Resumed && current.IsAtLeast(LifecycleState.Resumed))
                     fragment.OnPause();
-                else if (!current.IsAtLeast(LifecycleState.Started))
+                if (state == LifecycleState.Created && current.IsAtLeast(LifecycleState.Started))
+                    fragment.OnStop();
+                else if (state != LifecycleState.Created && !current.IsAtLeast(LifecycleState.Started))
                     fragment.OnStart();
                 if (state == LifecycleState.Resumed && !fragment.Lifecycle.CurrentState.IsAtLeast(LifecycleState.Resumed))
                     fragment.OnResume();
