@@ -132,11 +132,17 @@ public class Host
                 view.PerformClick();
                 break;
             case "type":
+                if (Find(v => Name(v.Id) == Arg(1)) == null && Menu().FirstOrDefault(i => Name(i.ItemId) == Arg(1))?.ActionView is AndroidX.AppCompat.Widget.SearchView search)
+                {
+                    search.SetQuery(Arg(2) ?? "", false);
+                    break;
+                }
                 var field = Find(v => Name(v.Id) == Arg(1)) as TextView ?? throw new ArgumentException($"no field '{Arg(1)}'");
                 field.Text = Arg(2) ?? "";
                 break;
             case "check":
-                var box = Find(v => Name(v.Id) == Arg(1)) as CompoundButton ?? throw new ArgumentException($"no switch '{Arg(1)}'");
+                var row = Arg(2)?.Split(' ') is { } at ? Row(int.Parse(at[0]), at.ElementAtOrDefault(1)) : null;
+                var box = (row != null ? Find(row, v => Name(v.Id) == Arg(1)) : Find(v => Name(v.Id) == Arg(1))) as CompoundButton ?? throw new ArgumentException($"no switch '{Arg(1)}'");
                 box.Checked = !box.Checked;
                 break;
             case "pick":
@@ -144,8 +150,7 @@ public class Host
                 break;
             case "item":
                 var position = int.Parse(Arg(1));
-                var list = Find(v => (Arg(2) == null || Name(v.Id) == Arg(2)) && v is AdapterView or RecyclerView)
-                    ?? throw new ArgumentException("no list");
+                var list = List(Arg(2));
                 if (list is RecyclerView recycler) recycler.FindViewHolderForAdapterPosition(position).ItemView.PerformClick();
                 else if (list is AdapterView adapterView) adapterView.PerformItemClick(null, position, position);
                 break;
@@ -168,6 +173,13 @@ public class Host
                 throw new ArgumentException($"unknown command '{words[0]}'");
         }
     }
+
+    private View List(string id) => Find(v => (id == null || Name(v.Id) == id) && v is AdapterView or RecyclerView) ?? throw new ArgumentException("no list");
+
+    /// <summary>Item n of a list (the first list shown, or the one with that id) as the list shows it.</summary>
+    private View Row(int position, string id) => List(id) is RecyclerView recycler
+        ? recycler.FindViewHolderForAdapterPosition(position).ItemView
+        : ((AdapterView)List(id)).RawAdapter.GetView(position, null, (AdapterView)List(id));
 
     private List<IMenuItem> Menu()
     {
@@ -234,6 +246,10 @@ public class Host
                 return;
             case TextView text when !string.IsNullOrWhiteSpace(text.Text):
                 Output.WriteLine($"{pad}{label}{(text is Button ? $"<{text.Text.Trim()}>" : text.Text.Trim())}");
+                return;
+            case Android.Webkit.WebView web when web.Data != null:
+                var page = System.Text.RegularExpressions.Regex.Replace(web.Data, "<(style|script)[^>]*>.*?</\\1>|<[^>]+>", "\n", System.Text.RegularExpressions.RegexOptions.Singleline);
+                Output.WriteLine($"{pad}{label}page: " + string.Join(" | ", System.Net.WebUtility.HtmlDecode(page).Split('\n').Select(l => l.Trim()).Where(l => l != "")));
                 return;
             case TabLayout tabs:
                 Output.WriteLine($"{pad}{label}tabs: " + string.Join(" | ", Enumerable.Range(0, tabs.TabCount).Select(i => $"{i}: {tabs.GetTabAt(i).Text}")));

@@ -87,6 +87,10 @@ namespace Android.Webkit
 
         public void AddJavascriptInterface(Java.Lang.Object @object, string name) => interfaces[name] = @object;
         public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) => this.data = data;
+
+        /// <summary>The page last loaded and the objects its script may call, for a host to show and use.</summary>
+        public string Data => data;
+        public Java.Lang.Object JavascriptInterface(string name) => interfaces.GetValueOrDefault(name);
     }
 }
 

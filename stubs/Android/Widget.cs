@@ -394,13 +394,41 @@ namespace Android.Widget
         public Drawable Divider { get; set; }
     }
 
+    // Lists the group rows, each followed by its children while expanded; tapping a group row
+    // expands or collapses it.
     public class ExpandableListView : ListView
     {
-        public ExpandableListView(Context context) : base(context) { }
-        public ExpandableListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        private readonly HashSet<int> expanded = new();
+
+        public ExpandableListView(Context context) : base(context) => ItemClick += (_, e) => Toggle(e.Position);
+        public ExpandableListView(Context context, IAttributeSet attrs) : base(context, attrs) => ItemClick += (_, e) => Toggle(e.Position);
 
         public BaseExpandableListAdapter ExpandableListAdapter { get; private set; }
-        public void SetAdapter(BaseExpandableListAdapter adapter) => ExpandableListAdapter = adapter;
+        public void SetAdapter(BaseExpandableListAdapter adapter)
+        {
+            ExpandableListAdapter = adapter;
+            Adapter = new Rows(this);
+        }
+
+        private List<(int Group, int Child)> Flat() => Enumerable.Range(0, ExpandableListAdapter.GroupCount)
+            .SelectMany(g => Enumerable.Range(-1, expanded.Contains(g) ? ExpandableListAdapter.GetChildrenCount(g) + 1 : 1).Select(c => (g, c))).ToList();
+
+        private void Toggle(int position)
+        {
+            if (Flat().ElementAtOrDefault(position) is (var g, -1) && !expanded.Remove(g)) expanded.Add(g);
+        }
+
+        private class Rows(ExpandableListView list) : BaseAdapter
+        {
+            public override int Count => list.Flat().Count;
+            public override long GetItemId(int position) => position;
+            public override View GetView(int position, View convertView, ViewGroup parent)
+            {
+                var (g, c) = list.Flat()[position];
+                var adapter = list.ExpandableListAdapter;
+                return c < 0 ? adapter.GetGroupView(g, list.expanded.Contains(g), null, list) : adapter.GetChildView(g, c, c == adapter.GetChildrenCount(g) - 1, null, list);
+            }
+        }
     }
 
     public class Spinner : AdapterView<ISpinnerAdapter>

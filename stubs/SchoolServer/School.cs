@@ -72,7 +72,7 @@ public static class SchoolRoutes
             ["SenderGuardianName"] = p?.Type == "guardian" ? p.Name : null,
             ["SenderStudentName"] = p?.Type == "guardian" ? s.People.FirstOrDefault(x => x.GuardianIds.Contains(p.Id))?.Name : null,
             ["SenderType"] = Level(p?.Type ?? ""),
-            ["Recipient"] = string.Join(", ", m.To.Select(t => s.PersonByKey(t)?.Name)),
+            ["Recipient"] = s.PersonByKey(m.To.FirstOrDefault() ?? "")?.Name,
             ["AllowCollatedReply"] = m.AllowCollatedReply, ["Folder"] = Folder(m, me), ["TimeStamp"] = V1(m.TimeStamp)
         };
         if (!full) return d;
@@ -95,7 +95,6 @@ public static class SchoolRoutes
             var count = x.Booked.Values.Sum();
             var state = x.Booked.ContainsKey(me) ? (start > DateTime.Now ? "selected-cancellable" : "selected")
                 : start < DateTime.Now ? "expired"
-                : m.Slots!.Any(o => o.Booked.ContainsKey(me)) ? "selected-other"
                 : x.MaxPeople > 0 && count >= x.MaxPeople ? "full" : "available";
             return new
             {
@@ -230,7 +229,7 @@ public static class SchoolRoutes
         };
         object Staff(Store s, int school, string type) => s.People.Where(p => p.Type == type && p.SchoolId == school).Select(p => new
         {
-            Id = p.Id.ToString(), Caption = p.Name, AllowTeacher = type == "teacher" ? (bool?)true : null, AllowPersonnel = type == "personnel" ? (bool?)true : null
+            Id = p.Id.ToString(), Caption = p.Name, AllowTeacher = type == "teacher" ? "true" : null, AllowPersonnel = type == "personnel" ? "true" : null
         }).ToList();
 
         app.MapGet("/messages/recipients", Web.Api(c =>
@@ -243,7 +242,7 @@ public static class SchoolRoutes
                 IndexRecords = c.S.Schools.Where(x => c.Role.Schools.Contains(x.Id)).Select(x => new
                 {
                     Id = x.Id.ToString(), x.Caption,
-                    ClassRecords = c.Role.Type == "teacher" ? c.S.Classes.Where(k => k.SchoolId == x.Id).Select(k => (object)new { Id = k.Id.ToString(), k.Caption, AllowClass = true, SupervisorID = k.SupervisorId.ToString() }).ToList() : [],
+                    ClassRecords = c.Role.Type == "teacher" ? c.S.Classes.Where(k => k.SchoolId == x.Id).Select(k => (object)new { Id = k.Id.ToString(), k.Caption, AllowClass = "true", SupervisorID = k.SupervisorId.ToString() }).ToList() : [],
                     TeacherRecords = Staff(c.S, x.Id, "teacher"),
                     PersonnelRecords = Staff(c.S, x.Id, "personnel")
                 })

@@ -152,7 +152,7 @@ public class RecipientProcessor : IRecipientProcessor
                     if (wasSchoolMatched)
                         contactGroup.Title = $"{contactGroup.Title} ({schoolName})";
                 }
-                else if (contactGroup.Type == ContactGroupType.ClassGuardian)
+                else if (contactGroup.Type == ContactGroupType.Guardians)
                     contactGroup.Title = LocalizationHelper.GetLocalizedText("MessageRecipientsAddGuardians");
             }
         }

@@ -1,3 +1,6 @@
+using Wilma.Lib.V2.Constants;
+using Wilma.Lib.V2.DataSources.Json.Contracts;
+using Wilma.Lib.V2.Exceptions;
 using Wilma.Lib.V2.Models.Messaging.V1;
 
 namespace Wilma.Lib.V2.DataSources.Json;
@@ -46,8 +49,16 @@ public class MessageDeleteResponseJson : BaseJsonEnvelope
 {
 }
 
-public class MessageSendResponseUriValidatingHtmlResponse : SuccessCheckResponse
+/// <summary>
+/// A message the server takes is answered by a redirect away from the compose page; ending on that
+/// page again means the server refused it.
+/// </summary>
+public class MessageSendResponseUriValidatingHtmlResponse : SuccessCheckResponse, ISuccessCheckHttpResponse
 {
+    public new bool ValidateHttpResponseMessage(HttpResponseMessage response) =>
+        response.RequestMessage?.RequestUri?.AbsolutePath.EndsWith(WilmaApi.MessageSendFailRedirectUrl) == true
+            ? throw new MessageWebRequestValidatorException()
+            : base.ValidateHttpResponseMessage(response);
 }
 
 public class ResultMessageJson

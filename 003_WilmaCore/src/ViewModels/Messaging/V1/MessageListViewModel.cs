@@ -24,19 +24,19 @@ public class MessageListViewModel(IMessageService messageService, ISessionServic
         // incoming | desired :
         // 0 (inbox) | 1 (inbox)
         var mappedMessageType =
-            folder == Enumerators.MessageTypes.Inbox ? Enumerators.MessageTypes.IncomingMessages : folder;
+            folder == Enumerators.MessageTypes.Unread ? Enumerators.MessageTypes.Inbox : folder;
 
         // The call is wrapped so an expired session can log in again and retry before giving up.
         var messages = await SessionService.ApiCallTryReloginIfRequiredAsync(() =>
                 _messageService.GetMessageList(GetCurrentUser, mappedMessageType))
             .ConfigureAwait(false);
 
-        // Inbox shows only unread messages and IncomingMessages only read ones, although both
+        // Unread shows only unread messages and Inbox only read ones, although both
         // fetch the same server list; every other folder is returned unfiltered.
         return folder switch
         {
-            Enumerators.MessageTypes.Inbox => OrderedMessageList(messages?.Where(msg => msg.Unread)),
-            Enumerators.MessageTypes.IncomingMessages => OrderedMessageList(messages?.Where(msg => !msg.Unread)),
+            Enumerators.MessageTypes.Unread => OrderedMessageList(messages?.Where(msg => msg.Unread)),
+            Enumerators.MessageTypes.Inbox => OrderedMessageList(messages?.Where(msg => !msg.Unread)),
             _ => OrderedMessageList(messages)
         };
     }
@@ -47,15 +47,15 @@ public class MessageListViewModel(IMessageService messageService, ISessionServic
         // incoming | desired :
         // 0 (inbox) | 1 (inbox)
         var mappedMessageType =
-            folder == Enumerators.MessageTypes.Inbox ? Enumerators.MessageTypes.IncomingMessages : folder;
+            folder == Enumerators.MessageTypes.Unread ? Enumerators.MessageTypes.Inbox : folder;
 
         // The cache is read without any relogin attempt, so this path works offline.
         var messages = await _messageService.GetMessageListCache(GetCurrentUser, mappedMessageType).ConfigureAwait(false);
 
         return folder switch
         {
-            Enumerators.MessageTypes.Inbox => OrderedMessageList(messages?.Where(msg => msg.Unread)),
-            Enumerators.MessageTypes.IncomingMessages => OrderedMessageList(messages?.Where(msg => !msg.Unread)),
+            Enumerators.MessageTypes.Unread => OrderedMessageList(messages?.Where(msg => msg.Unread)),
+            Enumerators.MessageTypes.Inbox => OrderedMessageList(messages?.Where(msg => !msg.Unread)),
             _ => OrderedMessageList(messages)
         };
     }

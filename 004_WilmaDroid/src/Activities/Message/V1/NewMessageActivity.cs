@@ -189,17 +189,6 @@ public class NewMessageActivity : WilmaActivity<INewMessageViewModel>
         var recipients = Selection.GetFilteredSelectedContacts();
         var subject = _subjectEdit.Text.Trim();
         var body = _bodyEdit.Text.Trim();
-        if (!recipients.Any())
-        {
-            Toast.MakeText(this, LocalizationHelper.GetLocalizedText("newmessage_no_recipients"), ToastLength.Short)?.Show();
-            return;
-        }
-
-        if (string.IsNullOrEmpty(subject) || string.IsNullOrEmpty(body))
-        {
-            Toast.MakeText(this, LocalizationHelper.GetLocalizedText("newmessage_empty"), ToastLength.Short)?.Show();
-            return;
-        }
 
         // Disabled while sending so a second tap cannot send the message twice.
         _sendButton.Enabled = false;
