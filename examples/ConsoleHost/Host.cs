@@ -70,6 +70,7 @@ public class Host
         }
         var activity = (Activity)Activator.CreateInstance(intent.Component)!;
         activity.Intent = intent;
+        var covered = Top;
         if (Top != null) instrumentation.CallActivityOnPause(Top);
         stack.Add(activity);
         handled[activity] = 0;
@@ -77,6 +78,8 @@ public class Host
         instrumentation.CallActivityOnCreate(activity, null);
         instrumentation.CallActivityOnStart(activity);
         instrumentation.CallActivityOnResume(activity);
+        // The activity now covered is stopped, and started again when it shows once more.
+        if (covered != null) instrumentation.CallActivityOnStop(covered);
     }
 
     private void Close(Activity activity, bool deliver = true)
@@ -85,6 +88,7 @@ public class Host
         instrumentation.CallActivityOnStop(activity);
         instrumentation.CallActivityOnDestroy(activity);
         stack.Remove(activity);
+        if (Top != null) instrumentation.CallActivityOnStart(Top);
         if (deliver && callers.TryGetValue(activity, out var from) && from.RequestCode >= 0 && stack.Contains(from.Caller))
         {
             var (code, data) = instrumentation.GetResult(activity);
@@ -139,14 +143,31 @@ public class Host
                 var box = Find(v => Name(v.Id) == Arg(1)) as CompoundButton ?? throw new ArgumentException($"no switch '{Arg(1)}'");
                 box.Checked = !box.Checked;
                 break;
+            case "pick" when Dialog.Showing.LastOrDefault() is TimePickerDialog clock:
+                var time = TimeOnly.Parse(Arg(1));
+                clock.UpdateTime(time.Hour, time.Minute);
+                break;
+            case "pick" when Dialog.Showing.LastOrDefault() is DatePickerDialog calendar:
+                var date = DateOnly.Parse(Arg(1));
+                calendar.UpdateDate(date.Year, date.Month - 1, date.Day);
+                break;
+            case "pick" when Find(v => Name(v.Id) == Arg(1)) is AutoCompleteTextView dropDown:
+                dropDown.ListSelection = int.Parse(Arg(2));
+                dropDown.PerformCompletion();
+                break;
             case "pick":
                 (Find(v => Name(v.Id) == Arg(1)) as Spinner ?? throw new ArgumentException($"no spinner '{Arg(1)}'")).SetSelection(int.Parse(Arg(2)));
                 break;
             case "item":
                 var position = int.Parse(Arg(1));
-                var list = Find(v => (Arg(2) == null || Name(v.Id) == Arg(2)) && v is AdapterView or RecyclerView)
+                var names = Arg(2)?.Split(' ', StringSplitOptions.RemoveEmptyEntries) ?? [];
+                var list = Find(v => (names.Length == 0 || Name(v.Id) == names[0]) && v is AdapterView or RecyclerView)
                     ?? throw new ArgumentException("no list");
-                if (list is RecyclerView recycler) recycler.FindViewHolderForAdapterPosition(position).ItemView.PerformClick();
+                // A third word taps the view of that id inside the item.
+                var row = names.Length < 2 ? null : list is RecyclerView rows ? rows.FindViewHolderForAdapterPosition(position).ItemView
+                    : ((AdapterView)list).RawAdapter.GetView(position, null, (ViewGroup)list);
+                if (row != null) (Find(row, v => Name(v.Id) == names[1]) ?? throw new ArgumentException($"no view '{names[1]}' in the item")).PerformClick();
+                else if (list is RecyclerView recycler) recycler.FindViewHolderForAdapterPosition(position).ItemView.PerformClick();
                 else if (list is AdapterView adapterView) adapterView.PerformItemClick(null, position, position);
                 break;
             case "tab":

@@ -20,7 +20,7 @@ for (var i = 0; i < 100; i++)
 var host = new Host();
 SynchronizationContext.SetSynchronizationContext(host.UiThread);
 host.Start();
-Console.WriteLine("Commands: tap <id|text>, item <n> [list id], type <id> <text>, check <id>, pick <spinner id> <n>, tab <n>, menu <id|title>, dialog <button text>, back, quit");
+Console.WriteLine("Commands: tap <id|text>, item <n> [list id [view id]], type <id> <text>, check <id>, pick <drop-down id> <n> | pick <HH:mm or yyyy-MM-dd>, tab <n>, menu <id|title>, dialog <button text>, back, quit");
 host.Settle();
 host.Print();
 while (Console.ReadLine() is { } line && line.Trim() != "quit")

@@ -1,7 +1,7 @@
 // Stand-in for AndroidX Fragment (AndroidX.Fragment.App): a fragment manager that attaches the
 // fragments of a committed transaction at once and takes them through creation (OnCreate,
-// OnCreateView, OnViewCreated) and, when the host activity is started or resumed, through OnStart
-// and OnResume; later lifecycle methods are left to the host.
+// OnCreateView, OnViewCreated) and, as the host activity is started, resumed, paused and stopped,
+// through OnStart, OnResume, OnPause and OnStop; later lifecycle methods are left to the host.
 using Android.App;
 using Android.Content;
 using Android.Content.Res;
@@ -37,6 +37,12 @@ namespace AndroidX.Fragment.App
         {
             SupportFragmentManager.Dispatch(LifecycleState.Started);
             base.OnPause();
+        }
+
+        protected override void OnStop()
+        {
+            SupportFragmentManager.Dispatch(LifecycleState.Created);
+            base.OnStop();
         }
 
         public override bool OnCreateOptionsMenu(IMenu menu)
@@ -78,6 +84,7 @@ namespace AndroidX.Fragment.App
         public virtual void OnStart() => lifecycle.Current = LifecycleState.Started;
         public virtual void OnResume() => lifecycle.Current = LifecycleState.Resumed;
         public virtual void OnPause() => lifecycle.Current = LifecycleState.Started;
+        public virtual void OnStop() => lifecycle.Current = LifecycleState.Created;
         public virtual void OnSaveInstanceState(Bundle outState) { }
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() => lifecycle.Current = LifecycleState.Destroyed;
@@ -200,15 +207,17 @@ namespace AndroidX.Fragment.App
         }
 
         // The activity's lifecycle reaches its fragments and theirs: each is moved up to Started or
-        // Resumed, or back from Resumed to Started, once.
+        // Resumed, or back down to Started or Created (stopped), once.
         internal void Dispatch(LifecycleState state)
         {
             foreach (var fragment in fragments.ToList())
             {
                 var current = fragment.Lifecycle.CurrentState;
-                if (state == LifecycleState.Started && current.IsAtLeast(LifecycleState.Resumed))
+                if (state != LifecycleState.Resumed && current.IsAtLeast(LifecycleState.Resumed))
                     fragment.OnPause();
-                else if (!current.IsAtLeast(LifecycleState.Started))
+                if (state == LifecycleState.Created && current.IsAtLeast(LifecycleState.Started))
+                    fragment.OnStop();
+                else if (state != LifecycleState.Created && !current.IsAtLeast(LifecycleState.Started))
                     fragment.OnStart();
                 if (state == LifecycleState.Resumed && !fragment.Lifecycle.CurrentState.IsAtLeast(LifecycleState.Resumed))
                     fragment.OnResume();

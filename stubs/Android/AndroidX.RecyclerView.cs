@@ -191,7 +191,7 @@ namespace AndroidX.ViewPager2.Widget
             set
             {
                 adapter = value;
-                (adapter as Adapter.FragmentStateAdapter)?.Show(this, currentItem);
+                Show();
             }
         }
 
@@ -209,9 +209,28 @@ namespace AndroidX.ViewPager2.Widget
             if (currentItem == item)
                 return;
             currentItem = item;
-            (adapter as Adapter.FragmentStateAdapter)?.Show(this, item);
+            Show();
             foreach (var callback in callbacks.ToList())
                 callback.OnPageSelected(item);
+        }
+
+        // The current page: a fragment adapter's fragment, or a plain adapter's page made, bound and
+        // placed in the inner RecyclerView as a layout pass would.
+        private void Show()
+        {
+            if (adapter is Adapter.FragmentStateAdapter fragments)
+            {
+                fragments.Show(this, currentItem);
+                return;
+            }
+            var pages = (ViewGroup)GetChildAt(0);
+            pages.RemoveAllViews();
+            if (adapter != null && currentItem < adapter.ItemCount)
+            {
+                var holder = adapter.OnCreateViewHolder(pages, adapter.GetItemViewType(currentItem));
+                adapter.OnBindViewHolder(holder, currentItem);
+                pages.AddView(holder.ItemView);
+            }
         }
 
         public void RegisterOnPageChangeCallback(OnPageChangeCallback callback) => callbacks.Add(callback);

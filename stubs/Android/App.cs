@@ -197,13 +197,35 @@ namespace Android.App
     {
         private readonly IOnDateSetListener listener;
 
+        private readonly TextView shown;
+
+        // The picked date shows as text over OK and Cancel; OK hands it to the listener.
         public DatePickerDialog(Context context, IOnDateSetListener listener, int year, int month, int dayOfMonth) : base(context)
         {
             this.listener = listener;
             DatePicker = new DatePicker(context);
+            SetContentView(shown = new TextView(context));
+            AddButtons(this, context, () => listener?.OnDateSet(DatePicker, DatePicker.Year, DatePicker.Month, DatePicker.DayOfMonth));
+            UpdateDate(year, month, dayOfMonth);
         }
 
         public DatePicker DatePicker { get; }
+
+        public void UpdateDate(int year, int month, int dayOfMonth)
+        {
+            DatePicker.UpdateDate(year, month, dayOfMonth);
+            shown.Text = new DateTime(year, month + 1, dayOfMonth).ToString("yyyy-MM-dd");
+        }
+
+        internal static void AddButtons(Dialog dialog, Context context, Action ok)
+        {
+            var okButton = new Button(context) { Text = "OK" };
+            okButton.Click += (sender, e) => { ok(); dialog.Dismiss(); };
+            var cancelButton = new Button(context) { Text = "Cancel" };
+            cancelButton.Click += (sender, e) => dialog.Dismiss();
+            dialog.SetContentView(okButton);
+            dialog.SetContentView(cancelButton);
+        }
 
         public interface IOnDateSetListener : IJavaObject, IJavaPeerable
         {
@@ -215,9 +237,24 @@ namespace Android.App
     {
         private readonly IOnTimeSetListener listener;
 
+        private readonly TimePicker picker;
+        private readonly TextView shown;
+
+        // As the date picker: the picked time over OK and Cancel.
         public TimePickerDialog(Context context, IOnTimeSetListener listener, int hourOfDay, int minute, bool is24HourView) : base(context)
         {
             this.listener = listener;
+            picker = new TimePicker(context);
+            SetContentView(shown = new TextView(context));
+            DatePickerDialog.AddButtons(this, context, () => listener?.OnTimeSet(picker, picker.Hour, picker.Minute));
+            UpdateTime(hourOfDay, minute);
+        }
+
+        public void UpdateTime(int hourOfDay, int minuteOfHour)
+        {
+            picker.Hour = hourOfDay;
+            picker.Minute = minuteOfHour;
+            shown.Text = $"{hourOfDay:00}:{minuteOfHour:00}";
         }
 
         public interface IOnTimeSetListener : IJavaObject, IJavaPeerable

@@ -199,9 +199,21 @@ namespace Android.Widget
 #pragma warning restore CS0067
 
         public IListAdapter Adapter { get; set; }
+        public int ListSelection { get; set; } = -1;
 
         public void SetText(string text, bool filter) => Text = text;
         public void DismissDropDown() { }
+
+        // The drop-down's item at ListSelection is chosen, as a tap on it would: the item's text
+        // goes into the field and ItemClick is raised.
+        public void PerformCompletion()
+        {
+            if (Adapter == null || ListSelection < 0 || ListSelection >= Adapter.Count)
+                return;
+            static TextView First(View v) => v as TextView ?? (v is ViewGroup g ? Enumerable.Range(0, g.ChildCount).Select(i => First(g.GetChildAt(i))).FirstOrDefault(t => t != null) : null);
+            Text = First(Adapter.GetView(ListSelection, null, null))?.Text;
+            ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(null, null, ListSelection, ListSelection));
+        }
     }
 
     public class Button : TextView
@@ -323,11 +335,19 @@ namespace Android.Widget
 
         public long MaxDate { get; set; }
         public long MinDate { get; set; }
+        public int Year { get; private set; }
+        public int Month { get; private set; }
+        public int DayOfMonth { get; private set; }
+
+        public void UpdateDate(int year, int month, int dayOfMonth) => (Year, Month, DayOfMonth) = (year, month, dayOfMonth);
     }
 
     public class TimePicker : FrameLayout
     {
         public TimePicker(Context context) : base(context) { }
+
+        public int Hour { get; set; }
+        public int Minute { get; set; }
     }
 
     public abstract class AdapterView : ViewGroup

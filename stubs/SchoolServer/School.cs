@@ -409,22 +409,24 @@ public static class SchoolRoutes
             }
             return J(Excuses(c.S, excuse.Id));
         }, write: true));
+        // The pupil a report is for: the role's own, or a guardian's child.
+        int Pupil(Ctx c) => c.Role.Type == "guardian" ? c.S.People.FirstOrDefault(p => p.GuardianIds.Contains(c.Role.PrimusId))?.Id ?? 0 : c.Role.PrimusId;
         app.MapGet("/attendance/report", Web.Api(c =>
         {
             var today = DateTime.Today.ToString("yyyy-MM-dd", Inv);
-            var r = c.S.AbsenceReports.FirstOrDefault(x => x.StudentId == c.Role.PrimusId && Day(x.Date) == today);
+            var r = c.S.AbsenceReports.FirstOrDefault(x => x.StudentId == Pupil(c) && Day(x.Date) == today);
             return J(new
             {
                 ReportDate = today, CurrentReportText = r?.Text ?? "", DateMessage = DateTime.Today.ToString("dd.MM.yyyy", Inv),
-                ReportHeading = $"Absence of {c.S.PersonOf("student", c.Role.PrimusId)?.Name}",
+                ReportHeading = $"Absence of {c.S.PersonOf("student", Pupil(c))?.Name}",
                 Excuses = c.S.Excuses.Select(e => new { e.Id, Caption = e.Text, RequireText = "", ExplanationAllowed = true, Selected = e.Id == r?.Type })
             });
         }));
         app.MapPost("/attendance/savereport", Web.Api(c =>
         {
             var date = DateTime.ParseExact(c.F("ReportDate"), "yyyyMMdd", Inv).ToString("yyyy-MM-dd", Inv);
-            c.S.AbsenceReports.RemoveAll(x => x.StudentId == c.Role.PrimusId && Day(x.Date) == date);
-            c.S.AbsenceReports.Add(new AbsenceReport { StudentId = c.Role.PrimusId, Date = date, Text = c.F("text"), Type = int.TryParse(c.F("type"), out var t) ? t : 0 });
+            c.S.AbsenceReports.RemoveAll(x => x.StudentId == Pupil(c) && Day(x.Date) == date);
+            c.S.AbsenceReports.Add(new AbsenceReport { StudentId = Pupil(c), Date = date, Text = c.F("text"), Type = int.TryParse(c.F("type"), out var t) ? t : 0 });
             return J(new { Errors = Array.Empty<object>() });
         }, write: true));
         app.MapGet("/attendance/editgroup/{id}", Web.Api(c =>
@@ -478,7 +480,9 @@ public static class SchoolRoutes
         app.MapGet("/profiles/photo", Web.Api(c => Results.NotFound()));
     }
 
-    static object ResJson(Reservation r) => new { r.Id, r.Type, Start = V1(r.Start), End = V1(r.End), Editable = r.Editable && Dt(r.Start) > DateTime.Now };
+    // A reservation can be changed when it is not locked and its day is on or after the first editable day.
+    static bool Editable(Store s, Reservation r) => r.Editable && Dt(r.Start).Date >= Dt(s.Daycare.ReservationsEditableFrom).Date;
+    static object ResJson(Store s, Reservation r) => new { r.Id, r.Type, Start = V1(r.Start), End = V1(r.End), Editable = Editable(s, r) };
 
     static void MapDaycare(WebApplication app)
     {
@@ -487,7 +491,7 @@ public static class SchoolRoutes
         {
             var from = c.Q("startdate") != "" ? D(c.Q("startdate")) : DateTime.MinValue;
             var to = c.Q("enddate") != "" ? D(c.Q("enddate")).AddDays(1) : DateTime.MaxValue;
-            return V2(c.S.Reservations.Where(r => r.StudentId == c.Role.PrimusId && Dt(r.Start) < to && Dt(r.End) >= from).OrderBy(r => Dt(r.Start)).Select(ResJson));
+            return V2(c.S.Reservations.Where(r => r.StudentId == c.Role.PrimusId && Dt(r.Start) < to && Dt(r.End) >= from).OrderBy(r => Dt(r.Start)).Select(r => ResJson(c.S, r)));
         }));
 
         (Reservation? Created, string? Error) Create(Ctx c, JsonElement p)
@@ -500,6 +504,7 @@ public static class SchoolRoutes
             };
             if (r.StudentId != c.Role.PrimusId) return (null, "Not your child");
             if (Dt(r.End) <= Dt(r.Start)) return (null, "The end is before the start");
+            if (!Editable(c.S, r)) return (null, "The day can no longer be booked");
             if (c.S.Reservations.Any(x => x.StudentId == r.StudentId && Dt(x.Start) < Dt(r.End) && Dt(x.End) > Dt(r.Start))) return (null, "Overlaps an existing reservation");
             c.S.Reservations.Add(r);
             return (r, null);
@@ -507,7 +512,7 @@ public static class SchoolRoutes
         app.MapPost("/api/v1/reservations", Web.Api(c =>
         {
             var (r, error) = Create(c, JsonDocument.Parse(c.F("payload")).RootElement);
-            return r == null ? Web.Err(400, error!) : V2(ResJson(r), 201);
+            return r == null ? Web.Err(400, error!) : V2(ResJson(c.S, r), 201);
         }, write: true));
         app.MapPost("/api/v1/reservations/collection", Web.Api(c =>
         {
@@ -518,7 +523,7 @@ public static class SchoolRoutes
             foreach (var item in items)
             {
                 var (r, error) = Create(c, item);
-                if (r != null) resources.Add(ResJson(r));
+                if (r != null) resources.Add(ResJson(c.S, r));
                 else errors.Add(new { Error = new { Id = "400", InternalErrorCode = "400", Message = error, Description = error, StatusCode = 400 }, Resource = JsonSerializer.Deserialize<object>(item.GetRawText()) });
             }
             return V2(new { Resources = resources, Errors = errors }, 201);
@@ -527,7 +532,7 @@ public static class SchoolRoutes
         {
             var r = c.S.Reservations.FirstOrDefault(r => r.Id == c.Int("id") && r.StudentId == c.Role.PrimusId);
             if (r == null) return Web.Err(404, "No such reservation");
-            if (!r.Editable) return Web.Err(403, "The reservation is locked");
+            if (!Editable(c.S, r)) return Web.Err(403, "The reservation is locked");
             c.S.Reservations.Remove(r);
             return J(new { StatusCode = 200 });
         }, write: true));
@@ -536,9 +541,10 @@ public static class SchoolRoutes
             var day = c.Q("date") != "" ? D(c.Q("date")) : DateTime.Today;
             var month = new DateTime(day.Year, day.Month, 1);
             bool inMonth(string s) => Dt(s) >= month && Dt(s) < month.AddMonths(1);
-            var reserved = c.S.Reservations.Where(r => r.StudentId == c.Role.PrimusId && inMonth(r.Start)).Sum(r => (Dt(r.End) - Dt(r.Start)).TotalHours);
-            var used = c.S.Presences.Where(p => p.StudentId == c.Role.PrimusId && inMonth(p.StartTime)).Sum(p => (Dt(p.EndTime) - Dt(p.StartTime)).TotalHours);
-            return V2(new { Id = c.Role.PrimusId, c.S.Daycare.Available, Used = (int)Math.Round(used), Reserved = (int)Math.Round(reserved), c.S.Daycare.Agreement });
+            // Minutes, as the app shows them; what is available is the month's agreement less what is reserved.
+            var reserved = (int)c.S.Reservations.Where(r => r.StudentId == c.Role.PrimusId && inMonth(r.Start)).Sum(r => (Dt(r.End) - Dt(r.Start)).TotalMinutes);
+            var used = (int)c.S.Presences.Where(p => p.StudentId == c.Role.PrimusId && inMonth(p.StartTime)).Sum(p => (Dt(p.EndTime) - Dt(p.StartTime)).TotalMinutes);
+            return V2(new { Id = c.Role.PrimusId, Available = c.S.Daycare.Agreement - reserved, Used = used, Reserved = reserved, c.S.Daycare.Agreement });
         }));
         app.MapGet("/api/v1/settings/schools", Web.Api(c => V2(c.S.Schools.Where(s => c.Role.Schools.Contains(s.Id) && s.Features.Contains("reservations"))
             .Select(s => new { s.Id, s.Caption, ReservationsEditableFrom = V1(c.S.Daycare.ReservationsEditableFrom) }))));
@@ -547,8 +553,9 @@ public static class SchoolRoutes
         object Absence(Store s, DaycareAbsence a) => new { a.Id, Student = Student(s, a.StudentId), a.ReasonId, a.GroupId, Date = Day(a.Date), Editable = Dt(a.Date) >= DateTime.Today, a.ModifierId, ModifierUsertype = 4 };
         app.MapGet("/api/v2/absences", Web.Api(c =>
         {
-            var from = c.Q("date") != "" ? D(c.Q("date")) : DateTime.MinValue;
-            return V2(c.S.DaycareAbsences.Where(a => a.StudentId == c.Role.PrimusId && Dt(a.Date) >= from).OrderBy(a => Dt(a.Date)).Select(a => Absence(c.S, a)));
+            // The absences of the day asked for, or all of them.
+            var day = c.Q("date") != "" ? D(c.Q("date")) : (DateTime?)null;
+            return V2(c.S.DaycareAbsences.Where(a => a.StudentId == c.Role.PrimusId && (day == null || Dt(a.Date).Date == day)).OrderBy(a => Dt(a.Date)).Select(a => Absence(c.S, a)));
         }));
         app.MapGet("/api/v2/absences/types", Web.Api(c => V2(c.S.AbsenceTypes.Select(t => new { t.Id, Caption = t.Text }))));
         app.MapPost("/api/v2/absences", Web.Api(c =>

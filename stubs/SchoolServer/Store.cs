@@ -257,7 +257,6 @@ public class Presence
 
 public class DaycareSettings
 {
-    public int Available { get; set; }
     public int Agreement { get; set; }
     public string ReservationsEditableFrom { get; set; } = "";
 }

@@ -85,8 +85,8 @@ namespace Wilma.Core.ViewModels
         public async Task<List<ReservationModel>> ReservationsForCachedMonth(DateTime month)
         {
             var hit = HitFromCache(month);
-            // A hit from memory takes priority over the persistent cache. A null result from the
-            // persistent cache returns an empty list but is not stored in memory.
+            // A hit from memory takes priority over the persistent cache. What the persistent
+            // cache gives is not stored in memory, so the next server fetch still goes out.
             return hit ?? (await ListFromCache(month).ConfigureAwait(false));
         }
 
@@ -110,7 +110,6 @@ namespace Wilma.Core.ViewModels
             // is the 1st to the 29th.
             var results = await _diaryService.ListReservationsFromCache(CurrentUser, new DateTime(month.Year, month.Month, 1), new DateTime(month.Year, month.Month, DateTime.DaysInMonth(month.Year, month.Month))).ConfigureAwait(false);
             if (results == null) return new List<ReservationModel>();
-            _cache[month] = results.ToList();
             return results.ToList();
         }
 
