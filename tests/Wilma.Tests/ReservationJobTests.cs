@@ -20,9 +20,10 @@ public class ReservationJobTests
         return app;
     }
 
-    /// <summary>Turns the calendar to the day's month and taps the day.</summary>
+    /// <summary>Turns the calendar from this month to the day's month and taps the day.</summary>
     private static string Day(AppRun app, DateTime day)
     {
+        app.Do("menu Today");
         for (var m = (day.Year - Today.Year) * 12 + day.Month - Today.Month; m != 0; m -= Math.Sign(m))
             app.Do(m > 0 ? "tap calendarRight_Button" : "tap calendarLeft_Button");
         var screen = app.Do($"tap {day.Day}");
@@ -30,7 +31,8 @@ public class ReservationJobTests
         return screen;
     }
 
-    /// <summary>The front page shown afresh, by way of another section.</summary>
+    /// <summary>The front page opened again by way of another section: after the first sign-in it
+    /// shows its content, the absence button included, only then.</summary>
     private static void FrontPage(AppRun app, int otherSection)
     {
         app.Do($"item {otherSection} NavigationMenu");
