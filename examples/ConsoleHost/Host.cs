@@ -76,17 +76,16 @@ public class Host
         }
         var activity = (Activity)Activator.CreateInstance(intent.Component)!;
         activity.Intent = intent;
-        if (Top != null)
-        {
-            instrumentation.CallActivityOnPause(Top);
-            instrumentation.CallActivityOnStop(Top);
-        }
+        var covered = Top;
+        if (Top != null) instrumentation.CallActivityOnPause(Top);
         stack.Add(activity);
         handled[activity] = 0;
         if (caller != null) callers[activity] = (caller, instrumentation.GetRequestCode(intent));
         instrumentation.CallActivityOnCreate(activity, null);
         instrumentation.CallActivityOnStart(activity);
         instrumentation.CallActivityOnResume(activity);
+        // The activity now covered is stopped, and started again when it shows once more.
+        if (covered != null) instrumentation.CallActivityOnStop(covered);
     }
 
     private void Close(Activity activity, bool deliver = true)
@@ -95,16 +94,13 @@ public class Host
         instrumentation.CallActivityOnStop(activity);
         instrumentation.CallActivityOnDestroy(activity);
         stack.Remove(activity);
+        if (Top != null) instrumentation.CallActivityOnStart(Top);
         if (deliver && callers.TryGetValue(activity, out var from) && from.RequestCode >= 0 && stack.Contains(from.Caller))
         {
             var (code, data) = instrumentation.GetResult(activity);
             instrumentation.CallActivityOnActivityResult(from.Caller, from.RequestCode, code, data);
         }
-        if (Top != null)
-        {
-            instrumentation.CallActivityOnStart(Top);
-            instrumentation.CallActivityOnResume(Top);
-        }
+        if (Top != null) instrumentation.CallActivityOnResume(Top);
     }
 
     /// <summary>Runs the UI thread until it is idle, starting and closing activities as the app asks.</summary>
@@ -165,17 +161,30 @@ public class Host
                 var box = (row != null ? Find(row, v => Name(v.Id) == Arg(1)) : Find(v => Name(v.Id) == Arg(1))) as CompoundButton ?? throw new ArgumentException($"no switch '{Arg(1)}'");
                 box.Checked = !box.Checked;
                 break;
-            case "pick" when Find(v => Name(v.Id) == Arg(1)) is AutoCompleteTextView completion:
-                completion.ListSelection = int.Parse(Arg(2));
-                completion.PerformCompletion();
+            case "pick" when Dialog.Showing.LastOrDefault() is TimePickerDialog clock:
+                var time = TimeOnly.Parse(Arg(1));
+                clock.UpdateTime(time.Hour, time.Minute);
+                break;
+            case "pick" when Dialog.Showing.LastOrDefault() is DatePickerDialog calendar:
+                var date = DateOnly.Parse(Arg(1));
+                calendar.UpdateDate(date.Year, date.Month - 1, date.Day);
+                break;
+            case "pick" when Find(v => Name(v.Id) == Arg(1)) is AutoCompleteTextView dropDown:
+                dropDown.ListSelection = int.Parse(Arg(2));
+                dropDown.PerformCompletion();
                 break;
             case "pick":
                 (Find(v => Name(v.Id) == Arg(1)) as Spinner ?? throw new ArgumentException($"no spinner '{Arg(1)}'")).SetSelection(int.Parse(Arg(2)));
                 break;
             case "item":
                 var position = int.Parse(Arg(1));
-                var list = List(Arg(2));
-                if (list is RecyclerView recycler) recycler.FindViewHolderForAdapterPosition(position).ItemView.PerformClick();
+                var names = Arg(2)?.Split(' ', StringSplitOptions.RemoveEmptyEntries) ?? [];
+                var list = Find(v => (names.Length == 0 || Name(v.Id) == names[0]) && v is AdapterView or RecyclerView)
+                    ?? throw new ArgumentException("no list");
+                // A third word taps the view of that id inside the item.
+                var itemRow = names.Length < 2 ? null : Row(position, names[0]);
+                if (itemRow != null) (Find(itemRow, v => Name(v.Id) == names[1]) ?? throw new ArgumentException($"no view '{names[1]}' in the item")).PerformClick();
+                else if (list is RecyclerView recycler) recycler.FindViewHolderForAdapterPosition(position).ItemView.PerformClick();
                 else if (list is AdapterView adapterView) adapterView.PerformItemClick(null, position, position);
                 break;
             case "tab":

@@ -193,8 +193,8 @@ namespace Android.Widget
         public AutoCompleteTextView(Context context) : base(context) { }
         public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-#pragma warning disable CS0067
         public event EventHandler<AdapterView.ItemClickEventArgs> ItemClick;
+#pragma warning disable CS0067
         public event EventHandler<AdapterView.ItemSelectedEventArgs> ItemSelected;
 #pragma warning restore CS0067
 
@@ -202,8 +202,18 @@ namespace Android.Widget
         public int ListSelection { get; set; } = -1;
 
         public void SetText(string text, bool filter) => Text = text;
-        public void PerformCompletion() => ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(null, null, ListSelection, ListSelection));
         public void DismissDropDown() { }
+
+        // The drop-down's item at ListSelection is chosen, as a tap on it would: the item's text
+        // goes into the field and ItemClick is raised.
+        public void PerformCompletion()
+        {
+            if (Adapter == null || ListSelection < 0 || ListSelection >= Adapter.Count)
+                return;
+            static TextView First(View v) => v as TextView ?? (v is ViewGroup g ? Enumerable.Range(0, g.ChildCount).Select(i => First(g.GetChildAt(i))).FirstOrDefault(t => t != null) : null);
+            Text = First(Adapter.GetView(ListSelection, null, null))?.Text;
+            ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(null, null, ListSelection, ListSelection));
+        }
     }
 
     public class Button : TextView
@@ -331,11 +341,19 @@ namespace Android.Widget
 
         public long MaxDate { get; set; }
         public long MinDate { get; set; }
+        public int Year { get; private set; }
+        public int Month { get; private set; }
+        public int DayOfMonth { get; private set; }
+
+        public void UpdateDate(int year, int month, int dayOfMonth) => (Year, Month, DayOfMonth) = (year, month, dayOfMonth);
     }
 
     public class TimePicker : FrameLayout
     {
         public TimePicker(Context context) : base(context) { }
+
+        public int Hour { get; set; }
+        public int Minute { get; set; }
     }
 
     public abstract class AdapterView : ViewGroup
