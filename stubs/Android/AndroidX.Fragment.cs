@@ -27,9 +27,9 @@ namespace AndroidX.Fragment.App
             SupportFragmentManager.Dispatch(LifecycleState.Started);
         }
 
-        protected override void OnResume()
+        protected override void OnPostResume()
         {
-            base.OnResume();
+            base.OnPostResume();
             SupportFragmentManager.Dispatch(LifecycleState.Resumed);
         }
 
@@ -101,6 +101,10 @@ namespace AndroidX.Fragment.App
         public Dialog Dialog => dialog;
 
         public virtual Dialog OnCreateDialog(Bundle? savedInstanceState) => new Dialog(RequireContext());
+
+        // As on Android, the dialog is made once the fragment is created, before its view and its start.
+        internal void CreateDialog() => dialog = OnCreateDialog(null);
+
         public virtual void OnDismiss(Android.Content.IDialogInterface dialog) { }
 
         public virtual void Show(FragmentManager manager, string tag)
@@ -111,7 +115,6 @@ namespace AndroidX.Fragment.App
         public virtual int Show(FragmentTransaction transaction, string tag)
         {
             var id = transaction.Add(0, this, tag).Commit();
-            dialog = OnCreateDialog(null);
             // The fragment's own view is the dialog's content, as on Android.
             if (View != null && View.Parent == null)
                 dialog?.SetContentView(View);
@@ -219,12 +222,25 @@ namespace AndroidX.Fragment.App
         internal IEnumerable<Fragment> AllFragments() => fragments.ToList().SelectMany(f => f.ChildFragmentManager.AllFragments().Prepend(f));
 
         // A pager shows one page: the fragment is placed in the pager itself, the page shown before
-        // is taken out.
+        // is paused and taken out. As on Android, a page shown again keeps its view and is resumed.
         internal void ShowPage(Fragment page, Fragment previous, ViewGroup pager)
         {
             if (previous != null)
+            {
+                if (previous.Lifecycle.CurrentState.IsAtLeast(LifecycleState.Resumed))
+                    previous.OnPause();
                 Detach(previous);
-            Attach(page, pager.Id, "f" + pager.Id, pager);
+            }
+            if (page.View == null)
+            {
+                Attach(page, pager.Id, "f" + pager.Id, pager);
+                return;
+            }
+            fragments.Add(page);
+            page.IsAdded = true;
+            pager.AddView(page.View);
+            if (Host?.Lifecycle.CurrentState.IsAtLeast(LifecycleState.Resumed) == true)
+                page.OnResume();
         }
 
         private void Attach(Fragment fragment, int containerId, string tag, ViewGroup pager = null)
@@ -239,6 +255,7 @@ namespace AndroidX.Fragment.App
                 return;
             var container = pager ?? (containerId == 0 ? null : (parent?.View ?? host.Window.DecorView).FindViewById(containerId) as ViewGroup);
             fragment.OnCreate(null);
+            (fragment as DialogFragment)?.CreateDialog();
             fragment.View = fragment.OnCreateView(LayoutInflater.From(host), container, null);
             if (fragment.View != null)
             {

@@ -101,6 +101,7 @@ namespace Android.App
         protected virtual void OnCreate(Bundle? savedInstanceState) { }
         protected virtual void OnStart() { }
         protected virtual void OnResume() { }
+        protected virtual void OnPostResume() { }
         protected virtual void OnPause() { }
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() => IsDestroyed = true;
@@ -144,7 +145,8 @@ namespace Android.App
         internal void PerformCreate(Bundle? savedInstanceState) => OnCreate(savedInstanceState);
         internal void PerformNewIntent(Intent intent) => OnNewIntent(intent);
         internal void PerformStart() => OnStart();
-        internal void PerformResume() => OnResume();
+        // As Android, fragments resume in onPostResume, after the activity's onResume has returned.
+        internal void PerformResume() { OnResume(); OnPostResume(); }
         internal void PerformPause() => OnPause();
         internal void PerformStop() => OnStop();
         internal void PerformDestroy() => OnDestroy();

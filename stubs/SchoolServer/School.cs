@@ -280,20 +280,19 @@ public static class SchoolRoutes
             var date = V1($"{Day(e.Date)} {e.TimeStart}");
             return group
                 ? new { e.Name, Caption = e.Name, e.Info, Topic = e.Info, Date = date, e.TimeStart, e.TimeEnd, Grade = grade, VerbalGrade = "", Unseen = unseen, ExamSeen = e.SeenBy.Contains(sid) ? Day(e.Date) : null, ExamId = e.Id }
-                : (object)new { Id = sid, ExamId = e.Id, Course = g.CourseName, e.Name, e.Info, Date = date, e.TimeStart, e.TimeEnd, Grade = grade, VerbalGrade = "", CategoryGrades = Array.Empty<object>(), Unseen = unseen, ExamSeen = e.SeenBy.Contains(sid) ? Day(e.Date) : null };
+                : (object)new { Id = g.Id, ExamId = e.Id, Course = g.CourseName, e.Name, e.Info, Date = date, e.TimeStart, e.TimeEnd, Grade = grade, VerbalGrade = "", CategoryGrades = Array.Empty<object>(), Unseen = unseen, ExamSeen = e.SeenBy.Contains(sid) ? Day(e.Date) : null };
         });
     }
 
     static object GroupJson(Ctx c, Group g, bool details)
     {
-        var teacher = c.Role.Type == "teacher";
         return new
         {
             g.Id, CourseID = g.CourseId, g.CourseName, g.CourseCode, g.Name, g.Caption, StartDate = Day(g.StartDate), EndDate = Day(g.EndDate), Committed = true,
             Teachers = g.TeacherIds.Select(t => c.S.PersonOf("teacher", t)).Where(p => p != null).Select(p => new { TeacherID = p!.Id, TeacherName = p.Name, TeacherCode = p.Code }),
             Homework = g.Homework.OrderByDescending(h => Dt(h.Date)).Select((h, i) => new { RowNumber = i + 1, CourseId = g.CourseId, Date = Day(h.Date), Homework = h.Text }),
             Diary = g.Diary.OrderByDescending(d => Dt(d.Date)).Select((d, i) => { var t = c.S.PersonOf("teacher", d.TeacherId); return new { RowNumber = i + 1, Date = Day(d.Date), d.Lesson, d.Note, TeacherID = d.TeacherId, TeacherName = t?.Name, TeacherCode = t?.Code }; }),
-            Students = details && teacher ? g.StudentIds.Select(id => c.S.PersonOf("student", id)).Where(p => p != null).Select(p => new { p!.Id, p.Name, p.SchoolId, Events = Array.Empty<object>() }).ToList() : [],
+            Students = details ? g.StudentIds.Select(id => c.S.PersonOf("student", id)).Where(p => p != null).Select(p => new { p!.Id, p.Name, p.SchoolId, Events = Array.Empty<object>() }).ToList() : [],
             Exams = details ? ExamsFor(c, c.S.Exams.Where(e => e.GroupId == g.Id), true).ToList() : []
         };
     }
@@ -307,10 +306,11 @@ public static class SchoolRoutes
         }));
         app.MapPost("/exams/seen", Web.Api(c =>
         {
+            // mid is "<group id>-<exam id>", as the exam list gives them.
             var mid = c.F("mid").Split('-');
-            var exam = mid.Length == 2 ? c.S.Exams.FirstOrDefault(e => e.Id.ToString() == mid[1]) : null;
-            if (exam == null || !int.TryParse(mid[0], out var sid)) return Web.Err(404, "No such exam");
-            if (!exam.SeenBy.Contains(sid)) exam.SeenBy.Add(sid);
+            var exam = mid.Length == 2 ? c.S.Exams.FirstOrDefault(e => e.Id.ToString() == mid[1] && e.GroupId.ToString() == mid[0]) : null;
+            if (exam == null) return Web.Err(404, "No such exam");
+            if (!exam.SeenBy.Contains(c.Role.PrimusId)) exam.SeenBy.Add(c.Role.PrimusId);
             return J(new { LoginResult = "Ok" });
         }, write: true));
         app.MapGet("/groups/index_json/{x?}", Web.Api(c =>
@@ -387,7 +387,7 @@ public static class SchoolRoutes
     {
         app.MapGet("/attendance/index_json", Web.Api(c => J(new
         {
-            Observations = c.S.Observations.Where(o => c.Role.Type == "teacher" ? o.TeacherId == c.Role.PrimusId : c.Role.Type == "student" && o.StudentId == c.Role.PrimusId)
+            Observations = c.S.Observations.Where(o => c.Role.Type == "teacher" ? o.TeacherId == c.Role.PrimusId : c.Role.Type == "student" ? o.StudentId == c.Role.PrimusId : c.S.IsChildOf(o.StudentId, c.Role))
                 .OrderByDescending(o => Dt(o.Date)).Select(o => ObsJson(c.S, o)),
             AllowSaveExcuse = c.Role.GuardianId != 0
         })));

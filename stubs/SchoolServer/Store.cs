@@ -365,10 +365,14 @@ public class Store
     // The person who acts in a role: a guardian's role for a pupil acts as the guardian.
     public Person? Actor(Role r) => r.GuardianId != 0 ? PersonOf("guardian", r.GuardianId) : PersonOf(r.Type, r.PrimusId);
 
+    // A guardian's role sees the data of the guardian's children.
+    public bool IsChildOf(int studentId, Role r) => r.Type == "guardian" && PersonOf("student", studentId)?.GuardianIds.Contains(r.PrimusId) == true;
+
     public IEnumerable<Group> GroupsOf(Role r) => r.Type switch
     {
         "student" => Groups.Where(g => g.StudentIds.Contains(r.PrimusId)),
         "teacher" => Groups.Where(g => g.TeacherIds.Contains(r.PrimusId)),
+        "guardian" => Groups.Where(g => g.StudentIds.Any(id => IsChildOf(id, r))),
         _ => []
     };
 }

@@ -166,7 +166,7 @@ public class MessageDataSource : IMessageDataSource
 		// before any request is built.
 		String endpoint = folder switch
 		{
-			MessageTypes.Inbox => "/messages/index_json",
+			MessageTypes.Inbox or MessageTypes.All => "/messages/index_json",
 			MessageTypes.Outbox => "/messages/index_json/outbox",
 			MessageTypes.Archive => "/messages/index_json/archive",
 			MessageTypes.Drafts => "/messages/index_json/drafts",
