@@ -14,6 +14,7 @@ namespace Android.Util
     public class DisplayMetrics : Java.Lang.Object
     {
         public float Density { get; set; } = 1;
+        public int WidthPixels { get; set; } = 1080;
     }
 
     public class TypedValue : Java.Lang.Object

@@ -81,7 +81,8 @@ namespace Android.Views
         public IViewParent Parent { get; internal set; }
         public IBinder WindowToken { get; set; }
         public View RootView => Parent is View parent ? parent.RootView : this;
-        public ViewTreeObserver ViewTreeObserver { get; } = new ViewTreeObserver();
+        private ViewTreeObserver viewTreeObserver;
+        public ViewTreeObserver ViewTreeObserver => viewTreeObserver ??= new ViewTreeObserver(this);
 
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
 
@@ -273,10 +274,25 @@ namespace Android.Views
     public class ViewTreeObserver : Java.Lang.Object
     {
         private readonly List<IOnGlobalLayoutListener> globalLayoutListeners = new();
+        private readonly View view;
+
+        internal ViewTreeObserver(View view) => this.view = view;
 
         public bool IsAlive => true;
 
-        public void AddOnGlobalLayoutListener(IOnGlobalLayoutListener listener) => globalLayoutListeners.Add(listener);
+        // As after Android's next layout pass: on the main thread's next turn the view, laid out as
+        // wide as the display when it has no width yet, calls the listener.
+        public void AddOnGlobalLayoutListener(IOnGlobalLayoutListener listener)
+        {
+            globalLayoutListeners.Add(listener);
+            SynchronizationContext.Current?.Post(_ =>
+            {
+                if (view.Width == 0)
+                    view.Width = view.Context.Resources.DisplayMetrics.WidthPixels;
+                if (globalLayoutListeners.Contains(listener))
+                    listener.OnGlobalLayout();
+            }, null);
+        }
         public void RemoveOnGlobalLayoutListener(IOnGlobalLayoutListener victim) => globalLayoutListeners.Remove(victim);
 
         public interface IOnGlobalLayoutListener : IJavaObject, IJavaPeerable
