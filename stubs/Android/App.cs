@@ -145,7 +145,7 @@ namespace Android.App
         internal void PerformCreate(Bundle? savedInstanceState) => OnCreate(savedInstanceState);
         internal void PerformNewIntent(Intent intent) => OnNewIntent(intent);
         internal void PerformStart() => OnStart();
-        // As Android, fragments resume in onPostResume, after the activity's onResume has returned.
+        // As on Android, fragments resume in onPostResume, after the activity's onResume has returned.
         internal void PerformResume() { OnResume(); OnPostResume(); }
         internal void PerformPause() => OnPause();
         internal void PerformStop() => OnStop();
