@@ -144,9 +144,10 @@ public class Host
                 break;
             case "item":
                 var position = int.Parse(Arg(1));
-                var list = Find(v => (Arg(2) == null || Name(v.Id) == Arg(2)) && v is AdapterView or RecyclerView)
+                var list = Find(v => (Arg(2) == null || Name(v.Id) == Arg(2)) && v is AdapterView or RecyclerView or AutoCompleteTextView { IsPopupShowing: true })
                     ?? throw new ArgumentException("no list");
                 if (list is RecyclerView recycler) recycler.FindViewHolderForAdapterPosition(position).ItemView.PerformClick();
+                else if (list is AutoCompleteTextView suggestions) { suggestions.ListSelection = position; suggestions.PerformCompletion(); }
                 else if (list is AdapterView adapterView) adapterView.PerformItemClick(null, position, position);
                 break;
             case "tab":
@@ -228,6 +229,8 @@ public class Host
                 return;
             case EditText edit:
                 Output.WriteLine($"{pad}{label}<{edit.Text}>{(string.IsNullOrEmpty(edit.Hint) ? "" : $" ({edit.Hint})")}");
+                if (edit is AutoCompleteTextView { IsPopupShowing: true, Adapter: { Count: > 0 } suggestions })
+                    for (var i = 0; i < suggestions.Count; i++) Output.WriteLine($"{pad}  {i}: {Texts(suggestions.GetView(i, null, null))}");
                 return;
             case Button or ImageButton when label != "":
                 Output.WriteLine($"{pad}{label}<{(view as TextView)?.Text?.Trim()}>");

@@ -16,7 +16,7 @@ namespace AndroidX.Activity
     public class ComponentActivity : Android.App.Activity, ILifecycleOwner, Core.View.IMenuHost
     {
         private readonly LifecycleRegistry lifecycle;
-        private readonly List<Core.View.IMenuProvider> menuProviders = new();
+        private readonly List<(Core.View.IMenuProvider Provider, ILifecycleOwner Owner, LifecycleState State)> menuProviders = new();
 
         public ComponentActivity()
         {
@@ -41,23 +41,31 @@ namespace AndroidX.Activity
 
         public override void OnBackPressed() => OnBackPressedDispatcher.OnBackPressed();
 
-        public void AddMenuProvider(Core.View.IMenuProvider provider, ILifecycleOwner owner, Lifecycle.Lifecycle.State state) => menuProviders.Add(provider);
+        // A provider takes part while its owner is at least in the given state; added again, it is kept once.
+        public void AddMenuProvider(Core.View.IMenuProvider provider, ILifecycleOwner owner, Lifecycle.Lifecycle.State state)
+        {
+            menuProviders.RemoveAll(p => p.Provider == provider);
+            menuProviders.Add((provider, owner, state));
+        }
+
+        private List<Core.View.IMenuProvider> MenuProviders() =>
+            menuProviders.Where(p => p.Owner?.Lifecycle.CurrentState.IsAtLeast(p.State) ?? true).Select(p => p.Provider).ToList();
 
         public override bool OnCreateOptionsMenu(Android.Views.IMenu menu)
         {
-            foreach (var provider in menuProviders.ToList())
+            foreach (var provider in MenuProviders())
                 provider.OnCreateMenu(menu, MenuInflater);
             return true;
         }
 
         public override bool OnPrepareOptionsMenu(Android.Views.IMenu menu)
         {
-            foreach (var provider in menuProviders.ToList())
+            foreach (var provider in MenuProviders())
                 provider.OnPrepareMenu(menu);
             return true;
         }
 
-        public override bool OnOptionsItemSelected(Android.Views.IMenuItem item) => menuProviders.ToList().Any(p => p.OnMenuItemSelected(item));
+        public override bool OnOptionsItemSelected(Android.Views.IMenuItem item) => MenuProviders().Any(p => p.OnMenuItemSelected(item));
 
         public virtual void InvalidateMenu() => InvalidateOptionsMenu();
     }
@@ -66,7 +74,7 @@ namespace AndroidX.Activity
     {
         protected OnBackPressedCallback(bool enabled) => Enabled = enabled;
 
-        public bool Enabled { get; set; }
+        public virtual bool Enabled { get; set; }
 
         public abstract void HandleOnBackPressed();
     }
@@ -74,15 +82,16 @@ namespace AndroidX.Activity
     public class OnBackPressedDispatcher : Java.Lang.Object
     {
         private readonly Action fallback;
-        private readonly List<OnBackPressedCallback> callbacks = new();
+        private readonly List<(ILifecycleOwner Owner, OnBackPressedCallback Callback)> callbacks = new();
 
         internal OnBackPressedDispatcher(Action fallback) => this.fallback = fallback;
 
-        public void AddCallback(ILifecycleOwner owner, OnBackPressedCallback onBackPressedCallback) => callbacks.Add(onBackPressedCallback);
+        public void AddCallback(ILifecycleOwner owner, OnBackPressedCallback onBackPressedCallback) => callbacks.Add((owner, onBackPressedCallback));
 
+        // The latest enabled callback whose owner is started handles back, as on Android.
         public void OnBackPressed()
         {
-            var callback = callbacks.LastOrDefault(c => c.Enabled);
+            var callback = callbacks.LastOrDefault(c => c.Callback.Enabled && (c.Owner?.Lifecycle.CurrentState.IsAtLeast(LifecycleState.Started) ?? true)).Callback;
             if (callback != null)
                 callback.HandleOnBackPressed();
             else

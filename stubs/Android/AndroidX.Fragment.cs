@@ -21,6 +21,15 @@ namespace AndroidX.Fragment.App
 
         public FragmentManager SupportFragmentManager => supportFragmentManager ??= new FragmentManager(this, null);
 
+        // Back pops the fragment back stack first, as the fragment manager's callback does on Android.
+        public FragmentActivity() => OnBackPressedDispatcher.AddCallback(this, new BackStackCallback(this));
+
+        private class BackStackCallback(FragmentActivity activity) : OnBackPressedCallback(true)
+        {
+            public override bool Enabled { get => activity.SupportFragmentManager.BackStackEntryCount > 0; set { } }
+            public override void HandleOnBackPressed() => activity.SupportFragmentManager.PopBackStack();
+        }
+
         protected override void OnStart()
         {
             base.OnStart();
@@ -79,7 +88,7 @@ namespace AndroidX.Fragment.App
         public virtual void OnResume() => lifecycle.Current = LifecycleState.Resumed;
         public virtual void OnPause() => lifecycle.Current = LifecycleState.Started;
         public virtual void OnSaveInstanceState(Bundle outState) { }
-        public virtual void OnDestroyView() { }
+        public virtual void OnDestroyView() => lifecycle.Current = LifecycleState.Created;
         public virtual void OnDestroy() => lifecycle.Current = LifecycleState.Destroyed;
         public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
@@ -154,6 +163,7 @@ namespace AndroidX.Fragment.App
         public Fragment FindFragmentById(int id) => fragments.LastOrDefault(f => f.ContainerId == id);
         public Fragment FindFragmentByTag(string tag) => fragments.LastOrDefault(f => f.Tag == tag);
         public bool ExecutePendingTransactions() => false;
+        public int BackStackEntryCount => backStack.Count;
 
         public void PopBackStack()
         {
@@ -251,8 +261,13 @@ namespace AndroidX.Fragment.App
                 fragment.OnResume();
         }
 
+        // A fragment taken out is paused and loses its view, as on Android.
         private void Detach(Fragment fragment)
         {
+            if (fragment.Lifecycle.CurrentState.IsAtLeast(LifecycleState.Resumed))
+                fragment.OnPause();
+            if (fragment.View != null)
+                fragment.OnDestroyView();
             fragments.Remove(fragment);
             if (fragment.View?.Parent is ViewGroup container)
                 container.RemoveView(fragment.View);

@@ -333,7 +333,9 @@ namespace Android.Views
             {
                 if (child.Name.LocalName != "include")
                 {
-                    parent.AddView(Create(child));
+                    // A child is inflated with its parent's layout params, margins included.
+                    int Size(string name) => (string)child.Attribute(Android + name) switch { "match_parent" or "fill_parent" => -1, "wrap_content" => -2, _ => 0 };
+                    parent.AddView(Create(child), new ViewGroup.MarginLayoutParams(Size("layout_width"), Size("layout_height")));
                     continue;
                 }
                 var layout = Resources.Xml(Resources.Identifier((string)child.Attribute("layout")));

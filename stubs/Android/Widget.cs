@@ -190,18 +190,24 @@ namespace Android.Widget
 
     public class AutoCompleteTextView : EditText
     {
-        public AutoCompleteTextView(Context context) : base(context) { }
-        public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        // The drop-down of suggestions shows while there is typed text, until it is dismissed.
+        public AutoCompleteTextView(Context context) : base(context) => TextChanged += (_, _) => IsPopupShowing = !string.IsNullOrEmpty(Text);
+        public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs) => TextChanged += (_, _) => IsPopupShowing = !string.IsNullOrEmpty(Text);
 
-#pragma warning disable CS0067
         public event EventHandler<AdapterView.ItemClickEventArgs> ItemClick;
+#pragma warning disable CS0067
         public event EventHandler<AdapterView.ItemSelectedEventArgs> ItemSelected;
 #pragma warning restore CS0067
 
         public IListAdapter Adapter { get; set; }
+        public bool IsPopupShowing { get; private set; }
+        public int ListSelection { get; set; }
 
         public void SetText(string text, bool filter) => Text = text;
-        public void DismissDropDown() { }
+        public void DismissDropDown() => IsPopupShowing = false;
+
+        // Picks the suggestion at ListSelection, as a tap on the drop-down does.
+        public void PerformCompletion() => ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(null, null, ListSelection, ListSelection));
     }
 
     public class Button : TextView

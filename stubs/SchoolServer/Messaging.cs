@@ -304,7 +304,7 @@ public static class Messaging
                 IndexRecords = c.S.Schools.Where(x => c.Role.Schools.Contains(x.Id)).Select(x => new
                 {
                     x.Id, x.Caption,
-                    ClassRecords = c.Role.Type is "teacher" or "personnel" ? c.S.Classes.Where(k => k.SchoolId == x.Id).Select(k => (object)new { Id = k.Id.ToString(), k.Caption }).ToList() : []
+                    ClassRecords = c.Role.Type is "teacher" or "personnel" ? c.S.Classes.Where(k => k.SchoolId == x.Id).Select(k => (object)new { k.Id, k.Caption }).ToList() : []
                 }),
                 OtherGuardians = (student?.GuardianIds ?? []).Where(g => g != c.Role.GuardianId).Select(g => c.S.PersonOf("guardian", g)).Where(g => g != null).Select(g => Record(c.S, g!))
             });

@@ -46,7 +46,7 @@ namespace Wilma.Core.ViewModels.Messaging.V2
         /// <summary>
         /// Gets a paginated list of discussion threads using the standard V2 GetMessageListCursor endpoint.
         /// </summary>
-        /// <param name="folder">The folder to get threads from. Valid values: "inbox" for received messages, "sent" for sent messages, "draft" for draft messages, "trash" for deleted messages. Defaults to "inbox".</param>
+        /// <param name="folder">The folder to get threads from. Valid values: "received" for received messages, "sent" for sent messages, "draft" for draft messages, "trash" for deleted messages.</param>
         /// <param name="limit">Maximum number of threads to retrieve per page</param>
         /// <param name="cursor">The cursor for pagination</param>
         /// <returns>A task representing the asynchronous operation that returns a paged result of message threads.</returns>

@@ -16,14 +16,14 @@ using Wilma.Utils.Crashlytics.Crashes;
 namespace Wilma.Droid.Fragments.Message.V2;
 
 /// <summary>
-/// One folder of the mailbox (pager position 0..3: inbox, sent, drafts, trash), paged with the
+/// One folder of the mailbox (pager position 0..3: received, sent, draft, trash), paged with the
 /// server's cursor and filtered by the search text the pager broadcasts. A long press selects a
 /// thread and opens an action mode for it.
 /// </summary>
 public class MessageFolderFragmentV2 : WilmaFragment<IMessageListViewModelV2>,
     MessageListAdapterV2.IMessageListInteractionListener, ActionMode.ICallback
 {
-    private static readonly string[] Folders = ["inbox", "sent", "draft", "trash"];
+    private static readonly string[] Folders = ["received", "sent", "draft", "trash"];
 
     private string _folder;
     private string _searchQuery = "";
