@@ -132,7 +132,14 @@ public class Host
                 view.PerformClick();
                 break;
             case "type":
-                var field = Find(v => Name(v.Id) == Arg(1)) as TextView ?? throw new ArgumentException($"no field '{Arg(1)}'");
+                if (Find(v => Name(v.Id) == Arg(1)) is not TextView field)
+                {
+                    // A search field in the options menu (the item's action view) takes the text as its query.
+                    var search = Menu().FirstOrDefault(i => Name(i.ItemId) == Arg(1))?.ActionView as AndroidX.AppCompat.Widget.SearchView
+                        ?? throw new ArgumentException($"no field '{Arg(1)}'");
+                    search.SetQuery(Arg(2) ?? "", false);
+                    break;
+                }
                 field.Text = Arg(2) ?? "";
                 break;
             case "check":

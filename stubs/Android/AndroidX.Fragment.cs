@@ -233,7 +233,7 @@ namespace AndroidX.Fragment.App
         internal void ShowPage(Fragment page, Fragment previous, ViewGroup pager)
         {
             if (previous != null)
-                Detach(previous);
+                Detach(previous, keepView: true);
             Attach(page, pager.Id, "f" + pager.Id, pager);
         }
 
@@ -248,7 +248,9 @@ namespace AndroidX.Fragment.App
             if (host == null)
                 return;
             var container = pager ?? (containerId == 0 ? null : (parent?.View ?? host.Window.DecorView).FindViewById(containerId) as ViewGroup);
-            fragment.OnCreate(null);
+            // A fragment back from the back stack keeps its state and only gets a new view.
+            if (!fragment.Lifecycle.CurrentState.IsAtLeast(LifecycleState.Created))
+                fragment.OnCreate(null);
             fragment.View = fragment.OnCreateView(LayoutInflater.From(host), container, null);
             if (fragment.View != null)
             {
@@ -261,12 +263,12 @@ namespace AndroidX.Fragment.App
                 fragment.OnResume();
         }
 
-        // A fragment taken out is paused and loses its view, as on Android.
-        private void Detach(Fragment fragment)
+        // A fragment taken out is paused and loses its view, as on Android; a pager's page out of sight only pauses.
+        private void Detach(Fragment fragment, bool keepView = false)
         {
             if (fragment.Lifecycle.CurrentState.IsAtLeast(LifecycleState.Resumed))
                 fragment.OnPause();
-            if (fragment.View != null)
+            if (fragment.View != null && !keepView)
                 fragment.OnDestroyView();
             fragments.Remove(fragment);
             if (fragment.View?.Parent is ViewGroup container)

@@ -876,6 +876,8 @@ public class MessageThreadViewFragment : WilmaFragment<IMessageThreadViewModelV2
 
             if (threadId == -1 || token.IsCancellationRequested)
                 return;
+            // The screen now shows the new thread, so a rebuilt view loads that one.
+            _threadId = threadId;
             // Reset before the page is rebuilt, so UpdateReplyState picks the default mode for the
             // new thread.
             ResetSelectedReplyType();
