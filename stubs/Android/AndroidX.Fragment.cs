@@ -106,6 +106,7 @@ namespace AndroidX.Fragment.App
     public class DialogFragment : Fragment
     {
         private Dialog dialog;
+        private FragmentManager shownIn;
 
         public Dialog Dialog => dialog;
 
@@ -119,6 +120,7 @@ namespace AndroidX.Fragment.App
 
         public virtual int Show(FragmentTransaction transaction, string tag)
         {
+            shownIn = transaction.manager;
             var id = transaction.Add(0, this, tag).Commit();
             dialog = OnCreateDialog(null);
             // The fragment's own view is the dialog's content, as on Android.
@@ -133,7 +135,7 @@ namespace AndroidX.Fragment.App
             dialog?.Dismiss();
             OnDismiss(dialog);
             if (IsAdded)
-                Activity.SupportFragmentManager.BeginTransaction().Remove(this).Commit();
+                (shownIn ?? Activity.SupportFragmentManager).BeginTransaction().Remove(this).Commit();
         }
 
         public virtual void DismissAllowingStateLoss() => Dismiss();
@@ -279,7 +281,7 @@ namespace AndroidX.Fragment.App
 
     public class FragmentTransaction : Java.Lang.Object
     {
-        private readonly FragmentManager manager;
+        internal readonly FragmentManager manager;
         private readonly List<(bool Add, int ContainerId, Fragment Fragment, string Tag, bool Replace)> ops = new();
         private bool addToBackStack;
         private string backStackName;
