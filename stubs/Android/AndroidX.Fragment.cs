@@ -1,7 +1,8 @@
 // Stand-in for AndroidX Fragment (AndroidX.Fragment.App): a fragment manager that attaches the
 // fragments of a committed transaction at once and takes them through creation (OnCreate,
 // OnCreateView, OnViewCreated) and, when the host activity is started or resumed, through OnStart
-// and OnResume; later lifecycle methods are left to the host.
+// and OnResume; a fragment taken out is paused and loses its view, back pops the back stack; later
+// lifecycle methods are left to the host.
 using Android.App;
 using Android.Content;
 using Android.Content.Res;

@@ -1,8 +1,8 @@
 using System.Text.RegularExpressions;
 using Autofac;
 using SchoolServer;
-using Wilma.Core.ViewModels.Contracts.Messaging.V2;
 using Wilma.Core.ViewModels.Contracts;
+using Wilma.Core.ViewModels.Contracts.Messaging.V2;
 
 namespace Wilma.Tests;
 
@@ -24,7 +24,7 @@ public class ThreadMessageJobTests
     private static int Row(string screen, string text) =>
         int.Parse(Regex.Match(screen, $@"^\s*(\d+): [^\n]*{Regex.Escape(text)}", RegexOptions.Multiline).Groups[1].Value);
 
-    /// <summary>Runs the command; loads the app starts without waiting for them get time to show.</summary>
+    /// <summary>Runs the command, then gives the loads the app starts without awaiting them time to show.</summary>
     private static string Until(AppRun app, string command, string expected, string harmless)
     {
         app.Do(command);
