@@ -49,7 +49,7 @@ public class Host
     private readonly Wilma.Droid.Services.AndroidNotificationListenerService messaging = new();
 
     public UiThread UiThread { get; } = new();
-    public TextWriter Output { get; init; } = Console.Out;
+    public TextWriter Output { get; set; } = Console.Out;
     public bool Closed { get; private set; }
     private Activity Top => stack.LastOrDefault();
 
@@ -107,9 +107,11 @@ public class Host
     public void Settle()
     {
         var deadline = DateTime.Now.AddSeconds(20);
+        string shown = null;
+        var steady = 0;
         while (DateTime.Now < deadline)
         {
-            if (UiThread.RunOne(100) || UiThread.Running > 0) continue;
+            if (UiThread.RunOne(100) || UiThread.Running > 0 || global::Web.Busy > 0) { shown = null; continue; }
             if (Top == null) { Output.WriteLine("(the app has closed)"); Closed = true; return; }
             if (Top.IsFinishing) { Close(Top); continue; }
             if (messaging.StartedActivities.Count > 0)
@@ -127,7 +129,12 @@ public class Host
                 continue;
             }
             if (stack.FirstOrDefault(a => a.IsFinishing) is { } finished) { Close(finished); continue; }
-            return;
+            // Work the app started off the UI thread may still change the screen: idle means the
+            // screen stayed the same, and the server was asked nothing, for two more turns.
+            var screen = Snapshot() + global::Web.Served;
+            if (screen == shown && ++steady == 2) return;
+            if (screen != shown) steady = 0;
+            shown = screen;
         }
     }
 
@@ -148,12 +155,14 @@ public class Host
                 view.PerformClick();
                 break;
             case "type":
-                if (Find(v => Name(v.Id) == Arg(1)) == null && Menu().FirstOrDefault(i => Name(i.ItemId) == Arg(1))?.ActionView is AndroidX.AppCompat.Widget.SearchView search)
+                if (Find(v => Name(v.Id) == Arg(1)) is not TextView field)
                 {
+                    // A search field in the options menu (the item's action view) takes the text as its query.
+                    var search = Menu().FirstOrDefault(i => Name(i.ItemId) == Arg(1))?.ActionView as AndroidX.AppCompat.Widget.SearchView
+                        ?? throw new ArgumentException($"no field '{Arg(1)}'");
                     search.SetQuery(Arg(2) ?? "", false);
                     break;
                 }
-                var field = Find(v => Name(v.Id) == Arg(1)) as TextView ?? throw new ArgumentException($"no field '{Arg(1)}'");
                 field.Text = Arg(2) ?? "";
                 break;
             case "check":
@@ -179,12 +188,13 @@ public class Host
             case "item":
                 var position = int.Parse(Arg(1));
                 var names = Arg(2)?.Split(' ', StringSplitOptions.RemoveEmptyEntries) ?? [];
-                var list = Find(v => (names.Length == 0 || Name(v.Id) == names[0]) && v is AdapterView or RecyclerView)
+                var list = Find(v => (names.Length == 0 || Name(v.Id) == names[0]) && v is AdapterView or RecyclerView or AutoCompleteTextView { IsPopupShowing: true })
                     ?? throw new ArgumentException("no list");
                 // A third word taps the view of that id inside the item.
                 var itemRow = names.Length < 2 ? null : Row(position, names[0]);
                 if (itemRow != null) (Find(itemRow, v => Name(v.Id) == names[1]) ?? throw new ArgumentException($"no view '{names[1]}' in the item")).PerformClick();
                 else if (list is RecyclerView recycler) recycler.FindViewHolderForAdapterPosition(position).ItemView.PerformClick();
+                else if (list is AutoCompleteTextView suggestions) { suggestions.ListSelection = position; suggestions.PerformCompletion(); }
                 else if (list is AdapterView adapterView) adapterView.PerformItemClick(null, position, position);
                 break;
             case "tab":
@@ -254,6 +264,17 @@ public class Host
 
     private static string Name(int id) => id == 0 ? null : Android.Content.Res.Resources.System.GetResourceEntryName(id);
 
+    private bool snapshot;
+
+    private string Snapshot()
+    {
+        var output = Output;
+        Output = new StringWriter();
+        snapshot = true;
+        try { Print(); return Output.ToString(); }
+        finally { Output = output; snapshot = false; }
+    }
+
     public void Print()
     {
         var top = Top;
@@ -269,8 +290,8 @@ public class Host
         if (menu.Count > 0) Output.WriteLine("menu: " + string.Join(", ", menu.Select(i => $"{Name(i.ItemId)} \"{i.TitleFormatted}\"")));
         foreach (var (shown, i) in Notifications().Select((n, i) => (n.Notification, i)))
             Output.WriteLine($"--- notification {i} ({shown.ChannelId}): {shown.Extras.GetString(Notification.ExtraTitle)} | {shown.Extras.GetString(Notification.ExtraText)}");
-        while (Toast.Shown.TryDequeue(out var toast)) Output.WriteLine($"--- toast: {toast}");
-        while (Environment.GetEnvironmentVariable("HOST_DEBUG") != null && Microsoft.AppCenter.Crashes.Crashes.Errors.TryDequeue(out var error))
+        while (!snapshot && Toast.Shown.TryDequeue(out var toast)) Output.WriteLine($"--- toast: {toast}");
+        while (!snapshot && Environment.GetEnvironmentVariable("HOST_DEBUG") != null && Microsoft.AppCenter.Crashes.Crashes.Errors.TryDequeue(out var error))
             Output.WriteLine($"--- tracked error: {error.Exception}");
         foreach (var dialog in Dialog.Showing)
         {

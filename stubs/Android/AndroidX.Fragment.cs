@@ -2,7 +2,8 @@
 // committed transaction on the main thread's next turn (at once where there is no main-thread
 // queue, or on CommitNow / ExecutePendingTransactions), takes its fragments through creation
 // (OnCreate, OnCreateView, OnViewCreated), and moves them with their activity through start,
-// resume and pause; their options menus join the activity's.
+// resume, pause and stop; a fragment taken out is paused and loses its view, back pops the back
+// stack; their options menus join the activity's.
 using Android.App;
 using Android.Content;
 using Android.Content.Res;
@@ -21,6 +22,15 @@ namespace AndroidX.Fragment.App
         private FragmentManager supportFragmentManager;
 
         public FragmentManager SupportFragmentManager => supportFragmentManager ??= new FragmentManager(this, null);
+
+        // Back pops the fragment back stack first, as the fragment manager's callback does on Android.
+        public FragmentActivity() => OnBackPressedDispatcher.AddCallback(this, new BackStackCallback(this));
+
+        private class BackStackCallback(FragmentActivity activity) : OnBackPressedCallback(true)
+        {
+            public override bool Enabled { get => activity.SupportFragmentManager.BackStackEntryCount > 0; set { } }
+            public override void HandleOnBackPressed() => activity.SupportFragmentManager.PopBackStack();
+        }
 
         protected override void OnStart()
         {
@@ -88,7 +98,7 @@ namespace AndroidX.Fragment.App
         public virtual void OnPause() => lifecycle.Current = LifecycleState.Started;
         public virtual void OnStop() => lifecycle.Current = LifecycleState.Created;
         public virtual void OnSaveInstanceState(Bundle outState) { }
-        public virtual void OnDestroyView() { }
+        public virtual void OnDestroyView() => lifecycle.Current = LifecycleState.Created;
         public virtual void OnDestroy() => lifecycle.Current = LifecycleState.Destroyed;
         public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
@@ -106,6 +116,7 @@ namespace AndroidX.Fragment.App
     public class DialogFragment : Fragment
     {
         private Dialog dialog;
+        private FragmentManager shownIn;
 
         public Dialog Dialog => dialog;
 
@@ -123,6 +134,7 @@ namespace AndroidX.Fragment.App
 
         public virtual int Show(FragmentTransaction transaction, string tag)
         {
+            shownIn = transaction.manager;
             var id = transaction.Add(0, this, tag).CommitNow();
             // The fragment's own view is the dialog's content, as on Android.
             if (View != null && View.Parent == null)
@@ -136,7 +148,7 @@ namespace AndroidX.Fragment.App
             dialog?.Dismiss();
             OnDismiss(dialog);
             if (IsAdded)
-                Activity.SupportFragmentManager.BeginTransaction().Remove(this).Commit();
+                (shownIn ?? Activity.SupportFragmentManager).BeginTransaction().Remove(this).Commit();
         }
 
         public virtual void DismissAllowingStateLoss() => Dismiss();
@@ -179,6 +191,8 @@ namespace AndroidX.Fragment.App
                 ExecutePendingTransactions();
             return id;
         }
+
+        public int BackStackEntryCount => backStack.Count;
 
         public bool ExecutePendingTransactions()
         {
@@ -258,11 +272,7 @@ namespace AndroidX.Fragment.App
         internal void ShowPage(Fragment page, Fragment previous, ViewGroup pager)
         {
             if (previous != null)
-            {
-                if (previous.Lifecycle.CurrentState.IsAtLeast(LifecycleState.Resumed))
-                    previous.OnPause();
-                Detach(previous);
-            }
+                Detach(previous, keepView: true);
             if (page.View == null)
             {
                 Attach(page, pager.Id, "f" + pager.Id, pager);
@@ -286,8 +296,12 @@ namespace AndroidX.Fragment.App
             if (host == null)
                 return;
             var container = pager ?? (containerId == 0 ? null : (parent?.View ?? host.Window.DecorView).FindViewById(containerId) as ViewGroup);
-            fragment.OnCreate(null);
-            (fragment as DialogFragment)?.CreateDialog();
+            // A fragment back from the back stack keeps its state and only gets a new view.
+            if (!fragment.Lifecycle.CurrentState.IsAtLeast(LifecycleState.Created))
+            {
+                fragment.OnCreate(null);
+                (fragment as DialogFragment)?.CreateDialog();
+            }
             fragment.View = fragment.OnCreateView(LayoutInflater.From(host), container, null);
             if (fragment.View != null)
             {
@@ -300,8 +314,13 @@ namespace AndroidX.Fragment.App
                 fragment.OnResume();
         }
 
-        private void Detach(Fragment fragment)
+        // A fragment taken out is paused and loses its view, as on Android; a pager's page out of sight only pauses.
+        private void Detach(Fragment fragment, bool keepView = false)
         {
+            if (fragment.Lifecycle.CurrentState.IsAtLeast(LifecycleState.Resumed))
+                fragment.OnPause();
+            if (fragment.View != null && !keepView)
+                fragment.OnDestroyView();
             fragments.Remove(fragment);
             if (fragment.View?.Parent is ViewGroup container)
                 container.RemoveView(fragment.View);
@@ -311,7 +330,7 @@ namespace AndroidX.Fragment.App
 
     public class FragmentTransaction : Java.Lang.Object
     {
-        private readonly FragmentManager manager;
+        internal readonly FragmentManager manager;
         private readonly List<(bool Add, int ContainerId, Fragment Fragment, string Tag, bool Replace)> ops = new();
         private bool addToBackStack;
         private string backStackName;

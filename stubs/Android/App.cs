@@ -124,7 +124,16 @@ namespace Android.App
         public View FindViewById(int id) => Window.DecorView.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => Window.DecorView.FindViewById<T>(id);
 
-        public void RunOnUiThread(Action action) => action();
+        // The thread the activity was made on is its UI thread: work from another thread is posted to it.
+        private readonly SynchronizationContext uiThread = SynchronizationContext.Current;
+
+        public void RunOnUiThread(Action action)
+        {
+            if (uiThread == null || SynchronizationContext.Current == uiThread)
+                action();
+            else
+                uiThread.Post(_ => action(), null);
+        }
         public virtual void Finish() => IsFinishing = true;
         public bool MoveTaskToBack(bool nonRoot) => true;
         public virtual void InvalidateOptionsMenu() { }

@@ -190,8 +190,9 @@ namespace Android.Widget
 
     public class AutoCompleteTextView : EditText
     {
-        public AutoCompleteTextView(Context context) : base(context) { }
-        public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        // The drop-down of suggestions shows while there is typed text, until it is dismissed.
+        public AutoCompleteTextView(Context context) : base(context) => TextChanged += (_, _) => IsPopupShowing = !string.IsNullOrEmpty(Text);
+        public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs) => TextChanged += (_, _) => IsPopupShowing = !string.IsNullOrEmpty(Text);
 
         public event EventHandler<AdapterView.ItemClickEventArgs> ItemClick;
 #pragma warning disable CS0067
@@ -199,10 +200,11 @@ namespace Android.Widget
 #pragma warning restore CS0067
 
         public IListAdapter Adapter { get; set; }
+        public bool IsPopupShowing { get; private set; }
         public int ListSelection { get; set; } = -1;
 
         public void SetText(string text, bool filter) => Text = text;
-        public void DismissDropDown() { }
+        public void DismissDropDown() => IsPopupShowing = false;
 
         // The drop-down's item at ListSelection is chosen, as a tap on it would: the item's text
         // goes into the field and ItemClick is raised.

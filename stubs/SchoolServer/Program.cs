@@ -21,8 +21,10 @@ app.Use(async (http, next) =>
         http.Items["slug"] = end < 0 ? path[1..] : path[1..end];
         http.Request.Path = end < 0 ? "/" : path[end..];
     }
+    Interlocked.Increment(ref Web.Busy);
+    Interlocked.Increment(ref Web.Served);
     await gate.WaitAsync();
-    try { await next(http); } finally { gate.Release(); }
+    try { await next(http); } finally { gate.Release(); Interlocked.Decrement(ref Web.Busy); }
 });
 app.UseRouting();
 
@@ -50,6 +52,9 @@ public class Ctx
 public static class Web
 {
     public static Store Store = null!;
+
+    /// <summary>Requests in progress and requests taken, for a host in the same process to wait on.</summary>
+    public static int Busy, Served;
 
     public static string NewToken(int bytes = 8) => Convert.ToHexString(RandomNumberGenerator.GetBytes(bytes)).ToLowerInvariant();
 

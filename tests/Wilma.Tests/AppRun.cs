@@ -20,7 +20,12 @@ public sealed class AppRun : IDisposable
         _ = TestHost.Url;
         this.storage = storage ?? Directory.CreateTempSubdirectory("wilma-app").FullName;
         Environment.SetEnvironmentVariable("ESSENTIALS_STORAGE_DIR", this.storage);
+        // A new process: what an earlier run left on screen is gone.
         WilmaApp.IsInitialized = false;
+        foreach (var dialog in Android.App.Dialog.Showing) dialog.Dismiss();
+        Android.Widget.Toast.Shown.Clear();
+        var notifications = new Android.App.NotificationManager();
+        foreach (var shown in notifications.GetActiveNotifications()) notifications.Cancel(shown.Id);
         host = new Host { Output = output };
         SynchronizationContext.SetSynchronizationContext(host.UiThread);
         host.Start();
@@ -49,7 +54,21 @@ public sealed class AppRun : IDisposable
 
     public string Do(string command)
     {
-        host.Run(command);
+        // A screen still filling in may not show the view a command names yet: look again.
+        for (var tries = 1; ; tries++)
+        {
+            try
+            {
+                host.Run(command);
+                break;
+            }
+            catch (ArgumentException) when (tries < 3)
+            {
+                Show();
+            }
+        }
+        // A screen shown again reloads what it shows: let it.
+        if (command == "back") Show();
         return Show();
     }
 
