@@ -29,8 +29,9 @@ public class FrontPageJobTests
         Assert.Contains("[homework_text] Exercises 12-15 on page 40", app.Do("item 0 recyclerViewHomework"));
         app.Do("back");
         Assert.StartsWith("=== NewsActivity", app.Do("item 1 recyclerViewAnnouncements"));
-        app.Do("back");
-        Assert.StartsWith("=== MessageActivityV2 \"Museum excursion\"", app.Do("item 0 recyclerViewMessages"));
+        // The latest thread comes first; other tests may have written to one.
+        var latest = System.Text.RegularExpressions.Regex.Match(app.Do("back"), @"\[recyclerViewMessages\] list of \d+:\n\s+0: ([^|\n]+?) \|").Groups[1].Value;
+        Assert.StartsWith($"=== MessageActivityV2 \"{latest}\"", app.Do("item 0 recyclerViewMessages"));
         app.Do("back");
         Assert.StartsWith("=== GroupActivity", app.Do("item 0 recyclerViewSchedule"));
         app.Do("back");
