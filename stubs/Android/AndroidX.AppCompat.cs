@@ -19,11 +19,8 @@ namespace AndroidX.AppCompat.App
 
     public class ActionBar : Java.Lang.Object
     {
-        public bool DisplayHomeAsUpEnabled { get; private set; }
-        public bool DisplayShowHomeEnabled { get; private set; }
-
-        public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) => DisplayHomeAsUpEnabled = showHomeAsUp;
-        public void SetDisplayShowHomeEnabled(bool showHome) => DisplayShowHomeEnabled = showHome;
+        public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) { }
+        public void SetDisplayShowHomeEnabled(bool showHome) { }
     }
 
     public class AppCompatDelegate : Java.Lang.Object

@@ -309,16 +309,13 @@ namespace Android.App
 
         public string Id { get; }
         public string Name { get; }
-        public string Description { get; set; }
     }
 
     public class NotificationManager : Java.Lang.Object
     {
         private static readonly Dictionary<int, Notification> notifications = new();
-        private static readonly Dictionary<string, NotificationChannel> channels = new();
 
-        public void CreateNotificationChannel(NotificationChannel channel) => channels[channel.Id] = channel;
-        public NotificationChannel GetNotificationChannel(string channelId) => channels.GetValueOrDefault(channelId);
+        public void CreateNotificationChannel(NotificationChannel channel) { }
 
         public bool AreNotificationsEnabled() => true;
         public void Notify(int id, Notification notification) => notifications[id] = notification;
