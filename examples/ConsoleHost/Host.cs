@@ -188,7 +188,7 @@ public class Host
             case "item":
                 var position = int.Parse(Arg(1));
                 var names = Arg(2)?.Split(' ', StringSplitOptions.RemoveEmptyEntries) ?? [];
-                var list = Find(v => (names.Length == 0 || Name(v.Id) == names[0]) && v is AdapterView or RecyclerView or AutoCompleteTextView { IsPopupShowing: true })
+                var list = Find(v => (names.Length == 0 || Name(v.Id) == names[0]) && (Listed(v) || v is AutoCompleteTextView { IsPopupShowing: true }))
                     ?? throw new ArgumentException("no list");
                 // A third word taps the view of that id inside the item.
                 var itemRow = names.Length < 2 ? null : Row(position, names[0]);
@@ -237,7 +237,10 @@ public class Host
         return manager.GetActiveNotifications();
     }
 
-    private View List(string id) => Find(v => (id == null || Name(v.Id) == id) && v is AdapterView or RecyclerView) ?? throw new ArgumentException("no list");
+    private View List(string id) => Find(v => (id == null || Name(v.Id) == id) && Listed(v)) ?? throw new ArgumentException("no list");
+
+    /// <summary>A list that shows items: one with an adapter, as the printing lists them.</summary>
+    private static bool Listed(View v) => v is AdapterView { RawAdapter: not null } || v is RecyclerView recycler && recycler.GetAdapter() != null;
 
     /// <summary>Item n of a list (the first list shown, or the one with that id) as the list shows it.</summary>
     private View Row(int position, string id) => List(id) is RecyclerView recycler

@@ -122,8 +122,14 @@ namespace AndroidX.Fragment.App
 
         public virtual Dialog OnCreateDialog(Bundle? savedInstanceState) => new Dialog(RequireContext());
 
-        // As on Android, the dialog is made once the fragment is created, before its view and its start.
-        internal void CreateDialog() => dialog = OnCreateDialog(null);
+        // As on Android, the dialog is made once the fragment is created, before its view and its
+        // start, and its closing by any means (a button, back) dismisses the fragment.
+        internal void CreateDialog()
+        {
+            dialog = OnCreateDialog(null);
+            if (dialog != null)
+                dialog.Dismissed = Closed;
+        }
 
         public virtual void OnDismiss(Android.Content.IDialogInterface dialog) { }
 
@@ -145,7 +151,14 @@ namespace AndroidX.Fragment.App
 
         public virtual void Dismiss()
         {
-            dialog?.Dismiss();
+            if (dialog?.IsShowing == true)
+                dialog.Dismiss();
+            else
+                Closed();
+        }
+
+        private void Closed()
+        {
             OnDismiss(dialog);
             if (IsAdded)
                 (shownIn ?? Activity.SupportFragmentManager).BeginTransaction().Remove(this).Commit();
@@ -315,7 +328,7 @@ namespace AndroidX.Fragment.App
         }
 
         // A fragment taken out is paused and loses its view, as on Android; a pager's page out of sight only pauses.
-        private void Detach(Fragment fragment, bool keepView = false)
+        internal void Detach(Fragment fragment, bool keepView = false)
         {
             if (fragment.Lifecycle.CurrentState.IsAtLeast(LifecycleState.Resumed))
                 fragment.OnPause();

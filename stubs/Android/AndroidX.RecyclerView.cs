@@ -190,6 +190,7 @@ namespace AndroidX.ViewPager2.Widget
             get => adapter;
             set
             {
+                (adapter as Adapter.FragmentStateAdapter)?.RemoveShown();
                 adapter = value;
                 Show();
             }
@@ -267,6 +268,14 @@ namespace AndroidX.ViewPager2.Adapter
                 return;
             manager.ShowPage(page, shown, pager);
             shown = page;
+        }
+
+        // As on Android, a replaced adapter's page is recycled and its fragment removed.
+        internal void RemoveShown()
+        {
+            if (shown != null)
+                manager.Detach(shown);
+            shown = null;
         }
 
         public abstract Fragment.App.Fragment CreateFragment(int position);

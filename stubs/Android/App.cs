@@ -199,7 +199,15 @@ namespace Android.App
                 showing.Add(this);
         }
 
-        public virtual void Dismiss() => showing.Remove(this);
+        // What hears the dialog close, however it is closed: its fragment, on Android its dismiss listener.
+        internal Action Dismissed;
+
+        public virtual void Dismiss()
+        {
+            if (showing.Remove(this))
+                Dismissed?.Invoke();
+        }
+
         public void SetContentView(View view) => ((ViewGroup)Window.DecorView).AddView(view);
         public bool RequestWindowFeature(int featureId) => true;
         public void SetCanceledOnTouchOutside(bool cancel) { }

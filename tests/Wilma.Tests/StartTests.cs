@@ -39,9 +39,14 @@ public class StartTests
             Assert.DoesNotContain("Something went wrong", section);
         }
 
+        // Switched from the last section, not the front page: the drawer lists the new role's sections.
         Assert.Contains("1: Greta Berg (Guardian)", app.Do("tap NavigationHeaderName"));
         var switched = app.Do("item 1 NavigationMenu");
         Assert.Contains("[NavigationHeaderName] Greta Berg", switched);
         Assert.Contains("[NavigationHeaderRole] Guardian", switched);
+        Assert.Contains("[NavigationMenu] list of 9", switched);
+        var front = app.Do("item 0 NavigationMenu");
+        Assert.Contains("fragments: NavigationDrawerFragment, ComingUpFragment", front);
+        Assert.Contains("[NavigationHeaderName] Greta Berg", front);
     }
 }

@@ -1,4 +1,5 @@
 using Android.Content.Res;
+using System.Text.RegularExpressions;
 using Autofac;
 using AndroidX.Fragment.App;
 using Microsoft.Maui.ApplicationModel;
@@ -72,7 +73,7 @@ public class Step8SectionJobTests
         var diary = app.Do("item 0 fragment_listview");
         Assert.Contains("[diaryHomeworkText] Exercises 12-15 on page 40", diary);
         Assert.Contains("[diaryDiaryText] Adding fractions", diary);
-        app.Do("back");
+        Assert.DoesNotContain("DiaryDialogFragment", app.Do("back"));
         Assert.Contains("Mathematics | Fractions test", app.Do("tab 2"));
         Assert.Contains("[text_noitems] No exams", app.Do("tab 3"));
     }
@@ -89,6 +90,14 @@ public class Step8SectionJobTests
         Assert.StartsWith("=== ExamActivity", exam);
         Assert.Contains("[exam_name] Fractions test", exam);
         Assert.Contains("[exam_info] Chapters 1-3", exam);
+
+        // Each return to the pager shows its one page anew, the list tapped is the tab's own.
+        app.Do("back");
+        app.Do("tab 1");
+        Assert.Contains("[exam_name] Vocabulary test", app.Do("item 0"));
+        app.Do("back");
+        Assert.Single(Regex.Matches(app.Do("tab 0"), @"\[exam_list\]"));
+        Assert.Contains("[exam_name] Fractions test", app.Do("item 0 exam_list"));
     }
 
     [Fact]

@@ -707,6 +707,7 @@ namespace Wilma.Droid.Activities
                 // clear is true so the current section is rebuilt for the new account even though
                 // its name has not changed.
                 SelectMainFragment(_lastFragmentTitleSelected, true);
+                mNavigationDrawerFragment.Update();
             });
         }
 
