@@ -48,5 +48,21 @@ public class StartTests
         var front = app.Do("item 0 NavigationMenu");
         Assert.Contains("fragments: NavigationDrawerFragment, ComingUpFragment", front);
         Assert.Contains("[NavigationHeaderName] Greta Berg", front);
+
+        // A second start that the server asks for the code again: the code goes with this start's sign-in.
+        Web.Store.TrustedDevices.RemoveAll(d => d.AccountId == Web.Store.Accounts.Single(a => a.Username == "guardian").Id);
+        using var again = app.Restart();
+        Assert.Contains("fragments: NavigationDrawerFragment, UserAccountFragment", again.Screen);
+        again.Do("item 0 listView");
+        Assert.StartsWith("=== MfaActivity", again.Do("item 0 selectactionlist"));
+        again.Do("type MfaCodeEditText 000000");
+        Assert.Contains("--- toast: Wrong code", again.Do("tap VerifyMfaLoginButton"));
+        again.Do("type MfaCodeEditText 123456");
+        Assert.Contains("fragments: NavigationDrawerFragment, ComingUpFragment", again.Do("tap VerifyMfaLoginButton"));
+        // Emil's front page asks for his reservations with his role's form key of this sign-in.
+        again.Do("tap NavigationHeaderName");
+        var pupil = again.Do("item 0 NavigationMenu");
+        Assert.Contains("[NavigationHeaderName] Emil Berg", pupil);
+        Assert.DoesNotContain("Invalid FormKey", pupil);
     }
 }

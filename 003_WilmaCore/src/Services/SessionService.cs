@@ -518,7 +518,10 @@ public class SessionService : ISessionService
                 await RemoveAccessTokenFromSecureStorage();
                 await SetCurrentAccountStatusAsync(Enumerators.LoginStatus.LoginFailedPassword);
                 break;
-            case MfaRequiredException:
+            case MfaRequiredException mfaRequired:
+                // The code is sent with this sign-in's form key, not the one stored before it.
+                if (_userAccountManager.CurrentServer != null)
+                    _userAccountManager.CurrentServer.FormKey = mfaRequired.FormKey;
                 await SetCurrentAccountStatusAsync(Enumerators.LoginStatus.LoginFailedMfa);
                 break;
             // Plain API and server errors do not change the account's login status.

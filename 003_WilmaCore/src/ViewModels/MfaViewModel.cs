@@ -22,8 +22,8 @@ public class MfaViewModel(IMfaService mfaService, ISessionService sessionService
     }
 
     /// <summary>
-    /// Keeps the cookie the check returned, marks the account signed in and, when the account has
-    /// no roles yet (a first sign-in stops at the code step), reads and stores them.
+    /// Keeps the cookie the check returned, marks the account signed in and reads and stores its
+    /// roles: a first sign-in has none yet, and the stored ones carry an earlier sign-in's form keys.
     /// </summary>
     public async Task SaveMfaLoginStatus(UserAccountModel? accountModel, MfaResponse response)
     {
@@ -37,10 +37,7 @@ public class MfaViewModel(IMfaService mfaService, ISessionService sessionService
         accountModel.LoginStatus = LoginStatus.LoggedIn;
         await SessionService.AddOrUpdateUserAccountAsync(accountModel).ConfigureAwait(false);
 
-        if (!SessionService.GetSessions(x => x.ParentId == accountModel.Id).Any())
-        {
-            var roles = await _userService.GetUserModels(accountModel).ToArrayAsync().ConfigureAwait(false);
-            await SessionService.AddOrUpdateUserRolesAsync(roles).ConfigureAwait(false);
-        }
+        var roles = await _userService.GetUserModels(accountModel).ToArrayAsync().ConfigureAwait(false);
+        await SessionService.AddOrUpdateUserRolesAsync(roles).ConfigureAwait(false);
     }
 }
