@@ -218,6 +218,7 @@ namespace Wilma.Core.Helpers
                         foreach (var unit in updatedListStaffOnly.Where(x => x.Id == item.SupervisorID))
                         {
                             unit.IsSelected = true;
+                            updatedListSelectedOnly.Add(unit);
                             _selectedContacts.TryAdd(unit.CombinationId, unit);
                         }
                     }
