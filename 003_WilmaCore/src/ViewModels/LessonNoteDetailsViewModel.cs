@@ -154,10 +154,10 @@ namespace Wilma.Core.ViewModels
                 var userModel = _sessionService.SelectedUserRole;
                 var data = await SessionService.ApiCallTryReloginIfRequiredAsync<ObservationEditAggregateDataModel>(
                     () => _lessonNotesService.GetObservationEditStudentAsync(userModel, studentId, lessonNote.TimeStamp)).ConfigureAwait(false);
-                // Unlike removal, the student is matched by id here, and a missing student throws
-                // on the next line rather than returning false.
+                // Unlike removal, the student is matched by id here, and a missing student gives
+                // false.
                 var student = data.StudentData.FirstOrDefault(x => x.ItemID == studentId);
-                var eventModel = student.Events.FirstOrDefault(x => x.Index == lessonNote.ItemID);
+                var eventModel = student?.Events.FirstOrDefault(x => x.Index == lessonNote.ItemID);
                 // Editable is a count-like flag; only values above zero allow editing, and a
                 // missing event gives false.
                 return eventModel?.Editable > 0;
