@@ -90,6 +90,7 @@ namespace Wilma.Core.ViewModels.LessonNotes
             // Only the first returned class's pupils are used.
             result.Students = WilmaClassModels.FirstOrDefault()?.Students.ToList();
 
+            if (result.Students != null)
             foreach (var student in result.Students)
             {
                 // Class data can hold entries from other classes, so the match also needs ClassId,
@@ -130,7 +131,7 @@ namespace Wilma.Core.ViewModels.LessonNotes
                     // This uses the same rule as the event list: same Data and Index <= 0. A
                     // selected event a pupil has no matching entry for is skipped for that pupil,
                     // so no change item is made for that pair.
-                    IEnumerable<ObservationEventModel> studetEvents = student.Events.Where(
+                    IEnumerable<ObservationEventModel> studetEvents = (student.Events ?? new List<ObservationEventModel>()).Where(
                         x => x.Data.Equals(selectedEvent.Data) && x.Index <= 0);
 
                     if (studetEvents.Any())
