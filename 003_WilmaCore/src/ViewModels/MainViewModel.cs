@@ -82,7 +82,15 @@ namespace Wilma.Core.ViewModels
                         }
                     }
 
-                    await FetchWilmaUrls();
+                    try
+                    {
+                        await FetchWilmaUrls();
+                    }
+                    catch (Exception recoveryError)
+                    {
+                        offlineAccount.LoginStatus = LoginStatus.OfflineNotAvailable;
+                        Crashes.TrackError(recoveryError);
+                    }
                 }
                 catch (InvalidResponseException)
                 {
@@ -107,7 +115,15 @@ namespace Wilma.Core.ViewModels
                         }
                     }
 
-                    await FetchWilmaUrls();
+                    try
+                    {
+                        await FetchWilmaUrls();
+                    }
+                    catch (Exception recoveryError)
+                    {
+                        offlineAccount.LoginStatus = LoginStatus.OfflineNotAvailable;
+                        Crashes.TrackError(recoveryError);
+                    }
                 }
                 catch (Exception e)
                 {
