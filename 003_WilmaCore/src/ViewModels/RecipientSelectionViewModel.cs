@@ -136,6 +136,10 @@ public class RecipientSelectionViewModel : IRecipientSelectionViewModel
     public Task<ContactGroup> GetGuardiansForStudent(ContactGroup contactGroup, int studentId)
     {
         var student = contactGroup.Contacts.FirstOrDefault(x => x.Id == studentId) as ContactStudent;
+        if (student == null)
+        {
+            return Task.FromResult<ContactGroup>(null);
+        }
         return Task.FromResult(new ContactGroup()
         {
             Title = student.Caption,
