@@ -39,9 +39,10 @@ namespace Wilma.Core.ViewModels
 
         public ReservationModel AddEmptyRow()
         {
-            // The negative Id marks the row as unsaved, which DeleteReservation relies on. With 2
-            // rows listed the new row gets Id -3.
-            var emptyId = Reservations.Count + 1;
+            // The negative Id marks the row as unsaved, which DeleteReservation relies on. The Id
+            // is below every listed Id, so with 2 rows listed the new row gets Id -3 or lower.
+            var lowestId = Reservations.Select(item => item.Id).DefaultIfEmpty(0).Min();
+            var emptyId = Math.Max(Reservations.Count, -lowestId) + 1;
             var newModel = new ReservationModel
             {
                 Id = -emptyId,
