@@ -143,6 +143,7 @@ namespace Wilma.Droid.Activities
                     // This assumes at least one absence type; an empty list throws here and ends
                     // in the catch toast.
                     autoCompleteReason.SetText(_absenceTypes[0].Caption, false);
+                    _selectedItem = _adapter.GetItem(0);
                     buttonSave.Enabled = true;
                 }
                 else
