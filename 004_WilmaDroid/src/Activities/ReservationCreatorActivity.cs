@@ -66,7 +66,7 @@ namespace Wilma.Droid.Activities
             Bundle bundle = savedInstanceState ?? Intent.Extras;
             _firstAvailableReservationDay = new DateTime(bundle.GetLong(PARAM_UNLOCKDATE));
 
-            // On recreation the view model state is restored rather than reset, and date dialogs
+            // On recreation the view model state is restored rather than reset, and date and time dialogs
             // that survived in the fragment manager get their callbacks attached again, because
             // the old handlers belonged to the destroyed instance.
             if (savedInstanceState != null)
@@ -89,6 +89,17 @@ namespace Wilma.Droid.Activities
                     {
                         endDatePicker.DateSelected += EndDateSelected;
                     }
+                }
+
+                var startTimePicker = SupportFragmentManager.FindFragmentByTag(TAG_STARTTIME) as WilmaTimePickerDialog;
+                if (startTimePicker != null)
+                {
+                    startTimePicker.TimeSelected += StartTimeSelected;
+                }
+                var endTimePicker = SupportFragmentManager.FindFragmentByTag(TAG_ENDTIME) as WilmaTimePickerDialog;
+                if (endTimePicker != null)
+                {
+                    endTimePicker.TimeSelected += EndTimeSelected;
                 }
             }
             else
