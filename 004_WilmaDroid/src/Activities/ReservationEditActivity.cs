@@ -273,6 +273,7 @@ namespace Wilma.Droid.Activities
                 if (string.IsNullOrEmpty(message))
                 {
                     Toast.MakeText(this, LocalizationHelper.GetLocalizedText("reservation_saved"), ToastLength.Short)!.Show();
+                    _failedSaves.RemoveAll(item => item?.Id == modelId || item?.Id == -modelId);
                     return;
                 }
                 else
