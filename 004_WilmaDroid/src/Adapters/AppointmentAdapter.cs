@@ -23,12 +23,16 @@ namespace Wilma.Droid.Adapters
             var view = convertView ?? (this.Context as Android.App.Activity).LayoutInflater.Inflate(Resource.Layout.item_appointment_detailed, parent, false);
             var model = base.GetItem(position);
 
-            // The background is only set, never reset, so a recycled row can keep the
-            // participating look of an earlier item.
+            // The background is set for participating items and cleared otherwise, so a
+            // recycled row does not keep the participating look of an earlier item.
             if (model.IsParticipating)
             {
                 view.Background = AndroidX.Core.Content.ContextCompat.GetDrawable(Context, Resource.Drawable.item_participating_background);
 
+            }
+            else
+            {
+                view.Background = null;
             }
             var textview = view.FindViewById<TextView>(Resource.Id.appointment_id_time_led_placeholder);
             updateTextView(textview ,model.TimeSingleRow);
