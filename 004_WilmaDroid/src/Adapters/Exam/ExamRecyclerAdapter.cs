@@ -108,7 +108,7 @@ namespace Wilma.Droid.Adapters.Exam
         string timestamp = ExamViewModel.ExamDateAndTime(exam.StartTime, exam.EndTime, exam.Timestamp);
         item.tvTimestamp.Text = timestamp;
         // The numeric grade wins; the verbal grade is used only when Grade is null or empty.
-        // tvGrade still shows only exam.Grade, while its visibility follows either grade.
+        // tvGrade shows the chosen grade, and its visibility follows either grade.
         string chosenGrade = string.IsNullOrEmpty(exam.Grade) ? exam.VerbalGrade : exam.Grade;
         // Screen-reader text joins the fields with line breaks; the grade label and value are left
         // empty when there is no grade.
@@ -129,7 +129,7 @@ namespace Wilma.Droid.Adapters.Exam
           item.tvText.SetTypeface(Typeface.Default, TypefaceStyle.Normal);
           item.tvTimestamp.SetTypeface(Typeface.Default, TypefaceStyle.Normal);
         }
-        item.tvGrade.Text = exam.Grade;
+        item.tvGrade.Text = chosenGrade;
         item.tvGrade.Visibility = string.IsNullOrEmpty(chosenGrade) ? ViewStates.Invisible : ViewStates.Visible;
 
         // The adapter is the click listener for every row, and the position is kept in Tag because
