@@ -371,6 +371,7 @@ public class GroupDetailsPagerAdapter  : FragmentStateAdapter
 
                 // Added on each resume and removed in OnPause, so only one handler is attached at
                 // a time.
+                mListView.ItemClick -= HomeworkItemClick;
                 mListView.ItemClick += HomeworkItemClick;
             }
             catch
