@@ -9,8 +9,8 @@ namespace Wilma.Droid.Adapters.Message;
 public class MessageListAdapter : BaseAdapter<MessageModel>, IFilterable
 {
     /// <summary>
-    /// Filled the first time a filter runs, and from then on it is the full set that every search
-    /// is matched against.
+    /// Filled the first time a filter runs after the list is created or refilled through AddAll,
+    /// and from then on it is the full set that every search is matched against.
     /// </summary>
     private List<MessageModel> _originalData;
     private readonly Activity _context;
@@ -49,6 +49,7 @@ public class MessageListAdapter : BaseAdapter<MessageModel>, IFilterable
     /// </summary>
     public void AddAll(IEnumerable<MessageModel> models)
     {
+        _originalData = null;
         _items?.Clear();
         _items?.AddRange(models);
         NotifyDataSetChanged();
@@ -116,7 +117,10 @@ public class MessageListAdapter : BaseAdapter<MessageModel>, IFilterable
             _adapter._originalData ??= _adapter._items;
             if (constraint is null)
             {
-                // A null constraint returns results with no values set.
+                // A null constraint returns the full set.
+                var allData = _adapter._originalData ?? new List<MessageModel>();
+                results.Values = FromArray<Java.Lang.Object>(allData.Select(r => r.ToJavaObject()).ToArray());
+                results.Count = allData.Count;
                 return results;
             }
 
@@ -146,12 +150,11 @@ public class MessageListAdapter : BaseAdapter<MessageModel>, IFilterable
         {
             using (var values = results.Values)
             {
-                // Unwrapping the values also disposes each holder; a null Values from a null
-                // constraint would fail here.
+                // Unwrapping the values also disposes each holder.
                 _adapter._items = values.ToArray<Java.Lang.Object>().Select(r => r.ToNetObject<MessageModel>()).ToList();
             }
             _adapter.NotifyDataSetChanged();
-            constraint.Dispose();
+            constraint?.Dispose();
             results.Dispose();
         }
 
