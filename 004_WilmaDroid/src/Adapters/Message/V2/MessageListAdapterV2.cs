@@ -26,8 +26,8 @@ public class MessageListAdapterV2 : RecyclerView.Adapter
     private readonly Typeface _normalTypeface;
     public bool IsSelectionMode { get; set; }
     /// <summary>
-    /// Holds adapter positions, not thread ids, so removing or inserting items does not move a
-    /// selection along with its thread.
+    /// Holds adapter positions, not thread ids; RemoveItem shifts them past the removed row and
+    /// UpdateData clears them.
     /// </summary>
     public List<int> SelectedPositions { get; } = new List<int>();
     public bool IsSingleSelection { get; set; } = true; // Change selection mode here
@@ -68,12 +68,13 @@ public class MessageListAdapterV2 : RecyclerView.Adapter
     }
 
     /// <summary>
-    /// Replaces the whole list; SelectedPositions is kept, so old positions stay selected against
-    /// the new items.
+    /// Replaces the whole list; SelectedPositions is cleared, since old positions do not match the
+    /// new items.
     /// </summary>
     public void UpdateData(List<MessageThreadModelV2> data)
     {
         _data.Clear();
+        SelectedPositions.Clear();
         UpdateDataInternal(data);
     }
 
@@ -181,6 +182,12 @@ public class MessageListAdapterV2 : RecyclerView.Adapter
         // The list shrinks at once while NotifyItemRemoved is posted, so positions from here on
         // already refer to the shorter list.
         _data.RemoveAt(index);
+        SelectedPositions.Remove(index);
+        for (var i = 0; i < SelectedPositions.Count; i++)
+        {
+            if (SelectedPositions[i] > index)
+                SelectedPositions[i]--;
+        }
 
         MainThread.BeginInvokeOnMainThread(() =>
         {
