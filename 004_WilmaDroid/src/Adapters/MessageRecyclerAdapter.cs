@@ -59,6 +59,7 @@ public class MessageListAdapter : BaseAdapter<MessageModel>, IFilterable
     /// </summary>
     public void AddAll(IEnumerable<MessageModel> models)
     {
+        _originalData = null;
         _items?.Clear();
         _items?.AddRange(models);
         NotifyDataSetChanged();
@@ -175,16 +176,23 @@ public class MessageListAdapter : BaseAdapter<MessageModel>, IFilterable
         protected override void PublishResults(ICharSequence? constraint, FilterResults results)
         {
             // Repack return data to match types _adapter._items expect which is List<MessageModel>
-            using (var tempData = results.Values)
+            if (results.Values == null)
             {
-                // ToNetObject disposes each holder as it unwraps it, so the result values cannot
-                // be read twice.
-                _adapter._items = tempData.ToArray<Java.Lang.Object>().Select(r => r.ToNetObject<MessageModel>()).ToList();
+                _adapter._items = _adapter._originalData ?? _adapter._items;
+            }
+            else
+            {
+                using (var tempData = results.Values)
+                {
+                    // ToNetObject disposes each holder as it unwraps it, so the result values cannot
+                    // be read twice.
+                    _adapter._items = tempData.ToArray<Java.Lang.Object>().Select(r => r.ToNetObject<MessageModel>()).ToList();
+                }
             }
             
             _adapter.NotifyDataSetChanged();
 
-            constraint.Dispose();
+            constraint?.Dispose();
             results.Dispose();
         }
     }
