@@ -166,6 +166,7 @@ namespace Android.Widget
         public void SetText(ICharSequence text) => TextFormatted = text;
         public void SetTextColor(Color color) => textColor = color;
         public void SetTextColor(ColorStateList colors) => textColor = new Color(colors.DefaultColor);
+        public ColorStateList TextColors => ColorStateList.ValueOf(textColor);
         public void SetTextSize([GeneratedEnum] ComplexUnitType unit, float size) { }
         public void SetTypeface(Typeface tf, [GeneratedEnum] TypefaceStyle style) => Typeface = tf;
         public void SetMaxLines(int maxLines) { }

@@ -16,6 +16,7 @@ namespace Wilma.Droid.Adapters
 	public class SelectUrlAdapter : ArrayAdapter<WilmaUrlEntityModel>
 	{
         Color? RedColor;
+        Android.Content.Res.ColorStateList DefaultUrlColors;
 
         public SelectUrlAdapter(Context context, IList<WilmaUrlEntityModel> items)
             : base(context, 0, items)
@@ -29,16 +30,20 @@ namespace Wilma.Droid.Adapters
 			var v = convertView ?? (Context as Activity).LayoutInflater.Inflate(Resource.Layout.UrlEntityItemView, parent, false);
 			var nameLabel = v.FindViewById<TextView>(Resource.Id.nameLabel);
             var urlLabel = v.FindViewById<TextView>(Resource.Id.urlLabel);
+            if (convertView == null && DefaultUrlColors == null)
+                DefaultUrlColors = urlLabel.TextColors;
 
 			var url = GetItem(position);
 
             nameLabel.Text = url.UrlEntity.Name;
             urlLabel.Text = url.UrlEntity.Url;
 
-            // Valid rows never reset the text colour, so a recycled view can keep red from an
+            // Valid rows restore the default text colour, since a recycled view can keep red from an
             // earlier invalid row.
             if (!url.IsUrlValid && RedColor.HasValue)
                 urlLabel.SetTextColor(RedColor.Value);
+            else if (DefaultUrlColors != null)
+                urlLabel.SetTextColor(DefaultUrlColors);
 
             return v;
         }
