@@ -118,6 +118,7 @@ namespace Wilma.Droid.Fragments
             var adapter = new AppointmentEnrollmentSelectionAdapter(Activity, customSpinnerItems);
 
             adapter.SetDropDownViewResource(Resource.Layout.Item_Spinner);
+            initialized = false;
             spinner.Adapter = adapter;
             if (_appointment.IsParticipating)
             {
