@@ -83,6 +83,7 @@ namespace AndroidX.Fragment.App
         public View View { get; internal set; }
         public string Tag { get; internal set; }
         public bool IsAdded { get; internal set; }
+        public bool IsResumed => lifecycle.Current == LifecycleState.Resumed;
         public bool IsVisible => IsAdded && View != null && View.Visibility == ViewStates.Visible;
         public bool HasOptionsMenu { get; set; }
         public Lifecycle.Lifecycle Lifecycle => lifecycle;

@@ -105,8 +105,11 @@ namespace Wilma.Droid.Fragments
 
                 // Subscribed after UpdatePage and removed in OnPause, so each resume adds exactly
                 // one handler and taps are ignored while loading.
-                if (mAdapter != null)
+                if (mAdapter != null && IsResumed)
+                {
+                    mAdapter.OnItemSelected -= OnItemSelected;
                     mAdapter.OnItemSelected += OnItemSelected;
+                }
             } catch (BaseException) { } catch (Exception ex) {
                 Crashes.TrackError(ex, new Dictionary<string, string>{
                     { "IsInitialized", WilmaApp.IsInitialized ? "true" : "false" },
