@@ -82,6 +82,7 @@ namespace Wilma.Droid.Fragments.FrontPage
             base.OnResume();
 
             _cancellationTokenSource = new CancellationTokenSource();
+            var cancellationToken = _cancellationTokenSource.Token;
 
             if (mReportAbsenceFab != null)
             {
@@ -100,6 +101,11 @@ namespace Wilma.Droid.Fragments.FrontPage
                 _isSurveyHidden = await _surveyViewModel.IsSurveyHidden();
             }
 
+            if (cancellationToken.IsCancellationRequested)
+            {
+                return;
+            }
+
             // Rebuilds the options menu, which ShowFormsDiscovery later searches for the forms
             // item.
             Activity.InvalidateMenu();
@@ -111,7 +117,7 @@ namespace Wilma.Droid.Fragments.FrontPage
             {
                 ToolbarText = selectedUser.Name;
                 _accountHeaderLayout.ContentDescription = $"{LocalizationHelper.GetLocalizedText("selected_user_text")}\r\n                    {selectedUser?.Name}";
-                await Refresh(_cancellationTokenSource.Token);
+                await Refresh(cancellationToken);
                 SetOnlineRequiredActionsOnConnectivityState(ConnectivityHelper.Instance.IsConnected);
                 // Must follow Refresh, because BuildPage creates new adapters and only the
                 // adapters present now receive click handlers.
@@ -974,6 +980,7 @@ namespace Wilma.Droid.Fragments.FrontPage
                 // Ensures there is a token for Show below. OnPause and OnDestroyView null the
                 // field, so it may be empty here.
                 _cancellationTokenSource ??= new CancellationTokenSource();
+                var cancellationToken = _cancellationTokenSource.Token;
 
                 // The key marks the tip as already seen, so it is shown at most once per that
                 // stored flag.
@@ -996,11 +1003,9 @@ namespace Wilma.Droid.Fragments.FrontPage
                     LocalizationHelper.GetLocalizedText("feature_discovery_text_1"),
                     "feature_discovery_survey_key");
 
-                // Reads _cancellationTokenSource when the posted action runs, not now. If OnPause
-                // has nulled it in between, the lambda sees null.
                 MainThread.BeginInvokeOnMainThread(() =>
                     FeatureDiscovery.Instance.CreateMessage(Activity, target)?.Show(
-                        _cancellationTokenSource.Token));
+                        cancellationToken));
             }
             catch (Exception ex)
             {
