@@ -101,6 +101,8 @@ public class MessageFolderFragment : WilmaFragment<IMessageListViewModel>
 		mNoMessagesBox = view.FindViewById<View>(Resource.Id.noMessagesBox)!;
 		_progressBar = view.FindViewById<ProgressBar>(Resource.Id.progressBar1)!;
 
+		_receiver ??= new SearchQueryReceiver(new EventHandler<string>(SearchChange));
+
 		// From Android 13 on, a runtime receiver has to state whether it is exported, so it is
 		// registered as NotExported.
 		if (Build.VERSION.SdkInt >= BuildVersionCodes.Tiramisu)
