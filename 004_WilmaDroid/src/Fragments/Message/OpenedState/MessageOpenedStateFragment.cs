@@ -144,21 +144,21 @@ namespace Wilma.Droid.Fragments.Message.OpenedState
 
             if (IsFragmentActive() == false) return;
             
-            // Once every page is loaded, the current data is only re-applied; no request goes out.
+            // Once every page is loaded, no request goes out and nothing is appended again.
             if (_pageNumber >= _maxPage)
             {
-                await SetData();
                 return;
             }
 
+            // Guards against overlapping loads from scrolling, tab changes and resume.
+            if (_isLoading || token.IsCancellationRequested)
+            {
+                return;
+            }
+
+            var tabChanged = false;
             try
             {
-                // Guards against overlapping loads from scrolling, tab changes and resume.
-                if (_isLoading || token.IsCancellationRequested)
-                {
-                    return;
-                }
-
                 _isLoading = true;
 
                 await MainThread.InvokeOnMainThreadAsync(() => _progressBar.Visibility = ViewStates.Visible);
@@ -170,7 +170,12 @@ namespace Wilma.Droid.Fragments.Message.OpenedState
                     _pageNumber = ++_pageNumber;
                 }
 
+                var requestedPage = _pageNumber;
                 await ViewModel.LoadOpenedStates(_pageNumber, _pageSize);
+
+                // A tab switch during the request resets paging; this page belongs to the old tab.
+                tabChanged = _pageNumber != requestedPage;
+                if (tabChanged) return;
                 
                 await SetData();
                 
@@ -197,16 +202,18 @@ namespace Wilma.Droid.Fragments.Message.OpenedState
             }
             finally
             {
-                // The finally block runs even on the early return above, so _isLoading is also
-                // cleared when loading was skipped.
+                // Runs only for a load that actually started, so _isLoading is cleared when it ends.
                 await MainThread.InvokeOnMainThreadAsync(() => _progressBar.Visibility = ViewStates.Gone);
                 _isLoading = false;
+                if (tabChanged && _cancellationTokenSource != null)
+                {
+                    await LoadItemsAsync(_cancellationTokenSource.Token);
+                }
             }
         }
         
         /// <summary>
-        /// Appends the current view-model page to the adapter and toggles the list and empty text;
-        /// called again at the end of data, it appends the same items once more.
+        /// Appends the current view-model page to the adapter and toggles the list and empty text.
         /// </summary>
         private async Task SetData()
         {
