@@ -292,7 +292,7 @@ public class MessageThreadViewFragment : WilmaFragment<IMessageThreadViewModelV2
         catch (Exception e)
         {
             Crashes.TrackError(e);
-            if (!IsFragmentActive(_viewCancellationTokenSource.Token))
+            if (_viewCancellationTokenSource == null || !IsFragmentActive(_viewCancellationTokenSource.Token))
                 return;
             Toast.MakeText(RequireContext(), Resource.String.something_went_wrong_try_again_later, ToastLength.Short)
                 ?.Show();
@@ -955,9 +955,11 @@ public class MessageThreadViewFragment : WilmaFragment<IMessageThreadViewModelV2
         try
         {
             await  ViewModel.Reply(_editText.Text, token);
-            if (token.IsCancellationRequested) return;
-            if (!IsFragmentActive(token))
+            if (token.IsCancellationRequested || !IsFragmentActive(token))
+            {
+                _isSending = false;
                 return;
+            }
             await CreatePage(token);
             _editText.Text = "";
             _isSending = false;
@@ -968,11 +970,11 @@ public class MessageThreadViewFragment : WilmaFragment<IMessageThreadViewModelV2
         }
         catch (Exception exc)
         {
+            _isSending = false;
             if (!IsFragmentActive(token))
                 return;
             Crashes.TrackError(exc);
             MessageHelper.ShowErrorMessage(RequireActivity(), Resource.Drawable.round_error_outline_24, LocalizationHelper.GetLocalizedText("SendMessageFailed"), ToastLength.Long);
-            _isSending = false;
         }
     }
 
