@@ -66,8 +66,8 @@ public class MessageViewPagerFragmentV2 : WilmaFragment, IMenuProvider
             mCreateMessageButton = v.FindViewById<Google.Android.Material.FloatingActionButton.FloatingActionButton>(Resource.Id.messageAddNewMessageButton);
             mCreateMessageButton.Click += CreateMessageButton_Click;
 
-            // Sets the starting state here; after that, only connectivity events raised while
-            // resumed change it.
+            // Sets the starting state here; after that, OnResume refreshes it and connectivity
+            // events raised while resumed change it.
             mCreateMessageButton.Enabled = ConnectivityHelper.Instance.IsConnected;
             // Keeps three pages on each side alive, so switching between nearby folders does not
             // recreate their fragments.
@@ -170,6 +170,10 @@ public class MessageViewPagerFragmentV2 : WilmaFragment, IMenuProvider
             // Subscribed in OnResume and unsubscribed in OnPause, so the button is only updated
             // while the fragment is in the foreground.
             ConnectivityHelper.Instance.ConnectivityChanged += _instance_ConnectivityChanged;
+            if (mCreateMessageButton != null)
+            {
+                mCreateMessageButton.Enabled = ConnectivityHelper.Instance.IsConnected;
+            }
         }
         
 
