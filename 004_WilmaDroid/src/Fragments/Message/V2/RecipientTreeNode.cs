@@ -58,7 +58,8 @@ public class RecipientTreeNode
             // If joinedParent is true, children are attached to the given parent instead of this
             // node, which flattens one level of grouping.
             root.Children = node.Children?.Select(child =>
-                ConvertToTreeNodes(child, joinedParent ? parent : root, joinedParent, currentLevel + 1, maxLevel)).ToList();
+                ConvertToTreeNodes(child, joinedParent ? parent : root, joinedParent, currentLevel + 1, maxLevel)).ToList()
+                ?? new List<RecipientTreeNode>();
         }
         else
         {
