@@ -217,9 +217,15 @@ public class RecipientTreeViewFragment : WilmaFragment<IRecipientViewModel>, IMe
         // Cancels any load still running from an earlier resume before a new token is issued.
         _cancellationTokenSource?.Cancel();
         _cancellationTokenSource = new CancellationTokenSource();
+        var token = _cancellationTokenSource.Token;
 
-        await RunTaskWithErrorHandling(RefreshRecipientsAsync(false, _cancellationTokenSource.Token),
-            _cancellationTokenSource.Token, nameof(OnResume));
+        await RunTaskWithErrorHandling(RefreshRecipientsAsync(false, token),
+            token, nameof(OnResume));
+
+        if (token.IsCancellationRequested)
+        {
+            return;
+        }
 
         // Listeners are registered only after the first load completes, so chips and
         // pull-to-refresh cannot act on an empty tree.
@@ -408,12 +414,10 @@ public class RecipientTreeViewFragment : WilmaFragment<IRecipientViewModel>, IMe
     private void UpdateChipVisibilityBasedOnCurrentNodes()
     {
         // True when any chip other than Clear is visible. This is used to see whether the chip row
-        // has just appeared.
+        // is shown.
         bool GetChipVisibility() => _chipAll.Visibility == ViewStates.Visible
                                     || _chipStudents.Visibility == ViewStates.Visible
                                     || _chipGuardians.Visibility == ViewStates.Visible;
-
-        var oldChipVisibility = GetChipVisibility();
 
         var all = false;
         var groups = false;
@@ -472,9 +476,9 @@ public class RecipientTreeViewFragment : WilmaFragment<IRecipientViewModel>, IMe
             _flexboxLayout.AlignItems = AlignItems.Center;
         }
 
-        // The list is moved below the chips only when they change from hidden to shown. In every
-        // other case, including chips that stay visible, the list goes back to the parent top.
-        if (!oldChipVisibility && newChipVisibility)
+        // The list is placed below the chips whenever they are shown. Otherwise the list goes back
+        // to the parent top.
+        if (newChipVisibility)
         {
             _modifiedConstraintSet.ApplyTo(_constraintLayout);
         }
@@ -875,5 +879,6 @@ public class RecipientTreeViewFragment : WilmaFragment<IRecipientViewModel>, IMe
         // redrawn.
         UpdateNodeSelectionStates();
         _adapter.UpdateNodes(_currentNodes);
+        RefreshUi();
     }
 }
