@@ -263,8 +263,8 @@ namespace Wilma.Droid.Fragments
             if (StudentID > 0)
             {
                 // The cached value is passed as the fallback for a failed server fetch.
-                // ConfigureAwait(false) means the following lines may run off the UI thread.
-                var cache = await ViewModel.GetStudentLessonNotesFromCache(StudentID).ConfigureAwait(false);
+                // Awaiting on the captured context keeps the following lines on the UI thread.
+                var cache = await ViewModel.GetStudentLessonNotesFromCache(StudentID);
                 data = await this.FetchDataWithErrorHandling<LessonNoteList>(() => ViewModel.GetStudentLessonNotesFromServer(StudentID), cache, ctx, nameof(this.UpdateData));
                 _lessonNotes = data;
                 mAdapter.SetNotes(_lessonNotes?.Observations);
@@ -494,7 +494,7 @@ namespace Wilma.Droid.Fragments
             {
                 // Old reselection values are cleared before the result is read, so a success does
                 // not reopen multiselection on the next resume.
-                Array.Clear(_preSelected);
+                _preSelected = Array.Empty<int>();
             }
 
             if (p0 is not ActivityResult ar)
