@@ -227,6 +227,7 @@ namespace Wilma.Droid.Fragments
 					await ViewModel.SessionService.TrySetInitialRoleAsync();
 
 				}
+				if (!IsResumed) { return; }
 				_cancellationTokenSource = new CancellationTokenSource();
 				var cancellationToken = _cancellationTokenSource.Token;
 
@@ -306,15 +307,15 @@ namespace Wilma.Droid.Fragments
 			var model = await FetchDataWithErrorHandling(() => ViewModel.GetWeekScheduleAsync(mScheduleDate), cachedData, token, nameof(BuildLandscapePage));
 
 
-			// The old grid is cleared before the cancellation check, so a stale page is never left
+			// If the user has navigated away from the page while the data was being fetched, return.
+			if (token.IsCancellationRequested) { return; }
+
+			// The old grid is cleared before the new one is drawn, so a stale page is never left
 			// on screen.
 			if (mHorizontalContainer.ChildCount > 0)
 			{
 				mHorizontalContainer.RemoveAllViews();
 			}
-
-			// If the user has navigated away from the page while the data was being fetched, return.
-			if (_cancellationTokenSource.IsCancellationRequested) { return; }
 
 
 			if (model.Any())
@@ -363,7 +364,7 @@ namespace Wilma.Droid.Fragments
 			var dailyModel = await FetchDataWithErrorHandling(() => ViewModel.GetSingleDayScheduleAsync(mScheduleDate), cachedData, token, nameof(BuildPortraitPage));
 
 			// If the user has navigated away from the page while the data was being fetched, return.
-			if (_cancellationTokenSource.IsCancellationRequested) { return; }
+			if (token.IsCancellationRequested) { return; }
 
 
 			// Even an empty result leaves the adapter's previous rows in place. Those rows are
@@ -435,7 +436,7 @@ namespace Wilma.Droid.Fragments
 			_dateArrowRight.Click -= DateArrowRight_Click;
 			// Cancelling here makes any load still in progress stop after its next await once the
 			// screen is left.
-			_cancellationTokenSource.Cancel();
+			_cancellationTokenSource?.Cancel();
 			base.OnPause();
 		}
 
