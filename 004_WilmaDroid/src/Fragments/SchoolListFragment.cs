@@ -62,7 +62,7 @@ namespace Wilma.Droid.Fragments
         public override void OnViewCreated(View view, Bundle? savedInstanceState)
         {
             base.OnViewCreated(view, savedInstanceState);
-            if (Activity is IOnApplyWindowInsetsListener listener)
+            if (mListView != null && Activity is IOnApplyWindowInsetsListener listener)
             {
                 ViewCompat.SetOnApplyWindowInsetsListener(mListView, listener);
             }
