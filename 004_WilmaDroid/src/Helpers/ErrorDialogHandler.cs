@@ -69,11 +69,11 @@ namespace Wilma.Droid.Helpers
                     // versions use the overload that takes a context.
                     if ((int)Build.VERSION.SdkInt < 23)
                     {
-                        errorId.SetTextAppearance(activity, 2131952113);
+                        errorId.SetTextAppearance(activity, Resource.Style.ErrorIdTextAppearance_Compat);
                     }
                     else
                     {
-                        errorId.SetTextAppearance(2131951667);
+                        errorId.SetTextAppearance(Resource.Style.ErrorIdTextAppearance);
                     }
 
                     errorId.SetTextSize(ComplexUnitType.Sp, 12);
