@@ -71,7 +71,7 @@ public static class DiscussionThreadViewJsonMappers
                 RoleType = x.RoleType
             }).ToList() ?? new List<MinimalRecipientModel>(),
 
-            Sender = input.Author.Label,
+            Sender = input.Author?.Label,
             MessageIdList = input.Messages?.Select(x => x.Id).ToList() ?? new List<long>(),
             LastReadMessageId = input.LastReadMessageId,
             LatestMessageId = input.LatestMessageId,
