@@ -329,7 +329,7 @@ public class ContactService : IContactService
                         SupervisorID = string.IsNullOrEmpty(item.SupervisorID) ? 0 : int.Parse(item.SupervisorID)
                     }));
 
-                if (classGroup.Contacts.Any())
+                if (classGroup.Contacts.Any() && !response1.Contains(classGroup))
                 {
                     response1.Add(classGroup);
                 }
@@ -353,7 +353,7 @@ public class ContactService : IContactService
                         Caption = item.Caption
                     }));
 
-                if (assignmentGroup.Contacts.Any())
+                if (assignmentGroup.Contacts.Any() && !response1.Contains(assignmentGroup))
                 {
                     response1.Add(assignmentGroup);
                 }
@@ -379,7 +379,7 @@ public class ContactService : IContactService
                             Caption = item.Caption
                         }));
 
-                if (assignmentGroup2.Contacts.Any())
+                if (assignmentGroup2.Contacts.Any() && !response1.Contains(assignmentGroup2))
                 {
                     response1.Add(assignmentGroup2);
                 }
