@@ -114,7 +114,8 @@ public class MessageService : IMessageService
 		// A message that is still unread when opened lowers the cached count by one. For example,
 		// a cached 3 becomes 2. Nothing stops this from going below zero or from lowering it again
 		// when the same message is fetched twice.
-		if (messageContent?.Unread == true)
+		if (messageContent?.Unread == true
+			&& await _unreadMessageCountCache.GetCreatedAt(UnreadMessagesKey(userModel)) is not null)
 		{
 			var unreadMessageCount = await _unreadMessageCountCache.Get(UnreadMessagesKey(userModel));
 			await _unreadMessageCountCache.Insert(UnreadMessagesKey(userModel), unreadMessageCount - 1, UnreadCacheTimeSpan);
