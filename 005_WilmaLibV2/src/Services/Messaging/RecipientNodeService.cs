@@ -105,7 +105,7 @@ namespace Wilma.Lib.V2.Services.Messaging
 					schoolNode.AddChild(new Node(LocalizationHelper.GetLocalizedRecipientNode(RecipientNodeType.PrimusGroup), string.Empty, RecipientNodeType.PrimusGroup, string.Empty, string.Empty));
 
 					Node classNode = new Node(LocalizationHelper.GetLocalizedRecipientNode(RecipientNodeType.StudentGroup), string.Empty, RecipientNodeType.StudentGroup, string.Empty, string.Empty);
-					foreach (Record classGroupRecord in school.ClassRecords)
+					foreach (Record classGroupRecord in school.ClassRecords ?? [])
 						classNode.AddChild(new Node(classGroupRecord.Caption, classGroupRecord.Id.ToString(), RecipientNodeType.Class, "", ""));
 					schoolNode.AddChild(classNode);
 				}
