@@ -23,7 +23,7 @@ public class WilmaMigrationService : IWilmaMigrationService
     /// </summary>
     public async Task<MigrationResult> ValidateAndUpdateAccount(UserAccountModel userAccount)
     {
-        var wilmaUrlEntities = await _wilmaServerService.FetchWilmaList();
+        var wilmaUrlEntities = await FetchWilmaServers();
         return await ValidateAndUpdateAccount(userAccount, wilmaUrlEntities);
     }
 
@@ -45,6 +45,8 @@ public class WilmaMigrationService : IWilmaMigrationService
             // keyed by address and username.
             var oldId = UserAccountModel.CreateId(userAccount.WilmaUrl, userAccount.Username);
             var migrationResult = new MigrationResult { OldAccount = userAccount };
+            var oldUrl = userAccount.WilmaUrl;
+            var oldLoginStatus = userAccount.LoginStatus;
 
             // Update account with new URL
             userAccount.WilmaUrl = migratedAddress.Url;
@@ -53,8 +55,18 @@ public class WilmaMigrationService : IWilmaMigrationService
 
             // Removing before adding keeps the store from holding both the old and the new key for
             // one account.
-            await _userAccountManager.Remove(oldId);
-            await _userAccountManager.AddOrUpdate(userAccount);
+            try
+            {
+                await _userAccountManager.Remove(oldId);
+                await _userAccountManager.AddOrUpdate(userAccount);
+            }
+            catch
+            {
+                userAccount.WilmaUrl = oldUrl;
+                userAccount.LoginStatus = oldLoginStatus;
+                await _userAccountManager.AddOrUpdate(userAccount);
+                throw;
+            }
 
             migrationResult.NewAccount = userAccount;
             migrationResult.Migrated = true;
