@@ -421,6 +421,7 @@ namespace Android.Widget
         public ListView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
         public Drawable Divider { get; set; }
+        public int DividerHeight { get; set; }
     }
 
     // Lists the group rows, each followed by its children while expanded; tapping a group row

@@ -50,7 +50,12 @@ namespace WilmaToolkit.Droid.V2.Widgets
                 }
             }
 
-            // Only row heights are added up; dividers and padding are not counted in this total.
+            if (Adapter.Count > 1)
+            {
+                totalHeightMeasure += DividerHeight * (Adapter.Count - 1);
+            }
+
+            // Row heights and divider heights are added up; padding is not counted in this total.
             int totalHeightWithDividers = MeasureSpec.MakeMeasureSpec(totalHeightMeasure, MeasureSpecMode.Exactly);
             base.OnMeasure(widthMeasureSpec, totalHeightWithDividers);
 
