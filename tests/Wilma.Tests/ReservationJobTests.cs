@@ -102,6 +102,17 @@ public class ReservationJobTests
         Assert.Contains("0: 07:45 | 11:30", edited);
         Assert.Contains("1: 12:00 | 15:30", edited);
 
+        // A row added after an unsaved one is deleted takes its own times.
+        app.Do("tap add_reservation_row");
+        app.Do("tap add_reservation_row");
+        app.Do("item 2 reservation_edit_list reservationDeleteBtn");
+        app.Do("tap add_reservation_row");
+        app.Do("item 3 reservation_edit_list reservationStartTimeContainer");
+        app.Do("pick 16:00");
+        var added = app.Do("dialog OK");
+        Assert.Contains("2: 00:00 | 00:00", added);
+        Assert.Contains("3: 16:00 | 00:00", added);
+
         Assert.Contains("[reservations_Tekstikentt채] 07:45 - 11:30\n12:00 - 15:30", app.Do("back"));
     }
 
@@ -169,6 +180,13 @@ public class ReservationJobTests
         var again = app.Do("tap myFab");
         Assert.Contains("[textview_absencereason] Reason Holiday", again);
         Assert.DoesNotContain("[autocomplete_absence_reason]", again);
+
+        // Saving at once reports the reason the form starts with.
+        Web.Store.DaycareAbsences.RemoveAt(Web.Store.DaycareAbsences.Count - 1);
+        app.Do("back");
+        app.Do("tap myFab");
+        Assert.Contains("[textview_absencereason] Reason Illness", app.Do("tap button_save"));
+        Web.Store.DaycareAbsences.RemoveAt(Web.Store.DaycareAbsences.Count - 1);
     }
 
     [Fact]
