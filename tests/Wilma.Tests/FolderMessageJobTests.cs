@@ -8,7 +8,7 @@ using IMessageViewModel = Wilma.Core.ViewModels.Contracts.Messaging.V1.IMessageV
 namespace Wilma.Tests;
 
 /// <summary>
-/// Step 9: the folder mailbox and appointment enrolment, from the console host, signed in as the
+/// The folder mailbox and appointment enrolment, from the console host, signed in as the
 /// guardian (whose roles use the folder mailbox); what is sent is checked in the replacement's store.
 /// </summary>
 public class FolderMessageJobTests

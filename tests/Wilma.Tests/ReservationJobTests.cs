@@ -6,7 +6,7 @@ using Wilma.Lib.V2.Exceptions;
 namespace Wilma.Tests;
 
 /// <summary>
-/// Step 12: daycare reservations and absences from the screens, through the console host, on the
+/// Daycare reservations and absences from the screens, through the console host, on the
 /// seed's child Emil (reservations from today+1 are editable; the agreement is 160 hours a month).
 /// </summary>
 public class ReservationJobTests

@@ -14,7 +14,7 @@ namespace Wilma.Tests;
 /// The timetable, courses, exams and announcements, each opened from the drawer through the
 /// console host as a teacher or a pupil uses them.
 /// </summary>
-public class Step8SectionJobTests
+public class SectionJobTests
 {
     private static readonly DateTime Monday = DateTime.Today.AddDays(7 - ((int)DateTime.Today.DayOfWeek + 6) % 7);
 
