@@ -5,7 +5,7 @@ using Java.Interop;
 
 namespace Android.OS
 {
-    public enum BuildVersionCodes { M = 23, N = 24, O = 26, P = 28, Tiramisu = 33 }
+    public enum BuildVersionCodes { M = 23, N = 24, O = 26, P = 28, R = 30, Tiramisu = 33 }
 
     public class Build : Java.Lang.Object
     {

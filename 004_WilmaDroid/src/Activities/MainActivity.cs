@@ -275,17 +275,17 @@ namespace Wilma.Droid.Activities
             {
                 // The runtime permission for notifications exists only from API 33, which also
                 // makes the later version checks always pass.
-                if ((int)Build.VERSION.SdkInt < 33) return;
+                if (Build.VERSION.SdkInt < BuildVersionCodes.Tiramisu) return;
                 var manager = (NotificationManager)GetSystemService(NotificationService);
                 if (manager == null) return;
 
                 var enabled = true;
-                if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.N)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
                 {
                     enabled = manager.AreNotificationsEnabled();
                 }
                 if (enabled) return;
-                if ((int)Build.VERSION.SdkInt < (int)BuildVersionCodes.M) return;
+                if (Build.VERSION.SdkInt < BuildVersionCodes.M) return;
                 
                 // The prompt is only shown when no rationale is due; otherwise nothing is
                 // requested here.

@@ -67,7 +67,7 @@ namespace Wilma.Droid.Helpers
 
                     // The one-argument SetTextAppearance exists only from API 23, so older
                     // versions use the overload that takes a context.
-                    if ((int)Build.VERSION.SdkInt < 23)
+                    if (Build.VERSION.SdkInt < BuildVersionCodes.M)
                     {
                         errorId.SetTextAppearance(activity, Resource.Style.ErrorIdTextAppearance_Compat);
                     }

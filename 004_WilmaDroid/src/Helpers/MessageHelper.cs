@@ -39,7 +39,7 @@ namespace Wilma.Droid.Helpers
                 var notificationView = LayoutInflater.From(activity).Inflate(Resource.Layout.toast_notification,
                     null); // Doesn't need root
 
-                if ((int)Build.VERSION.SdkInt >= 30)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.R)
                 {
                     // If that view is missing, the window's root view is used. If both are
                     // missing, the event is logged and nothing is shown.
@@ -78,7 +78,7 @@ namespace Wilma.Droid.Helpers
 
             try
             {
-                if ((int)Build.VERSION.SdkInt >= 30)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.R)
                 {
                     // RequireView throws when the fragment has no view yet. The catch below
                     // records that and shows nothing.

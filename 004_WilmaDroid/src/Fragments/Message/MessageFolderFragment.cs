@@ -216,7 +216,6 @@ public class MessageFolderFragment : WilmaFragment<IMessageListViewModel>
 					nameof(OnResume)
 				);
 
-				_ = mFolder;
 				token.ThrowIfCancellationRequested();
 
 				// Only add new messages if their count differs from what's already displayed
