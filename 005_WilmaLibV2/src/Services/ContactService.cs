@@ -254,7 +254,7 @@ public class ContactService : IContactService
     {
         var contactGroupContainer = new ContactGroupContainer();
 
-        var response1 = new List<ContactGroup>();
+        var contactGroups = new List<ContactGroup>();
 
         if (response == null)
         {
@@ -288,7 +288,7 @@ public class ContactService : IContactService
 
             if (guardiansGroup.Contacts.Any())
             {
-                response1.Add(guardiansGroup);
+                contactGroups.Add(guardiansGroup);
             }
         }
 
@@ -309,7 +309,7 @@ public class ContactService : IContactService
 
                 // Reuses a classes group already in the list for this school, so a school listed
                 // in several index records gathers its classes in one group.
-                var classGroup = response1.FirstOrDefault(x => x.Type == ContactGroupType.Classes && x.SchoolId.Equals(schoolId)) ??
+                var classGroup = contactGroups.FirstOrDefault(x => x.Type == ContactGroupType.Classes && x.SchoolId.Equals(schoolId)) ??
                            new ContactGroup
                            {
                                SchoolId = schoolId,
@@ -329,13 +329,13 @@ public class ContactService : IContactService
                         SupervisorID = string.IsNullOrEmpty(item.SupervisorID) ? 0 : int.Parse(item.SupervisorID)
                     }));
 
-                if (classGroup.Contacts.Any() && !response1.Contains(classGroup))
+                if (classGroup.Contacts.Any() && !contactGroups.Contains(classGroup))
                 {
-                    response1.Add(classGroup);
+                    contactGroups.Add(classGroup);
                 }
 
                 // Same lookup as for classes, keyed by the teachers type and this school.
-                var assignmentGroup = response1.FirstOrDefault(x =>
+                var teacherGroup = contactGroups.FirstOrDefault(x =>
                     x.Type == ContactGroupType.Teachers && x.SchoolId.Equals(schoolId)) ??
                            new ContactGroup
                            {
@@ -343,7 +343,7 @@ public class ContactService : IContactService
                                Contacts = new List<IContact>(),
                                Type = ContactGroupType.Teachers
                            };
-                assignmentGroup.Contacts.AddRange(indexRecord.TeacherRecords
+                teacherGroup.Contacts.AddRange(indexRecord.TeacherRecords
                     .EmptyIfNull()
                     .Where(item => item != null && item.AllowTeacher != null)
                     .Select(item => new ContactTeacher
@@ -353,13 +353,13 @@ public class ContactService : IContactService
                         Caption = item.Caption
                     }));
 
-                if (assignmentGroup.Contacts.Any() && !response1.Contains(assignmentGroup))
+                if (teacherGroup.Contacts.Any() && !contactGroups.Contains(teacherGroup))
                 {
-                    response1.Add(assignmentGroup);
+                    contactGroups.Add(teacherGroup);
                 }
 
                 // Same lookup as for classes, keyed by the personnel type and this school.
-                var assignmentGroup2 = response1.FirstOrDefault(x =>
+                var personnelGroup = contactGroups.FirstOrDefault(x =>
                     x.Type == ContactGroupType.Personnel && x.SchoolId.Equals(schoolId)) ??
                            new ContactGroup
                            {
@@ -368,7 +368,7 @@ public class ContactService : IContactService
                                Type = ContactGroupType.Personnel
                            };
 
-                assignmentGroup2.Contacts.AddRange(
+                personnelGroup.Contacts.AddRange(
                     indexRecord.PersonnelRecords
                         .EmptyIfNull()
                         .Where(item => item != null && item.AllowPersonnel != null)
@@ -379,14 +379,14 @@ public class ContactService : IContactService
                             Caption = item.Caption
                         }));
 
-                if (assignmentGroup2.Contacts.Any() && !response1.Contains(assignmentGroup2))
+                if (personnelGroup.Contacts.Any() && !contactGroups.Contains(personnelGroup))
                 {
-                    response1.Add(assignmentGroup2);
+                    contactGroups.Add(personnelGroup);
                 }
             }
         }
 
-        contactGroupContainer.ContactGroups = response1;
+        contactGroupContainer.ContactGroups = contactGroups;
         contactGroupContainer.SchoolIdNameDictionary = schoolNameDictionary;
 
         return contactGroupContainer;
