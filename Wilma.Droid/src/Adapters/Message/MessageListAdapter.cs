@@ -44,8 +44,8 @@ public class MessageListAdapter : BaseAdapter<MessageModel>, IFilterable
     }
 
     /// <summary>
-    /// Clears and refills _items in place, which is also the list _originalData points to once a
-    /// filter has run, as long as no filtered list has replaced _items.
+    /// Clears and refills _items in place and drops the full set kept for searches, so the next
+    /// filter matches against the new items.
     /// </summary>
     public void AddAll(IEnumerable<MessageModel> models)
     {
