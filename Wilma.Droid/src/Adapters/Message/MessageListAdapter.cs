@@ -118,13 +118,9 @@ public class MessageListAdapter : BaseAdapter<MessageModel>, IFilterable
             if (constraint is null)
             {
                 // A null constraint returns the full set.
-                var allData = _adapter._originalData ?? new List<MessageModel>();
-                results.Values = FromArray<Java.Lang.Object>(allData.Select(r => r.ToJavaObject()).ToArray());
-                results.Count = allData.Count;
-                return results;
+                filteredDataList.AddRange(_adapter._originalData ?? []);
             }
-
-            if (_adapter._originalData != null && _adapter._originalData.Any())
+            else if (_adapter._originalData != null && _adapter._originalData.Any())
             {
                 // A message matches when its subject contains the text, its sender starts with it,
                 // or its formatted date contains it, ignoring case. A null subject or sender
@@ -141,7 +137,7 @@ public class MessageListAdapter : BaseAdapter<MessageModel>, IFilterable
             // filter results.
             results.Values = FromArray<Java.Lang.Object>(filteredDataList.Select(r => r.ToJavaObject()).ToArray());
             results.Count = filteredDataList.Count;
-            constraint.Dispose();
+            constraint?.Dispose();
 
             return results;
         }
