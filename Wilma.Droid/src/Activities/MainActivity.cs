@@ -251,17 +251,17 @@ namespace Wilma.Droid.Activities
         {
             try
             {
-                // The value is removed from the old store before it is written to the new one, so
-                // a failed write loses the stored accounts; an empty value leaves both stores
-                // untouched.
+                // The value is removed from the old store only once it is written to the new one,
+                // so a failed write keeps the stored accounts for the next start; an empty value
+                // leaves both stores untouched.
                 var value = await LegacySecureStorage.GetAsync("UserAccountStorageKey");
                 if (string.IsNullOrEmpty(value))
                 {
                     return;
                 }
 
-                LegacySecureStorage.Remove("UserAccountStorageKey");
                 await SecureStorage.SetAsync("UserAccountStorageKey", value);
+                LegacySecureStorage.Remove("UserAccountStorageKey");
             }
             catch(Exception e)
             {
@@ -694,16 +694,16 @@ namespace Wilma.Droid.Activities
 
         /// <summary>
         /// async void: exceptions here are not observed by the caller. ConfigureAwait(false) may
-        /// resume off the UI thread, so fragment changes are posted to it.
+        /// resume off the UI thread, so the drawer header and fragment changes are posted to it.
         /// </summary>
         public async void OnAccountChanged(UserModel selectedAccount)
         {
             await ViewModel.RefreshRolePhotosFromCache().ConfigureAwait(false);
             await ViewModel.SessionService.SetSelectedUserAsync(selectedAccount).ConfigureAwait(false);
-            mNavigationDrawerFragment.InitHeader();
 
             RunOnUiThread(()=>
             {
+                mNavigationDrawerFragment.InitHeader();
                 // clear is true so the current section is rebuilt for the new account even though
                 // its name has not changed.
                 SelectMainFragment(_lastFragmentTitleSelected, true);
