@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Wilma.Core.Services.Contracts;
 using Wilma.Core.ViewModels.Contracts;
@@ -138,11 +139,13 @@ namespace Wilma.Core.ViewModels
 
         private async Task LoginWithMigration(UserAccountModel userAccountModel)
         {
-            // The 5-second limit does not cancel the login; if it runs late it keeps going and
-            // later reassigns LoginStatus on the same account.
+            // The 5-second limit does not stop the login; if it runs late it keeps going, and once
+            // the account is migrated its token is cancelled so that it leaves LoginStatus to the
+            // new login.
             var timeoutTask = Task.Delay(TimeSpan.FromSeconds(5));
+            var originalLogin = new CancellationTokenSource();
 
-            Task loginTask = LoginFunction(userAccountModel, shouldThrow: true);
+            Task loginTask = LoginFunction(userAccountModel, shouldThrow: true, originalLogin.Token);
 
             await Task.WhenAny(loginTask, timeoutTask);
 
@@ -164,6 +167,7 @@ namespace Wilma.Core.ViewModels
 
                 if (migrationResult.Migrated)
                 {
+                    originalLogin.Cancel();
                     await LoginFunction(userAccountModel, shouldThrow: true);
                 }
                 else
@@ -179,9 +183,10 @@ namespace Wilma.Core.ViewModels
 
         /// <summary>
         /// Maps each sign-in failure to a LoginStatus on the account; only no-response and
-        /// invalid-response errors honour shouldThrow, and unknown errors always rethrow.
+        /// invalid-response errors honour shouldThrow, and unknown errors always rethrow. A login
+        /// whose token is cancelled has been replaced by a later one and sets no status.
         /// </summary>
-        private async Task LoginFunction(UserAccountModel offlineAccount, bool shouldThrow)
+        private async Task LoginFunction(UserAccountModel offlineAccount, bool shouldThrow, CancellationToken replaced = default)
         {
             try
             {
@@ -191,6 +196,9 @@ namespace Wilma.Core.ViewModels
                 // cleared before the account is used further.
                 await HandlerMfaStatus(reloggedUserAccount);
                 await _pushNotificationService.Subscribe(reloggedUserAccount);
+            }
+            catch (Exception) when (replaced.IsCancellationRequested)
+            {
             }
             catch (LoginFailedException)
             {
