@@ -85,7 +85,9 @@ namespace Wilma.Droid.Activities
                 // shown there.
                 if (_selectedEvents is null)
                     _timestampTextView.Text = _lessonNote.TimeStamp.ToString("dd.MM.yyyy HH:mm");
-                LoadUIData();
+                // The fields are filled once, so a screen started again keeps the user's edits.
+                if (_typeSpinnerAdapter is null)
+                    LoadUIData();
             }
             catch (Exception e)
             { Crashes.TrackError(e); }
@@ -148,7 +150,7 @@ namespace Wilma.Droid.Activities
             _typeSpinnerAdapter = new ObservationTypeSpinnerAdapter(
                         this,
                     isCreatingNewEvent ? (IList<ObservationTypeModel>)ViewModel.ObservationTypes : _selectedEvents.ObservationTypes,
-                        2131493111,
+                        Resource.Layout.observation_type_spinner_item,
                         Resource.Id.text1
                     );
 
@@ -157,7 +159,7 @@ namespace Wilma.Droid.Activities
             _otherTypeSpinnerAdapter = new ObservationOtherTypeSpinnerAdapter(
                         this,
                     isCreatingNewEvent ? (IList<OtherTypeModel>)ViewModel.OtherTypes : _selectedEvents.OtherTypes,
-                        2131493111,
+                        Resource.Layout.observation_type_spinner_item,
                         Resource.Id.text1
                     );
 

@@ -43,7 +43,7 @@ namespace Wilma.Droid.Helpers
                 {
                     // If that view is missing, the window's root view is used. If both are
                     // missing, the event is logged and nothing is shown.
-                    var view = activity.FindViewById<View>(2131297271) ?? activity?.Window?.DecorView.RootView;
+                    var view = activity.FindViewById<View>(Resource.Id.MainView) ?? activity?.Window?.DecorView.RootView;
                     if (view != null)
                     {
                         ShowSnackBar(iconResourceId, message, activity, view);
@@ -168,7 +168,7 @@ namespace Wilma.Droid.Helpers
         /// </summary>
         private static void ShowToast(int iconResourceId, string message, ToastLength toastLength, View layout, Android.App.Activity activity)
         {
-            var image = layout.FindViewById<ImageView>(2131296689);
+            var image = layout.FindViewById<ImageView>(Resource.Id.toast_icon);
             image.SetImageResource(iconResourceId);
             var text = layout.FindViewById<TextView>(Resource.Id.toast_text);
             text.Text = message;
