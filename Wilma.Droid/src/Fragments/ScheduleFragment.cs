@@ -78,6 +78,10 @@ namespace Wilma.Droid.Fragments
 			{
 				var dateLong = savedInstanceState.GetLong("basedate");
 				mScheduleDate = DateTime.FromBinary(dateLong);
+				// A date picker restored with the screen gets the handler again, because the old
+				// one belonged to the destroyed fragment.
+				if (Activity?.SupportFragmentManager.FindFragmentByTag("DATE_PICKER") is WilmaDatePickerDialog datePicker)
+					datePicker.DateSelected += DateSelectedHandler;
 			}
 
 			// This covers both a fresh instance with no date set and a restore with no stored
