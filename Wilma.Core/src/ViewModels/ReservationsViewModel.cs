@@ -159,8 +159,8 @@ namespace Wilma.Core.ViewModels
         public static IEnumerable<ReservationModel> FilterReservationsForDay(IEnumerable<ReservationModel> models, DateTime dateTime)
         {
             // A reservation matches every day from its start date to its end date, inclusive. An
-            // end of MinValue never matches.
-            return models.Where(m=>dateTime.Date >= m.StartDate.Date && dateTime.Date <= m.EndDate.Date);
+            // end of MinValue means no end is set, and the reservation ends on its start day.
+            return models.Where(m=>dateTime.Date >= m.StartDate.Date && dateTime.Date <= (m.EndDate == DateTime.MinValue ? m.StartDate : m.EndDate).Date);
         }
 
         public static string MonthName(DateTime dateTime)

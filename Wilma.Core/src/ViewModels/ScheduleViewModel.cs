@@ -182,10 +182,10 @@ namespace Wilma.Core.ViewModels
                 return Enumerators.OnGoingStatus.Ended;
             }
 
-            // A lesson not yet started is reported as Canceled, not as upcoming.
+            // A lesson not yet started is upcoming.
             if (now < model.EventStart)
             {
-                return Enumerators.OnGoingStatus.Canceled;
+                return Enumerators.OnGoingStatus.Future;
             }
 
             return Enumerators.OnGoingStatus.OnGoing;
